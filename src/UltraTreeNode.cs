@@ -319,7 +319,7 @@ namespace Infragistics.Win.UltraWinTree
 			if (myBounds.Left < viewableArea.Left)
 			{
 				// compute how much we need to move to the right
-				newPos = viewableArea.Left + myBounds.Left;
+				newPos = myBounds.Left - viewableArea.Left;
 			}
 			// If the right edge of the child is off to the right, move it right enough 
 			// to bring into view, not to exceed the amount necessary to bring its left

@@ -5,7 +5,6 @@ using System.Drawing;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinScrollBar;
-using Infragistics.Win.UltraWinEditors;
 using System.Collections;
 using Infragistics.Win.Layout;
 
@@ -383,7 +382,7 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			if ( this.expansionIndicatorAlpha > this.expansionIndicatorAlphaTarget )
 			{
-				this.expansionIndicatorAlpha -= autoDragScrollThreshold;
+				this.expansionIndicatorAlpha -= 60;
 			}
 			else
 			{

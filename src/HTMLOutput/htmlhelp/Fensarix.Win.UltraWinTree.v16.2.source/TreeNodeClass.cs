@@ -796,7 +796,7 @@ namespace Infragistics.Win.UltraWinTree
 				int indent = 0;
 				if (!this.IsRootLevelNode || (null != this.owningControl && this.owningControl.ShouldIndentRootLevel))
 				{
-					if (null == this.owningControl || !this.owningControl.IsViewStyleOutlookExpress)
+					if (null != this.owningControl && !this.owningControl.IsViewStyleOutlookExpress)
 						indent = this.owningControl.IndentResolved;
 				}
 

@@ -1332,5 +1332,1296 @@ namespace Infragistics.Win.UltraWinTree
 		#endregion NodeStyleResolved
 
 		#endregion Methods
+
+		#region Added Members
+
+		#region Constructors
+
+		/// <summary>
+		/// Creates a new node with no key and no text.
+		/// </summary>
+		public UltraTreeNode( ) : this( null, null )
+		{
+		}
+
+		/// <summary>
+		/// Creates a new node with the specified key.
+		/// </summary>
+		/// <param name="key">The key of the node (may be null).</param>
+		public UltraTreeNode( string key ) : this( key, null )
+		{
+		}
+
+		/// <summary>
+		/// Creates a new node with the specified key and text.
+		/// </summary>
+		/// <param name="key">The key of the node (may be null).</param>
+		/// <param name="text">The text displayed by the node.</param>
+		public UltraTreeNode( string key, string text )
+		{
+			if ( null != key )
+				this.Key = key;
+
+			this.text = text;
+		}
+
+		/// <summary>
+		/// Deserialization constructor: restores the state written by <see cref="GetObjectData"/>.
+		/// </summary>
+		protected UltraTreeNode( SerializationInfo info, StreamingContext context )
+		{
+			foreach ( SerializationEntry entry in info )
+			{
+				switch ( entry.Name )
+				{
+					case "Key":
+						this.Key = (string)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( string ), null );
+						break;
+					case "Text":
+						this.text = (string)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( string ), null );
+						break;
+					case "Expanded":
+						this.expanded = (bool)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( bool ), false );
+						break;
+					case "CheckedState":
+						this.checkState = (CheckState)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( CheckState ), CheckState.Unchecked );
+						break;
+					case "Enabled":
+						this.enabled = (bool)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( bool ), true );
+						break;
+					case "Visible":
+						this.visible = (bool)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( bool ), true );
+						break;
+					case "Override":
+						this.Override = (Override)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( Override ), null );
+						break;
+					case "CellValues":
+						this.cellValues = (System.Collections.Hashtable)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( System.Collections.Hashtable ), null );
+						break;
+					case "Nodes":
+						this.deserializedNodes = (UltraTreeNode[])Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( UltraTreeNode[] ), null );
+						break;
+					case "Tag":
+						this.DeserializeTag( info, entry.Name );
+						break;
+				}
+			}
+		}
+
+		#endregion Constructors
+
+		#region ISerializable
+
+		/// <summary>
+		/// Writes the node's key, text, state, override, cell values and child nodes.
+		/// </summary>
+		[SecurityPermission( SecurityAction.Demand, SerializationFormatter = true )]
+		public virtual void GetObjectData( SerializationInfo info, StreamingContext context )
+		{
+			if ( null != this.Key && this.Key.Length > 0 )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Key", this.Key );
+
+			if ( null != this.text )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Text", this.text );
+
+			if ( this.expanded )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Expanded", this.expanded );
+
+			if ( this.checkState != CheckState.Unchecked )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "CheckedState", this.checkState );
+
+			if ( !this.enabled )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Enabled", this.enabled );
+
+			if ( !this.visible )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Visible", this.visible );
+
+			if ( this.ShouldSerializeOverride( ) )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Override", this.overrideObj );
+
+			// cell values are written keyed by the column key (the columns themselves belong to the tree)
+			if ( this.ShouldSerializeCellValues( ) )
+			{
+				System.Collections.Hashtable values = new System.Collections.Hashtable( this.cellValues.Count );
+
+				foreach ( System.Collections.DictionaryEntry entry in this.cellValues )
+				{
+					if ( null != entry.Value )
+						values[ ( (UltraTreeNodeColumn)entry.Key ).Key ] = entry.Value;
+				}
+
+				if ( values.Count > 0 )
+					Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "CellValues", values );
+			}
+
+			if ( this.HasNodes )
+			{
+				UltraTreeNode[] childNodes = new UltraTreeNode[ this.nodes.Count ];
+
+				for ( int i = 0; i < childNodes.Length; i++ )
+					childNodes[ i ] = this.nodes.GetNodeWithoutVerification( i );
+
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Nodes", childNodes );
+			}
+
+			if ( this.ShouldSerializeTag( ) )
+				this.SerializeTag( info );
+		}
+
+		#endregion ISerializable
+
+		#region IDeserializationCallback
+
+		/// <summary>
+		/// Adds the child nodes read by the deserialization constructor once the whole graph is deserialized.
+		/// </summary>
+		public virtual void OnDeserialization( object sender )
+		{
+			UltraTreeNode[] childNodes = this.deserializedNodes;
+
+			if ( null == childNodes )
+				return;
+
+			this.deserializedNodes = null;
+
+			foreach ( UltraTreeNode node in childNodes )
+			{
+				if ( null != node && null == node.parentCollection )
+					this.Nodes.Add( node );
+			}
+		}
+
+		#endregion IDeserializationCallback
+
+		#region IComparable
+
+		/// <summary>
+		/// Compares the text of this node with the text of another node.
+		/// </summary>
+		public virtual int CompareTo( object obj )
+		{
+			UltraTreeNode node = obj as UltraTreeNode;
+
+			if ( null == node )
+				return 1;
+
+			return string.Compare( this.Text, node.Text, StringComparison.CurrentCulture );
+		}
+
+		#endregion IComparable
+
+		#region Node Properties
+
+		#region Text
+
+		/// <summary>
+		/// Returns/sets the text displayed by the node.
+		/// </summary>
+		[LocalizedDescription("LD_UltraTreeNode_P_Text")]
+		[LocalizedCategory("LC_Appearance")]
+		public string Text
+		{
+			get
+			{
+				return null != this.text ? this.text : string.Empty;
+			}
+			set
+			{
+				if ( this.text != value )
+				{
+					this.text = value;
+					this.RecalcSize = true;
+				}
+			}
+		}
+
+		#endregion Text
+
+		#region TextToRender
+
+		internal string TextToRender
+		{
+			get { return this.Text; }
+		}
+
+		#endregion TextToRender
+
+		#region Nodes
+
+		/// <summary>
+		/// Returns the collection of the child nodes of this node.
+		/// </summary>
+		[LocalizedDescription("LD_UltraTreeNode_P_Nodes")]
+		[LocalizedCategory("LC_Data")]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Content )]
+		public TreeNodesCollection Nodes
+		{
+			get
+			{
+				if ( null == this.nodes )
+					this.nodes = new TreeNodesCollection( this );
+
+				return this.nodes;
+			}
+		}
+
+		#endregion Nodes
+
+		#region HasNodes
+
+		/// <summary>
+		/// Returns true if the node has at least one child node.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public bool HasNodes
+		{
+			get { return null != this.nodes && this.nodes.Count > 0; }
+		}
+
+		#endregion HasNodes
+
+		#region HasVisibleNodes
+
+		/// <summary>
+		/// Returns true if at least one child node is visible.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public bool HasVisibleNodes
+		{
+			get
+			{
+				if ( null == this.nodes )
+					return false;
+
+				for ( int i = 0; i < this.nodes.Count; i++ )
+				{
+					if ( this.nodes.GetNodeWithoutVerification( i ).visible )
+						return true;
+				}
+
+				return false;
+			}
+		}
+
+		#endregion HasVisibleNodes
+
+		#region Control
+
+		/// <summary>
+		/// Returns the tree that the node belongs to, or null.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public UltraTree Control
+		{
+			get { return this.owningControl; }
+		}
+
+		#endregion Control
+
+		#region Index
+
+		/// <summary>
+		/// Returns the position of the node in its collection, or -1.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public int Index
+		{
+			get
+			{
+				TreeNodesCollection collection = this.parentCollection;
+
+				if ( null == collection )
+					return -1;
+
+				int index = this.cachedIndex;
+
+				if ( index >= 0 && index < collection.Count && collection.GetNodeWithoutVerification( index ) == this )
+					return index;
+
+				this.cachedIndex = collection.IndexOf( this );
+
+				return this.cachedIndex;
+			}
+		}
+
+		#endregion Index
+
+		#region VisibleResolved
+
+		/// <summary>
+		/// Returns true if the node and all its ancestors are visible and its ancestors are expanded.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public bool VisibleResolved
+		{
+			get
+			{
+				if ( !this.visible )
+					return false;
+
+				for ( UltraTreeNode node = this.parent; null != node; node = node.parent )
+				{
+					if ( !node.visible || !node.expanded )
+						return false;
+				}
+
+				return true;
+			}
+		}
+
+		#endregion VisibleResolved
+
+		#region VisibleIndex
+
+		/// <summary>
+		/// Returns the position of the node among the visible nodes of its tree, or -1.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public int VisibleIndex
+		{
+			get
+			{
+				if ( null == this.owningControl )
+					return -1;
+
+				return this.owningControl.VisibleNodesManager.GetVisibleIndex( this );
+			}
+		}
+
+		#endregion VisibleIndex
+
+		#region IsActive
+
+		/// <summary>
+		/// Returns true if the node is the active node of its tree.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public bool IsActive
+		{
+			get { return null != this.owningControl && this.owningControl.ActiveNode == this; }
+		}
+
+		#endregion IsActive
+
+		#region DataKey
+
+		/// <summary>
+		/// Returns/sets a value that identifies the data the node represents.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public object DataKey
+		{
+			get { return this.dataKey; }
+			set { this.dataKey = value; }
+		}
+
+		#endregion DataKey
+
+		#region Size
+
+		/// <summary>
+		/// Returns the size of the node, calculated when the tree's metrics changed.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public Size Size
+		{
+			get
+			{
+				int height;
+				int width;
+
+				this.CalcItemSizeInternal( out height, out width );
+
+				return this.size;
+			}
+		}
+
+		#endregion Size
+
+		#region RecalcSize
+
+		internal bool RecalcSize
+		{
+			set
+			{
+				if ( !value )
+					return;
+
+				// a metrics version no tree has makes CalcItemSizeInternal measure again
+				this.metricsVersion = int.MinValue;
+
+				if ( null != this.owningControl && null != this.owningControl.UIElement )
+					( (UIElement)this.owningControl.UIElement ).DirtyChildElements( );
+			}
+		}
+
+		#endregion RecalcSize
+
+		#region UIElement
+
+		/// <summary>
+		/// Returns the element that currently displays the node, or null.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public TreeNodeUIElement UIElement
+		{
+			get
+			{
+				if ( null == this.owningControl || null == this.owningControl.UIElement )
+					return null;
+
+				return ( (UIElement)this.owningControl.UIElement ).GetDescendant( typeof( TreeNodeUIElement ), this ) as TreeNodeUIElement;
+			}
+		}
+
+		#endregion UIElement
+
+		#region Bounds
+
+		/// <summary>
+		/// Returns the rectangle of the node in client coordinates: where it is displayed, or, when it is
+		/// scrolled out of view, where it would be (empty when the node is not visible in a tree).
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public Rectangle Bounds
+		{
+			get
+			{
+				TreeNodeUIElement element = this.UIElement;
+
+				if ( null != element )
+					return element.Rect;
+
+				UltraTree tree = this.owningControl;
+
+				if ( null == tree || this.VisibleIndex < 0 || null == tree.TopNode )
+					return Rectangle.Empty;
+
+				Rectangle viewableArea = tree.ViewableArea;
+				int top = viewableArea.Top + this.OverallTop - tree.TopNode.OverallTop;
+				int left = viewableArea.Left + this.OverallLeft - tree.GetScrollPosition( ScrollBarType.horizontal );
+
+				return new Rectangle( left, top, this.Size.Width, this.ItemHeightResolved );
+			}
+		}
+
+		#endregion Bounds
+
+		#region TextRectangle
+
+		internal Rectangle TextRectangle
+		{
+			get { return this.textRectangle; }
+			set { this.textRectangle = value; }
+		}
+
+		#endregion TextRectangle
+
+		#region BorderStyleNodeResolved
+
+		internal UIElementBorderStyle BorderStyleNodeResolved
+		{
+			get
+			{
+				// the Vista style draws a (rounded) border around hot tracked and selected nodes
+				if ( null != this.owningControl && this.owningControl.DisplayStyleResolved == UltraTreeDisplayStyle.WindowsVista )
+					return UIElementBorderStyle.Solid;
+
+				return UIElementBorderStyle.None;
+			}
+		}
+
+		#endregion BorderStyleNodeResolved
+
+		#region MultilineResolved / MaxLabelWidthResolved / MaxLabelHeightResolved
+
+		// no setting of the library limits or wraps the node text
+		internal bool MultilineResolved
+		{
+			get { return null != this.text && this.text.IndexOf( '\n' ) >= 0; }
+		}
+
+		internal int MaxLabelWidthResolved
+		{
+			get { return 0; }
+		}
+
+		internal int MaxLabelHeightResolved
+		{
+			get { return 0; }
+		}
+
+		#endregion MultilineResolved / MaxLabelWidthResolved / MaxLabelHeightResolved
+
+		#region Node Style
+
+		internal bool IsStyleCheckBox
+		{
+			get
+			{
+				NodeStyle style = this.NodeStyleResolved;
+
+				return style == NodeStyle.CheckBox || style == NodeStyle.CheckBoxTriState || style == NodeStyle.SynchronizedCheckBox;
+			}
+		}
+
+		internal bool IsTriStateCheckBox
+		{
+			get { return this.NodeStyleResolved == NodeStyle.CheckBoxTriState; }
+		}
+
+		internal bool IsStyleOptionButton
+		{
+			get { return this.NodeStyleResolved == NodeStyle.OptionButton; }
+		}
+
+		internal bool IsSynchronizedCheckBox
+		{
+			get { return this.GetNodeStyleResolved( false ) == NodeStyle.SynchronizedCheckBox; }
+		}
+
+		internal NodeStyle GetNodeStyleResolved( bool recordStyle )
+		{
+			NodeStyle style = this.CalculateNodeStyleResolved( );
+
+			if ( recordStyle )
+				this.lastNodeStyleResolved = style;
+
+			return style;
+		}
+
+		#endregion Node Style
+
+		#region Override Resolution
+
+		// the Overrides that apply to the node, nearest first: the node's own, its collection's,
+		// the tree's one for the node's level and the tree's
+		private List<Override> GetResolutionOverrides( )
+		{
+			List<Override> overrides = new List<Override>( 4 );
+
+			if ( this.HasOverride )
+				overrides.Add( this.overrideObj );
+
+			Override nodesOverride = this.GetNodesOverride( );
+
+			if ( null != nodesOverride )
+				overrides.Add( nodesOverride );
+
+			if ( null != this.owningControl )
+			{
+				if ( this.owningControl.HasNodeLevelOverride( this.level ) )
+					overrides.Add( this.owningControl.NodeLevelOverrides[ this.level ] );
+
+				if ( this.owningControl.HasOverride )
+					overrides.Add( this.owningControl.Override );
+			}
+
+			return overrides;
+		}
+
+		internal SelectType SelectionTypeResolved
+		{
+			get
+			{
+				foreach ( Override overrideObj in this.GetResolutionOverrides( ) )
+				{
+					if ( overrideObj.ShouldSerializeSelectionType( ) && overrideObj.SelectionType != SelectType.Default )
+						return overrideObj.SelectionType;
+				}
+
+				return SelectType.Single;
+			}
+		}
+
+		internal ShowExpansionIndicator ShowExpansionIndicatorResolved
+		{
+			get
+			{
+				foreach ( Override overrideObj in this.GetResolutionOverrides( ) )
+				{
+					if ( overrideObj.ShouldSerializeShowExpansionIndicator( ) && overrideObj.ShowExpansionIndicator != ShowExpansionIndicator.Default )
+						return overrideObj.ShowExpansionIndicator;
+				}
+
+				return ShowExpansionIndicator.CheckOnDisplay;
+			}
+		}
+
+		#endregion Override Resolution
+
+		#region HasExpandedNodeAppearance
+
+		internal bool HasExpandedNodeAppearance
+		{
+			get
+			{
+				if ( this.HasOverride && this.overrideObj.HasExpandedNodeAppearance )
+					return true;
+
+				Override nodesOverride = this.GetNodesOverride( );
+
+				if ( null != nodesOverride && nodesOverride.HasExpandedNodeAppearance )
+					return true;
+
+				if ( null == this.owningControl )
+					return false;
+
+				if ( this.owningControl.HasNodeLevelOverride( this.level ) && this.owningControl.NodeLevelOverrides[ this.level ].HasExpandedNodeAppearance )
+					return true;
+
+				return this.owningControl.HasOverride && this.owningControl.Override.HasExpandedNodeAppearance;
+			}
+		}
+
+		#endregion HasExpandedNodeAppearance
+
+		#region HasSelectedNodeAppearance
+
+		internal bool HasSelectedNodeAppearance
+		{
+			get
+			{
+				foreach ( Override overrideObj in this.GetResolutionOverrides( ) )
+				{
+					if ( overrideObj.HasSelectedNodeAppearance )
+						return true;
+				}
+
+				return false;
+			}
+		}
+
+		#endregion HasSelectedNodeAppearance
+
+		#region Columns
+
+		// the Grid and FreeForm view styles show the tree's root column set in every node
+		internal UltraTreeColumnSet DataColumnSetResolved
+		{
+			get
+			{
+				UltraTree tree = this.owningControl;
+
+				if ( null == tree || !tree.ColumnSettings.HasRootColumnSet )
+					return null;
+
+				ViewStyle viewStyle = tree.ViewStyleResolved;
+
+				return viewStyle == ViewStyle.Grid || viewStyle == ViewStyle.FreeForm ? tree.ColumnSettings.RootColumnSet : null;
+			}
+		}
+
+		internal UltraTreeColumnSet DisplayColumnSetResolved
+		{
+			get { return this.DataColumnSetResolved; }
+		}
+
+		internal bool ShowColumnsResolved
+		{
+			get { return null != this.DisplayColumnSetResolved; }
+		}
+
+		internal TreeColumnsCollection DataColumns
+		{
+			get
+			{
+				UltraTreeColumnSet columnSet = this.DataColumnSetResolved;
+
+				return null != columnSet ? columnSet.Columns : null;
+			}
+		}
+
+		internal bool DisplaysHeaderArea
+		{
+			get
+			{
+				if ( !this.ShowColumnsResolved )
+					return false;
+
+				// the first visible node of a collection shows the column headers
+				TreeNodesCollection collection = this.parentCollection;
+
+				if ( null == collection )
+					return true;
+
+				for ( int i = 0; i < collection.Count; i++ )
+				{
+					UltraTreeNode node = collection.GetNodeWithoutVerification( i );
+
+					if ( node.visible )
+						return node == this;
+				}
+
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Returns the cells of the node.
+		/// </summary>
+		[Browsable( false )]
+		[DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
+		public TreeNodeCellsCollection Cells
+		{
+			get
+			{
+				if ( null == this.cells )
+					this.cells = new TreeNodeCellsCollection( this );
+
+				return this.cells;
+			}
+		}
+
+		internal System.Collections.Hashtable CellValues
+		{
+			get
+			{
+				if ( null == this.cellValues )
+					this.cellValues = new System.Collections.Hashtable( );
+
+				return this.cellValues;
+			}
+		}
+
+		internal System.Collections.Hashtable PendingCellValues
+		{
+			get
+			{
+				if ( null == this.pendingCellValues )
+					this.pendingCellValues = new System.Collections.Hashtable( );
+
+				return this.pendingCellValues;
+			}
+		}
+
+		internal object GetCellValue( UltraTreeNodeColumn column )
+		{
+			this.VerifyCachedCellValues( );
+
+			if ( null == column || null == this.cellValues )
+				return null;
+
+			if ( this.cellValues.Contains( column ) )
+				return this.cellValues[ column ];
+
+			// values read before the columns existed are keyed by the column key
+			return null != column.Key ? this.cellValues[ column.Key ] : null;
+		}
+
+		internal UltraTreeNodeColumn GetDataColumnFromDisplayColumn( UltraTreeNodeColumn column )
+		{
+			return this.MapColumn( column, this.DataColumnSetResolved );
+		}
+
+		internal UltraTreeNodeColumn GetDisplayColumnFromDataColumn( UltraTreeNodeColumn column )
+		{
+			return this.MapColumn( column, this.DisplayColumnSetResolved );
+		}
+
+		private UltraTreeNodeColumn MapColumn( UltraTreeNodeColumn column, UltraTreeColumnSet columnSet )
+		{
+			if ( null == column || null == columnSet || column.ColumnSet == columnSet )
+				return column;
+
+			// columns of different column sets correspond by key
+			TreeColumnsCollection columns = columnSet.Columns;
+
+			for ( int i = 0; i < columns.Count; i++ )
+			{
+				if ( string.Equals( columns[ i ].Key, column.Key, StringComparison.OrdinalIgnoreCase ) )
+					return columns[ i ];
+			}
+
+			return null;
+		}
+
+		internal EmbeddableEditorBase EditorResolved
+		{
+			get { return null; }
+		}
+
+		internal bool UseEditorResolved
+		{
+			get { return null != this.EditorResolved; }
+		}
+
+		internal ColumnHeaderAreaUIElement GetColumnHeaderAreaUIElement( )
+		{
+			UIElement nodeElement = this.UIElement;
+
+			if ( null == nodeElement || !this.DisplaysHeaderArea )
+				return null;
+
+			UIElement clientArea = nodeElement.GetAncestor( typeof( NodeClientAreaUIElement ) );
+
+			return null != clientArea ? clientArea.GetDescendant( typeof( ColumnHeaderAreaUIElement ), this ) as ColumnHeaderAreaUIElement : null;
+		}
+
+		internal void OnCellMouseDown( CellMouseDownInfo info )
+		{
+			// a mouse down on a cell activates its node
+			if ( null != this.owningControl && this.EnabledResolved )
+				this.owningControl.SetActiveNode( this );
+		}
+
+		#endregion Columns
+
+		#endregion Node Properties
+
+		#region Node Methods
+
+		#region GetNodesOverride
+
+		internal Override GetNodesOverride( )
+		{
+			TreeNodesCollection collection = this.parentCollection;
+
+			return null != collection && collection.HasOverride ? collection.Override : null;
+		}
+
+		#endregion GetNodesOverride
+
+		#region IsAncestorOf
+
+		/// <summary>
+		/// Returns true if this node is an ancestor of the specified node.
+		/// </summary>
+		public bool IsAncestorOf( UltraTreeNode node )
+		{
+			for ( UltraTreeNode ancestor = null != node ? node.parent : null; null != ancestor; ancestor = ancestor.parent )
+			{
+				if ( ancestor == this )
+					return true;
+			}
+
+			return false;
+		}
+
+		#endregion IsAncestorOf
+
+		#region IsBound
+
+		// the tree has no data source, so no node is bound
+		internal bool IsBound( )
+		{
+			return false;
+		}
+
+		#endregion IsBound
+
+		#region EndEdit
+
+		/// <summary>
+		/// Ends the editing of the node's text.
+		/// </summary>
+		/// <param name="cancel">True to discard the edit.</param>
+		public void EndEdit( bool cancel )
+		{
+			if ( !this.editing )
+				return;
+
+			this.editing = false;
+			this.constrainedTextSize = Size.Empty;
+			this.RecalcSize = true;
+		}
+
+		#endregion EndEdit
+
+		#region CanBeSelected
+
+		internal void CanBeSelected( bool checkVisible )
+		{
+			if ( null == this.owningControl || !this.EnabledResolved || ( checkVisible && !this.VisibleResolved ) )
+			{
+				this.cachedCanBeSelected = CanBeSelectedType.No;
+				return;
+			}
+
+			switch ( this.SelectionTypeResolved )
+			{
+				case SelectType.None:
+					this.cachedCanBeSelected = CanBeSelectedType.No;
+					break;
+				case SelectType.Extended:
+				case SelectType.ExtendedAutoDrag:
+					this.cachedCanBeSelected = CanBeSelectedType.Extended;
+					break;
+				default:
+					this.cachedCanBeSelected = CanBeSelectedType.Single;
+					break;
+			}
+		}
+
+		#endregion CanBeSelected
+
+		#region ResolveAppearance
+
+		internal void ResolveAppearance( ref AppearanceData appData, ref AppearancePropFlags requestedProps, bool isHotTracking, bool isActive, bool isSelected, bool isExpanded )
+		{
+			List<Override> overrides = this.GetResolutionOverrides( );
+
+			// state appearances first (the nearest Override wins), then the plain node appearance
+			if ( isSelected )
+			{
+				foreach ( Override overrideObj in overrides )
+				{
+					if ( overrideObj.HasSelectedNodeAppearance )
+						overrideObj.SelectedNodeAppearance.MergeData( ref appData, ref requestedProps );
+				}
+			}
+
+			if ( isActive )
+			{
+				foreach ( Override overrideObj in overrides )
+				{
+					if ( overrideObj.HasActiveNodeAppearance )
+						overrideObj.ActiveNodeAppearance.MergeData( ref appData, ref requestedProps );
+				}
+			}
+
+			if ( isHotTracking )
+				this.ResolveHotTrackingNodeAppearance( ref appData, ref requestedProps );
+
+			if ( isExpanded )
+				this.ResolveExpandedNodeAppearance( ref appData, ref requestedProps );
+
+			foreach ( Override overrideObj in overrides )
+			{
+				if ( overrideObj.HasNodeAppearance )
+					overrideObj.NodeAppearance.MergeData( ref appData, ref requestedProps );
+			}
+
+			if ( isSelected )
+			{
+				if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 && !appData.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
+				{
+					appData.BackColor = SystemColors.Highlight;
+					requestedProps &= ~AppearancePropFlags.BackColor;
+				}
+
+				if ( ( requestedProps & AppearancePropFlags.ForeColor ) != 0 && !appData.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) )
+				{
+					appData.ForeColor = SystemColors.HighlightText;
+					requestedProps &= ~AppearancePropFlags.ForeColor;
+				}
+			}
+
+			if ( !this.EnabledResolved && ( requestedProps & AppearancePropFlags.ForeColor ) != 0 && !appData.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) )
+			{
+				appData.ForeColor = SystemColors.GrayText;
+				requestedProps &= ~AppearancePropFlags.ForeColor;
+			}
+		}
+
+		internal void ResolveLabelEditAppearance( ref AppearanceData appData, ref AppearancePropFlags requestedProps )
+		{
+			// the edited text is shown without hot tracking or selection colours
+			this.ResolveAppearance( ref appData, ref requestedProps, false, true, false, this.expanded );
+		}
+
+		#endregion ResolveAppearance
+
+		#region CalcAllDescendantsHeight
+
+		internal void CalcAllDescendantsHeight( ref int height )
+		{
+			if ( null == this.nodes || !this.expanded )
+				return;
+
+			for ( int i = 0; i < this.nodes.Count; i++ )
+			{
+				UltraTreeNode node = this.nodes.GetNodeWithoutVerification( i );
+
+				if ( !node.visible )
+					continue;
+
+				height += node.ItemHeightResolved;
+				node.CalcAllDescendantsHeight( ref height );
+			}
+		}
+
+		#endregion CalcAllDescendantsHeight
+
+		#region BringIntoView
+
+		/// <summary>
+		/// Expands the ancestors of the node and scrolls the node into view.
+		/// </summary>
+		public void BringIntoView( )
+		{
+			this.BringIntoView( false );
+		}
+
+		/// <summary>
+		/// Expands the ancestors of the node and scrolls the node (and optionally its child nodes) into view.
+		/// </summary>
+		/// <param name="includeChildNodes">True to bring the child nodes into view as well.</param>
+		public void BringIntoView( bool includeChildNodes )
+		{
+			this.BringIntoViewHelper( includeChildNodes, true, true, false, false );
+		}
+
+		internal void BringIntoViewHelper( bool includeChildNodes, bool includeHorizontal, bool includeVertical, bool leftOnly, bool processingPending )
+		{
+			UltraTree tree = this.owningControl;
+
+			if ( null == tree )
+				return;
+
+			for ( UltraTreeNode ancestor = this.parent; null != ancestor; ancestor = ancestor.parent )
+			{
+				if ( !ancestor.expanded )
+					ancestor.Expanded = true;
+			}
+
+			// while the tree is not updating its display, scroll when it updates again
+			if ( tree.IsUpdating && !processingPending )
+			{
+				tree.SetPendingBringIntoViewInfo( this, includeChildNodes, includeHorizontal, includeVertical, leftOnly );
+				return;
+			}
+
+			if ( includeVertical )
+				tree.ScrollNodeIntoView( this, includeChildNodes );
+
+			if ( includeHorizontal && null != tree.ScrollbarControl && !this.Bounds.IsEmpty )
+				tree.ScrollbarControl.HScrollPosition = this.CalcTargetHorizontalScrollPosition( leftOnly, includeChildNodes );
+		}
+
+		#endregion BringIntoView
+
+		#region InitializeOwner
+
+		// called by the collections when the node is added to or removed from them:
+		// the node and its descendants take the tree and their levels
+		internal void InitializeOwner( TreeNodesCollection collection, UltraTreeNode parentNode, UltraTree control, int level )
+		{
+			this.parentCollection = collection;
+			this.parent = parentNode;
+			this.cachedIndex = -1;
+			this.InitializeOwner( control, level );
+		}
+
+		private void InitializeOwner( UltraTree control, int level )
+		{
+			this.owningControl = control;
+			this.level = level;
+			this.metricsVersion = int.MinValue;
+			this.handle = IntPtr.Zero;
+
+			if ( null == control )
+				this.selected = false;
+
+			if ( null != this.nodes )
+			{
+				for ( int i = 0; i < this.nodes.Count; i++ )
+					this.nodes.GetNodeWithoutVerification( i ).InitializeOwner( control, level + 1 );
+			}
+		}
+
+		internal void InitializeDefaultText( UltraTree control )
+		{
+			this.text = GetDefaultText( control );
+		}
+
+		#endregion InitializeOwner
+
+		#endregion Node Methods
+
+		#region UI Automation
+
+		internal NodeUiaProviderStub GetUiaProviderStub( bool createIfNeeded = true )
+		{
+			if ( null == this.uiaProviderStub && createIfNeeded )
+				this.uiaProviderStub = new NodeUiaProviderStub( this );
+
+			return this.uiaProviderStub;
+		}
+
+		internal ColumnHeaderAreaUiaProviderStub GetColumnHeaderAreaUiaProviderStub( )
+		{
+			if ( !this.DisplaysHeaderArea )
+				return null;
+
+			if ( null == this.columnHeaderAreaUiaProviderStub )
+				this.columnHeaderAreaUiaProviderStub = new ColumnHeaderAreaUiaProviderStub( this );
+
+			return this.columnHeaderAreaUiaProviderStub;
+		}
+
+		internal Infragistics.Win.UIAutomation.Stubs.FragmentUIAProviderStub GetHeaderUiaProviderStub( UltraTreeNodeColumn column, bool createIfNeeded )
+		{
+			if ( null == column )
+				return null;
+
+			if ( null == this.headerUiaProviderStubs )
+			{
+				if ( !createIfNeeded )
+					return null;
+
+				this.headerUiaProviderStubs = new Dictionary<UltraTreeNodeColumn, Infragistics.Win.UIAutomation.Stubs.FragmentUIAProviderStub>( );
+			}
+
+			Infragistics.Win.UIAutomation.Stubs.FragmentUIAProviderStub stub;
+
+			if ( !this.headerUiaProviderStubs.TryGetValue( column, out stub ) && createIfNeeded )
+			{
+				stub = new UltraTreeNodeCell.CellHeaderUiaProviderStub( this, column );
+				this.headerUiaProviderStubs.Add( column, stub );
+			}
+
+			return stub;
+		}
+
+		#endregion UI Automation
+
+		#region ColumnHeaderAreaUiaProviderStub
+
+		internal partial class ColumnHeaderAreaUiaProviderStub
+		{
+			void System.Windows.Automation.Provider.IScrollItemProvider.ScrollIntoView( )
+			{
+				UltraTreeNode node = this.Node;
+
+				if ( null != node.Control )
+					node.Control.ScrollNodeIntoView( node, false );
+			}
+
+			public override System.Windows.Automation.Provider.IRawElementProviderFragment GetFirstChild( )
+			{
+				return this.GetFirstChildRowLayout( );
+			}
+
+			public override System.Windows.Automation.Provider.IRawElementProviderFragment GetLastChild( )
+			{
+				return this.GetLastChildRowLayout( );
+			}
+
+			public override System.Windows.Automation.Provider.IRawElementProviderFragment NavigateChildren( Infragistics.Win.UIAutomation.Stubs.FragmentUIAProviderStub childStub, bool forward )
+			{
+				return this.NavigateChildrenRowLayout( childStub, forward );
+			}
+
+			public override System.Windows.Automation.Provider.IRawElementProviderFragment GetParent( )
+			{
+				return this.Node.GetUiaProviderStub( ).Provider;
+			}
+
+			public override System.Windows.Automation.Provider.IRawElementProviderFragmentRoot GetFragmentRoot( )
+			{
+				UltraTree tree = this.Node.Control;
+
+				return null != tree ? Infragistics.Win.UIAutomation.Utilities.GetFragmentRootFromUIElement( tree.UIElement ) : null;
+			}
+
+			public override Rectangle GetBoundingRectangle( )
+			{
+				ColumnHeaderAreaUIElement element = this.GetColumnHeaderAreaUIElement( );
+
+				if ( null == element || null == element.Control || element.Control.IsDisposed )
+					return Rectangle.Empty;
+
+				return element.Control.RectangleToScreen( element.DrawingRect );
+			}
+
+			public override System.Windows.Automation.ControlType GetControlType( )
+			{
+				return System.Windows.Automation.ControlType.Header;
+			}
+		}
+
+		#endregion ColumnHeaderAreaUiaProviderStub
+
+		#region BringIntoViewInfo
+
+		internal class BringIntoViewInfo
+		{
+			internal BringIntoViewInfo( UltraTreeNode node, bool includeChildNodes, bool includeHorizontal, bool includeVertical, bool leftOnly )
+			{
+				this.node = node;
+				this.includeChildNodes = includeChildNodes;
+				this.includeHorizontal = includeHorizontal;
+				this.includeVertical = includeVertical;
+				this.leftOnly = leftOnly;
+			}
+
+			internal UltraTreeNode Node { get { return this.node; } }
+			internal bool IncludeChildNodes { get { return this.includeChildNodes; } }
+			internal bool IncludeHorizontal { get { return this.includeHorizontal; } }
+			internal bool IncludeVertical { get { return this.includeVertical; } }
+			internal bool LeftOnly { get { return this.leftOnly; } }
+
+			private UltraTreeNode node;
+			private bool includeChildNodes;
+			private bool includeHorizontal;
+			private bool includeVertical;
+			private bool leftOnly;
+		}
+
+		#endregion BringIntoViewInfo
+
+		#region Private Variables
+
+		internal UltraTree owningControl;
+		internal UltraTreeNode parent;
+		internal TreeNodesCollection parentCollection;
+		internal TreeNodesCollection nodes;
+		private int cachedIndex = -1;
+		private string text;
+		private object dataKey;
+		internal int level;
+		internal bool expanded;
+		internal bool visible = true;
+		internal bool enabled = true;
+		internal bool selected;
+		internal bool editing;
+		internal CheckState checkState = CheckState.Unchecked;
+		internal Override overrideObj;
+		internal CanBeSelectedType cachedCanBeSelected;
+		internal NodeStyle lastNodeStyleResolved;
+		internal bool forceSuppresionOfExpansionIndicator;
+		internal IntPtr handle;
+		internal Image image;
+		internal bool isImageFromImageList;
+		internal int imageHeight;
+		internal int imageWidth;
+		internal ImagesCollection leftImages;
+		internal ImagesCollection rightImages;
+		internal VAlign leftImagesAlignment = VAlign.Middle;
+		internal VAlign rightImagesAlignment = VAlign.Middle;
+		internal int metricsVersion = int.MinValue;
+		internal Size size;
+		internal Size constrainedTextSize;
+		internal Size unconstrainedTextSize;
+		internal Rectangle textRectangle;
+		internal int textOffset;
+		internal int textWidth;
+		internal bool multilineCached;
+		internal System.Collections.Hashtable cellValues;
+		internal System.Collections.Hashtable pendingCellValues;
+		internal System.Collections.Hashtable changedBoundCellsHash;
+		internal Dictionary<string, object> clonedCellValues;
+		internal int columnsCollectionVersion = -1;
+		private TreeNodeCellsCollection cells;
+		private UltraTreeNode[] deserializedNodes;
+		private NodeUiaProviderStub uiaProviderStub;
+		private ColumnHeaderAreaUiaProviderStub columnHeaderAreaUiaProviderStub;
+		private Dictionary<UltraTreeNodeColumn, Infragistics.Win.UIAutomation.Stubs.FragmentUIAProviderStub> headerUiaProviderStubs;
+
+		#endregion Private Variables
+
+		#endregion Added Members
 	}
 }

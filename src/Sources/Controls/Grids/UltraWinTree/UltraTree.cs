@@ -2,7 +2,6 @@
 using System;
 using System.ComponentModel.Design;
 
-using Infragistics.Win.Interfaces;
 
 namespace Infragistics.Win.UltraWinTree {
 
@@ -17,8 +16,6 @@ namespace Infragistics.Win.UltraWinTree {
 
 	using System.Runtime.Serialization.Formatters.Soap;
 	using Infragistics.Shared.Serialization;
-	using Infragistics.Win.DrawFilters;
-	using Infragistics.Shared.Collections;
 
 	using Infragistics.Win.Touch;
 	#endregion

@@ -7,7 +7,6 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinScrollBar;
-using Infragistics.Win.UltraWinToolTip;
 using System.Windows.Forms;
 
 using Infragistics.Win;

@@ -172,7 +172,7 @@ namespace Infragistics.Win.UltraWinTree
 	
 		internal int AddHelper( UltraTreeNodeColumn column, bool notify )
 		{
-			this.InsertHelper( this.Count, column, true );
+			this.InsertHelper( this.Count, column, notify );
 			return this.Count;
 		}
 		#endregion // AddHelper

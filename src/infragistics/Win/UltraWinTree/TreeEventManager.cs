@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+
+namespace Infragistics.Win.UltraWinTree
+{
+	/// <summary>
+	/// Enables and disables the tree's events by id and counts the events being raised.
+	/// </summary>
+	public class TreeEventManager
+	{
+		#region Constructor
+
+		internal TreeEventManager( )
+		{
+		}
+
+		#endregion Constructor
+
+		#region IsEnabled / SetEnabled
+
+		/// <summary>
+		/// Returns whether the event is raised (events are enabled until disabled).
+		/// </summary>
+		public bool IsEnabled( TreeEventIds eventId )
+		{
+			return this.allEventsEnabled && !this.disabledEvents.Contains( eventId );
+		}
+
+		/// <summary>
+		/// Enables or disables one event.
+		/// </summary>
+		public void SetEnabled( TreeEventIds eventId, bool enabled )
+		{
+			if ( enabled )
+				this.disabledEvents.Remove( eventId );
+			else
+				this.disabledEvents.Add( eventId );
+		}
+
+		/// <summary>
+		/// Returns or sets whether any event is raised at all.
+		/// </summary>
+		public bool AllEventsEnabled
+		{
+			get { return this.allEventsEnabled; }
+			set { this.allEventsEnabled = value; }
+		}
+
+		#endregion IsEnabled / SetEnabled
+
+		#region InProgress
+
+		/// <summary>
+		/// Returns whether the event is being raised (its handlers are running).
+		/// </summary>
+		public bool InProgress( TreeEventIds eventId )
+		{
+			int count;
+			return this.inProgress.TryGetValue( eventId, out count ) && count > 0;
+		}
+
+		internal void IncrementInProgress( TreeEventIds eventId )
+		{
+			int count;
+			this.inProgress.TryGetValue( eventId, out count );
+			this.inProgress[ eventId ] = count + 1;
+		}
+
+		internal void DecrementInProgress( TreeEventIds eventId )
+		{
+			int count;
+			if ( this.inProgress.TryGetValue( eventId, out count ) && count > 0 )
+				this.inProgress[ eventId ] = count - 1;
+		}
+
+		#endregion InProgress
+
+		#region Private Variables
+
+		private bool allEventsEnabled = true;
+		private HashSet<TreeEventIds> disabledEvents = new HashSet<TreeEventIds>( );
+		private Dictionary<TreeEventIds, int> inProgress = new Dictionary<TreeEventIds, int>( );
+
+		#endregion Private Variables
+	}
+}

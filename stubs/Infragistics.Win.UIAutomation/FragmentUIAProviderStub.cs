@@ -1,0 +1,512 @@
+// Stand-in for Infragistics.Win.UIAutomation.Stubs.FragmentUIAProviderStub (vendor framework, not shipped here):
+// a stub describes one automation element through virtuals; its Provider implements the
+// System.Windows.Automation.Provider interfaces by calling them.
+namespace Infragistics.Win.UIAutomation.Stubs
+{
+	using System;
+	using System.Drawing;
+	using System.Threading;
+	using System.Windows.Automation;
+	using System.Windows.Automation.Provider;
+	using System.Windows.Forms;
+	using Infragistics.Win.UIAutomation;
+
+	/// <summary>
+	/// Describes an automation element of a control; <see cref="Provider"/> exposes it to UI Automation.
+	/// </summary>
+	public abstract class FragmentUIAProviderStub
+	{
+		#region Constructor
+
+		/// <summary>
+		/// Creates a stub for the object the element stands for.
+		/// </summary>
+		protected FragmentUIAProviderStub( object context )
+		{
+			this.context = context;
+			this.runtimeId = Interlocked.Increment( ref lastRuntimeId );
+		}
+
+		#endregion Constructor
+
+		#region Properties
+
+		#region Context
+
+		/// <summary>
+		/// The object the element stands for.
+		/// </summary>
+		public object Context
+		{
+			get { return this.context; }
+		}
+
+		#endregion Context
+
+		#region Name
+
+		/// <summary>
+		/// The automation name of the element.
+		/// </summary>
+		public string Name
+		{
+			get { return this.GetDefaultName(); }
+		}
+
+		#endregion Name
+
+		#region Provider
+
+		/// <summary>
+		/// The UI Automation provider of the element.
+		/// </summary>
+		public IRawElementProviderFragment Provider
+		{
+			get
+			{
+				if ( this.provider == null )
+					this.provider = new StubProvider( this );
+
+				return this.provider;
+			}
+		}
+
+		#endregion Provider
+
+		#endregion Properties
+
+		#region Methods
+
+		#region FromProvider
+
+		/// <summary>
+		/// Returns the stub whose <see cref="Provider"/> the provider is, or null.
+		/// </summary>
+		public static FragmentUIAProviderStub FromProvider( IRawElementProviderSimple provider )
+		{
+			StubProvider stubProvider = provider as StubProvider;
+
+			return stubProvider != null ? stubProvider.Stub : null;
+		}
+
+		#endregion FromProvider
+
+		#region GetAutomationId
+
+		/// <summary>
+		/// The automation id of the element.
+		/// </summary>
+		public string GetAutomationId()
+		{
+			return this.CreateAutomationId();
+		}
+
+		#endregion GetAutomationId
+
+		#region CreateAutomationId
+
+		/// <summary>
+		/// Builds the automation id of the element.
+		/// </summary>
+		protected virtual string CreateAutomationId()
+		{
+			return string.Empty;
+		}
+
+		#endregion CreateAutomationId
+
+		#region GetBoundingRectangle
+
+		/// <summary>
+		/// The element's bounds in screen coordinates; empty when it is not on screen.
+		/// </summary>
+		public virtual Rectangle GetBoundingRectangle()
+		{
+			return Rectangle.Empty;
+		}
+
+		#endregion GetBoundingRectangle
+
+		#region GetControlType
+
+		/// <summary>
+		/// The control type of the element.
+		/// </summary>
+		public virtual ControlType GetControlType()
+		{
+			return ControlType.Custom;
+		}
+
+		#endregion GetControlType
+
+		#region GetDefaultName
+
+		/// <summary>
+		/// The automation name of the element.
+		/// </summary>
+		protected virtual string GetDefaultName()
+		{
+			return string.Empty;
+		}
+
+		#endregion GetDefaultName
+
+		#region GetFirstChild
+
+		/// <summary>
+		/// The provider of the first child element, or null.
+		/// </summary>
+		public virtual IRawElementProviderFragment GetFirstChild()
+		{
+			return null;
+		}
+
+		#endregion GetFirstChild
+
+		#region GetLastChild
+
+		/// <summary>
+		/// The provider of the last child element, or null.
+		/// </summary>
+		public virtual IRawElementProviderFragment GetLastChild()
+		{
+			return null;
+		}
+
+		#endregion GetLastChild
+
+		#region GetParent
+
+		/// <summary>
+		/// The provider of the parent element, or null for the root.
+		/// </summary>
+		public virtual IRawElementProviderFragment GetParent()
+		{
+			return null;
+		}
+
+		#endregion GetParent
+
+		#region NavigateChildren
+
+		/// <summary>
+		/// The provider of the child after (forward) or before the given child, or null.
+		/// </summary>
+		public virtual IRawElementProviderFragment NavigateChildren( FragmentUIAProviderStub childStub, bool forward )
+		{
+			return null;
+		}
+
+		#endregion NavigateChildren
+
+		#region GetFragmentRoot
+
+		/// <summary>
+		/// The root of the fragment: the top-most element reached through <see cref="GetParent"/>.
+		/// </summary>
+		public virtual IRawElementProviderFragmentRoot GetFragmentRoot()
+		{
+			IRawElementProviderFragment root = this.Provider;
+			IRawElementProviderFragment parent = this.GetParent();
+
+			while ( parent != null )
+			{
+				root = parent;
+
+				FragmentUIAProviderStub parentStub = FromProvider( parent );
+				parent = parentStub != null ? parentStub.GetParent() : parent.Navigate( NavigateDirection.Parent );
+			}
+
+			return root as IRawElementProviderFragmentRoot;
+		}
+
+		#endregion GetFragmentRoot
+
+		#region GetIsEnabled
+
+		/// <summary>
+		/// Whether the element is enabled.
+		/// </summary>
+		protected virtual bool GetIsEnabled()
+		{
+			return true;
+		}
+
+		#endregion GetIsEnabled
+
+		#region GetIsKeyboardFocusable
+
+		/// <summary>
+		/// Whether the element can take the keyboard focus.
+		/// </summary>
+		protected virtual bool GetIsKeyboardFocusable()
+		{
+			return false;
+		}
+
+		#endregion GetIsKeyboardFocusable
+
+		#region GetHasKeyboardFocus
+
+		/// <summary>
+		/// Whether the element has the keyboard focus.
+		/// </summary>
+		protected virtual bool GetHasKeyboardFocus()
+		{
+			return false;
+		}
+
+		#endregion GetHasKeyboardFocus
+
+		#region GetMarshallingControl
+
+		/// <summary>
+		/// The control on whose thread the provider's calls run, or null.
+		/// </summary>
+		protected virtual Control GetMarshallingControl()
+		{
+			return null;
+		}
+
+		#endregion GetMarshallingControl
+
+		#region GetPatternProvider
+
+		/// <summary>
+		/// The object that supports the pattern: this stub when it implements the pattern's interface, else null.
+		/// </summary>
+		public virtual object GetPatternProvider( AutomationPatternIds patternId )
+		{
+			switch ( patternId )
+			{
+				case AutomationPatternIds.ExpandCollapse:
+					return this as IExpandCollapseProvider;
+				case AutomationPatternIds.ItemContainer:
+					return this as IItemContainerProvider;
+				case AutomationPatternIds.ScrollItem:
+					return this as IScrollItemProvider;
+				case AutomationPatternIds.Toggle:
+					return this as IToggleProvider;
+			}
+
+			return null;
+		}
+
+		#endregion GetPatternProvider
+
+		#region GetPropertyValue
+
+		// The value of an automation property, or null when the element does not support it.
+		private object GetPropertyValue( AutomationPropertyIds propertyId )
+		{
+			switch ( propertyId )
+			{
+				case AutomationPropertyIds.AutomationId:
+					return this.GetAutomationId();
+				case AutomationPropertyIds.BoundingRectangle:
+					return this.GetBoundingRectangle();
+				case AutomationPropertyIds.ControlType:
+					return this.GetControlType().Id;
+				case AutomationPropertyIds.HasKeyboardFocus:
+					return this.GetHasKeyboardFocus();
+				case AutomationPropertyIds.IsEnabled:
+					return this.GetIsEnabled();
+				case AutomationPropertyIds.IsKeyboardFocusable:
+					return this.GetIsKeyboardFocusable();
+				case AutomationPropertyIds.Name:
+					return this.Name;
+				case AutomationPropertyIds.ExpandCollapseState:
+					IExpandCollapseProvider expandCollapse = this.GetPatternProvider( AutomationPatternIds.ExpandCollapse ) as IExpandCollapseProvider;
+					return expandCollapse != null ? (object)expandCollapse.ExpandCollapseState : null;
+				case AutomationPropertyIds.ToggleState:
+					IToggleProvider toggle = this.GetPatternProvider( AutomationPatternIds.Toggle ) as IToggleProvider;
+					return toggle != null ? (object)toggle.ToggleState : null;
+			}
+
+			return null;
+		}
+
+		#endregion GetPropertyValue
+
+		#region FindFromPoint
+
+		// The deepest element below this one whose bounds hold the point. Elements without bounds
+		// (containers such as collections) are searched but not returned themselves.
+		private FragmentUIAProviderStub FindFromPoint( Point point )
+		{
+			for ( FragmentUIAProviderStub child = FromProvider( this.GetFirstChild() ); child != null; child = FromProvider( this.NavigateChildren( child, true ) ) )
+			{
+				Rectangle bounds = child.GetBoundingRectangle();
+
+				if ( bounds.IsEmpty == false && bounds.Contains( point ) == false )
+					continue;
+
+				FragmentUIAProviderStub found = child.FindFromPoint( point );
+
+				if ( found != null )
+					return found;
+
+				if ( bounds.IsEmpty == false )
+					return child;
+			}
+
+			return null;
+		}
+
+		#endregion FindFromPoint
+
+		#region FindFocused
+
+		// The first element below this one that has the keyboard focus.
+		private FragmentUIAProviderStub FindFocused()
+		{
+			for ( FragmentUIAProviderStub child = FromProvider( this.GetFirstChild() ); child != null; child = FromProvider( this.NavigateChildren( child, true ) ) )
+			{
+				if ( child.GetHasKeyboardFocus() )
+					return child;
+
+				FragmentUIAProviderStub found = child.FindFocused();
+
+				if ( found != null )
+					return found;
+			}
+
+			return null;
+		}
+
+		#endregion FindFocused
+
+		#endregion Methods
+
+		#region StubProvider
+
+		// The provider of a stub: every call asks the stub's virtuals, on the marshalling control's thread.
+		private class StubProvider : IRawElementProviderFragmentRoot
+		{
+			internal StubProvider( FragmentUIAProviderStub stub )
+			{
+				this.Stub = stub;
+			}
+
+			internal readonly FragmentUIAProviderStub Stub;
+
+			private object Invoke( Func<object> call )
+			{
+				Control control = this.Stub.GetMarshallingControl();
+
+				if ( control != null && control.IsHandleCreated && control.InvokeRequired )
+					return control.Invoke( call );
+
+				return call();
+			}
+
+			ProviderOptions IRawElementProviderSimple.ProviderOptions
+			{
+				get { return ProviderOptions.ServerSideProvider; }
+			}
+
+			IRawElementProviderSimple IRawElementProviderSimple.HostRawElementProvider
+			{
+				get { return null; }
+			}
+
+			object IRawElementProviderSimple.GetPatternProvider( int patternId )
+			{
+				return this.Invoke( () => this.Stub.GetPatternProvider( (AutomationPatternIds)patternId ) );
+			}
+
+			object IRawElementProviderSimple.GetPropertyValue( int propertyId )
+			{
+				return this.Invoke( () => this.Stub.GetPropertyValue( (AutomationPropertyIds)propertyId ) );
+			}
+
+			Rectangle IRawElementProviderFragment.BoundingRectangle
+			{
+				get { return (Rectangle)this.Invoke( () => this.Stub.GetBoundingRectangle() ); }
+			}
+
+			IRawElementProviderFragmentRoot IRawElementProviderFragment.FragmentRoot
+			{
+				get { return (IRawElementProviderFragmentRoot)this.Invoke( () => this.Stub.GetFragmentRoot() ); }
+			}
+
+			IRawElementProviderSimple[] IRawElementProviderFragment.GetEmbeddedFragmentRoots()
+			{
+				return null;
+			}
+
+			int[] IRawElementProviderFragment.GetRuntimeId()
+			{
+				// 3 is UI Automation's AppendRuntimeId marker: the id is appended to the host window's.
+				return new int[] { 3, this.Stub.runtimeId };
+			}
+
+			IRawElementProviderFragment IRawElementProviderFragment.Navigate( NavigateDirection direction )
+			{
+				return (IRawElementProviderFragment)this.Invoke( () => this.Navigate( direction ) );
+			}
+
+			private IRawElementProviderFragment Navigate( NavigateDirection direction )
+			{
+				switch ( direction )
+				{
+					case NavigateDirection.Parent:
+						return this.Stub.GetParent();
+					case NavigateDirection.FirstChild:
+						return this.Stub.GetFirstChild();
+					case NavigateDirection.LastChild:
+						return this.Stub.GetLastChild();
+					case NavigateDirection.NextSibling:
+					case NavigateDirection.PreviousSibling:
+						FragmentUIAProviderStub parentStub = FromProvider( this.Stub.GetParent() );
+
+						if ( parentStub == null )
+							return null;
+
+						return parentStub.NavigateChildren( this.Stub, direction == NavigateDirection.NextSibling );
+				}
+
+				return null;
+			}
+
+			void IRawElementProviderFragment.SetFocus()
+			{
+				this.Invoke( () => 
+				{
+					Control control = this.Stub.GetMarshallingControl();
+					return control != null && control.Focus();
+				} );
+			}
+
+			IRawElementProviderFragment IRawElementProviderFragmentRoot.ElementProviderFromPoint( double x, double y )
+			{
+				return (IRawElementProviderFragment)this.Invoke( () => 
+				{
+					FragmentUIAProviderStub found = this.Stub.FindFromPoint( new Point( (int)x, (int)y ) );
+					return found != null ? found.Provider : this;
+				} );
+			}
+
+			IRawElementProviderFragment IRawElementProviderFragmentRoot.GetFocus()
+			{
+				return (IRawElementProviderFragment)this.Invoke( () => 
+				{
+					FragmentUIAProviderStub found = this.Stub.FindFocused();
+					return found != null ? found.Provider : null;
+				} );
+			}
+		}
+
+		#endregion StubProvider
+
+		#region Private Variables
+
+		private static int lastRuntimeId;
+
+		private readonly object context;
+		private readonly int runtimeId;
+		private StubProvider provider;
+
+		#endregion Private Variables
+	}
+}

@@ -1,0 +1,70 @@
+// Stand-in for Infragistics.Win.ControlUIElementBase (vendor framework, not shipped here): the element at the
+// root of a control's element tree; it gives the control's colours and the touch metrics.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>The element at the root of a control's element tree.</summary>
+	public class ControlUIElementBase : UIElement
+	{
+		/// <summary>Creates the root element of the control.</summary>
+		public ControlUIElementBase( Control control ) : base( null )
+		{
+			this.control = control;
+		}
+
+		internal Control OwnerControl
+		{
+			get { return this.control; }
+		}
+
+		/// <summary>Fills what is still requested of back and fore colour from the control.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
+				appearance.BackColor = this.control.BackColor;
+
+			if ( ( requestedProps & AppearancePropFlags.ForeColor ) != 0 )
+				appearance.ForeColor = this.control.Enabled ? this.control.ForeColor : SystemColors.GrayText;
+
+			requestedProps &= ~( AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor );
+		}
+
+		#region Touch metrics
+
+		/// <summary>True when the control is in touch mode: an <see cref="UltraControlBase"/> with a touch provider.</summary>
+		public bool AreTouchMetricsEnabled
+		{
+			get
+			{
+				UltraControlBase ultraControl = this.control as UltraControlBase;
+				return null != ultraControl && null != ultraControl.TouchProvider;
+			}
+		}
+
+		/// <summary>The extent, enlarged in touch mode, plus the padding.</summary>
+		public int AdjustForTouchMode( int extent, bool adjustByWidth, int padding )
+		{
+			return ( this.AreTouchMetricsEnabled ? (int)Math.Round( extent * TouchMetricsFactor ) : extent ) + padding;
+		}
+
+		/// <summary>The size, enlarged in touch mode.</summary>
+		public Size AdjustForTouchMode( Size size )
+		{
+			return new Size( this.AdjustForTouchMode( size.Width, true, 0 ), this.AdjustForTouchMode( size.Height, false, 0 ) );
+		}
+
+		#endregion Touch metrics
+
+		#region Private Variables
+
+		// How much larger touch mode makes glyphs, indents and item heights.
+		private const float TouchMetricsFactor = 1.5f;
+
+		private Control control;
+
+		#endregion Private Variables
+	}
+}

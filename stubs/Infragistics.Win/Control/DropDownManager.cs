@@ -1,0 +1,45 @@
+// Stand-in for Infragistics.Win.DropDownManager (vendor framework, not shipped here): the drop-down control
+// that an owner control has open.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>The drop-down controls that owner controls have open, at most one per owner.</summary>
+	public static class DropDownManager
+	{
+		/// <summary>Shows the drop-down as the owner's open one, closing the previous one.</summary>
+		public static void DropDown( Control owner, Control dropDown )
+		{
+			CloseDropDown( owner );
+			dropDowns[ owner ] = dropDown;
+			dropDown.Show( );
+		}
+
+		/// <summary>The owner's open drop-down, or null.</summary>
+		public static Control GetCurrentDropDownControl( Control owner )
+		{
+			Control dropDown;
+			return null != owner && dropDowns.TryGetValue( owner, out dropDown ) ? dropDown : null;
+		}
+
+		/// <summary>Hides the owner's open drop-down, if any.</summary>
+		public static void CloseDropDown( Control owner )
+		{
+			Control dropDown = GetCurrentDropDownControl( owner );
+			if ( null == dropDown )
+				return;
+
+			dropDowns.Remove( owner );
+			if ( !dropDown.IsDisposed )
+				dropDown.Hide( );
+		}
+
+		#region Private Variables
+
+		private static readonly Dictionary<Control, Control> dropDowns = new Dictionary<Control, Control>( );
+
+		#endregion Private Variables
+	}
+}

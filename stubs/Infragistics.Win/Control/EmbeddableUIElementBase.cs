@@ -1,0 +1,104 @@
+// Stand-in for Infragistics.Win.EmbeddableUIElementBase (vendor framework, not shipped here): the element an
+// embeddable editor puts in its owner's display; it draws the owner's value as text.
+using System;
+using System.Drawing;
+
+namespace Infragistics.Win
+{
+	/// <summary>The element of an <see cref="EmbeddableEditorBase"/>: draws its owner's value for its context as text.</summary>
+	public class EmbeddableUIElementBase : UIElement
+	{
+		#region Constructor
+
+		/// <summary>Creates the editor's element for the owner's value for the context.</summary>
+		public EmbeddableUIElementBase( UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext )
+			: base( parentElement )
+		{
+			this.Initialize( owner, editor, ownerContext );
+		}
+
+		internal void Initialize( EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext )
+		{
+			this.owner = owner;
+			this.editor = editor;
+			this.ownerContext = ownerContext;
+		}
+
+		#endregion Constructor
+
+		#region Properties
+
+		/// <summary>The editor that created the element.</summary>
+		public EmbeddableEditorBase Editor
+		{
+			get { return this.editor; }
+		}
+
+		/// <summary>The owner of the value shown.</summary>
+		public EmbeddableEditorOwnerBase Owner
+		{
+			get { return this.owner; }
+		}
+
+		/// <summary>The owner context of the value shown.</summary>
+		public object OwnerContext
+		{
+			get { return this.ownerContext; }
+		}
+
+		/// <summary>True when the whole text of the value fits inside the element.</summary>
+		public bool IsDataFullyVisible
+		{
+			get
+			{
+				AppearanceData appearance = new AppearanceData( );
+				AppearancePropFlags requestedProps = AppearancePropFlags.FontData;
+				this.InitAppearance( ref appearance, ref requestedProps );
+				Rectangle textRect = this.TextRect;
+				Size size = EditorWithText.MeasureText( this.Control, this.owner.GetText( this.ownerContext ), ref appearance, 0 );
+				return size.Width <= textRect.Width && size.Height <= textRect.Height;
+			}
+		}
+
+		private Rectangle TextRect
+		{
+			get
+			{
+				Rectangle r = this.RectInsideBorders;
+				r.Inflate( -EditorWithText.TextPadding, -EditorWithText.TextPadding );
+				return r;
+			}
+		}
+
+		#endregion Properties
+
+		#region InitAppearance
+
+		/// <summary>The owner's appearance for the value first, then what the parents give.</summary>
+		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
+		{
+			this.owner.ResolveAppearance( this.ownerContext, ref appearance, ref requestedProps );
+			base.InitAppearance( ref appearance, ref requestedProps );
+		}
+
+		#endregion InitAppearance
+
+		#region DrawForeground
+
+		/// <summary>Draws the value's text.</summary>
+		protected override void DrawForeground( ref UIElementDrawParams drawParams )
+		{
+			drawParams.DrawString( this.TextRect, this.owner.GetText( this.ownerContext ), false );
+		}
+
+		#endregion DrawForeground
+
+		#region Private Variables
+
+		private EmbeddableEditorOwnerBase owner;
+		private EmbeddableEditorBase editor;
+		private object ownerContext;
+
+		#endregion Private Variables
+	}
+}
