@@ -8,14 +8,8 @@ namespace Infragistics.Shared
 	using System.Globalization;
 	using System.Resources;
 
-	/// <summary>
-	/// The framework's localized strings.
-	/// </summary>
 	public static class SR
 	{
-		/// <summary>
-		/// The string with the name; the name itself when there is no such string.
-		/// </summary>
 		public static string GetString( string name )
 		{
 			string text = null;
@@ -31,9 +25,6 @@ namespace Infragistics.Shared
 			return text ?? name;
 		}
 
-		/// <summary>
-		/// The string with the name, formatted with the arguments.
-		/// </summary>
 		public static string GetString( string name, params object[] args )
 		{
 			return string.Format( CultureInfo.CurrentCulture, GetString( name ), args );
@@ -42,46 +33,28 @@ namespace Infragistics.Shared
 		private static readonly ResourceManager resourceManager = new ResourceManager( "Infragistics.Shared.SR", typeof( SR ).Assembly );
 	}
 
-	/// <summary>
-	/// A property category whose text is the SR string of the key (the key when there is none).
-	/// </summary>
 	[AttributeUsage( AttributeTargets.All )]
 	public class LocalizedCategoryAttribute : CategoryAttribute
 	{
-		/// <summary>
-		/// Creates the attribute for the key.
-		/// </summary>
 		public LocalizedCategoryAttribute( string key )
 			: base( key )
 		{
 		}
 
-		/// <summary>
-		/// The SR string of the key.
-		/// </summary>
 		protected override string GetLocalizedString( string value )
 		{
 			return SR.GetString( value );
 		}
 	}
 
-	/// <summary>
-	/// A property description whose text is the SR string of the key (the key when there is none).
-	/// </summary>
 	[AttributeUsage( AttributeTargets.All )]
 	public class LocalizedDescriptionAttribute : DescriptionAttribute
 	{
-		/// <summary>
-		/// Creates the attribute for the key.
-		/// </summary>
 		public LocalizedDescriptionAttribute( string key )
 			: base( key )
 		{
 		}
 
-		/// <summary>
-		/// The SR string of the key.
-		/// </summary>
 		public override string Description
 		{
 			get { return SR.GetString( this.DescriptionValue ); }

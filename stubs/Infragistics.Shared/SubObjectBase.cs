@@ -6,21 +6,12 @@ namespace Infragistics.Shared
 	using System;
 	using System.Runtime.Serialization;
 
-	/// <summary>
-	/// Handles a property change of a sub object.
-	/// </summary>
 	public delegate void SubObjectPropChangeEventHandler( PropChangeInfo propChange );
 
 	#region PropChangeInfo
 
-	/// <summary>
-	/// Describes a property change: the object, the property and the change that caused it, if any.
-	/// </summary>
 	public class PropChangeInfo
 	{
-		/// <summary>
-		/// Creates the description of a change.
-		/// </summary>
 		public PropChangeInfo( object source, Enum propId, PropChangeInfo trigger )
 		{
 			this.source = source;
@@ -28,25 +19,16 @@ namespace Infragistics.Shared
 			this.trigger = trigger;
 		}
 
-		/// <summary>
-		/// The object whose property changed.
-		/// </summary>
 		public object Source
 		{
 			get { return this.source; }
 		}
 
-		/// <summary>
-		/// The property that changed.
-		/// </summary>
 		public Enum PropId
 		{
 			get { return this.propId; }
 		}
 
-		/// <summary>
-		/// The change of a sub object that caused this one, or null.
-		/// </summary>
 		public PropChangeInfo Trigger
 		{
 			get { return this.trigger; }
@@ -65,17 +47,11 @@ namespace Infragistics.Shared
 
 	#region SubObjectBase
 
-	/// <summary>
-	/// Base of the objects of a control: Tag, property change notification and Dispose.
-	/// </summary>
 	[Serializable]
 	public abstract class SubObjectBase
 	{
 		#region SubObjectPropChanged
 
-		/// <summary>
-		/// Occurs when a property of this object changes.
-		/// </summary>
 		public event SubObjectPropChangeEventHandler SubObjectPropChanged
 		{
 			add { this.subObjectPropChanged += value; }
@@ -86,10 +62,6 @@ namespace Infragistics.Shared
 
 		#region SubObjectPropChangeHandler
 
-		/// <summary>
-		/// The handler to hook to the SubObjectPropChanged event of sub objects this object listens to;
-		/// it calls <see cref="OnSubObjectPropChanged"/>.
-		/// </summary>
 		protected SubObjectPropChangeEventHandler SubObjectPropChangeHandler
 		{
 			get
@@ -105,9 +77,6 @@ namespace Infragistics.Shared
 
 		#region OnSubObjectPropChanged
 
-		/// <summary>
-		/// Called when a sub object this object listens to has changed.
-		/// </summary>
 		protected virtual void OnSubObjectPropChanged( PropChangeInfo propChange )
 		{
 		}
@@ -116,17 +85,11 @@ namespace Infragistics.Shared
 
 		#region NotifyPropChange
 
-		/// <summary>
-		/// Raises SubObjectPropChanged for the property.
-		/// </summary>
 		protected void NotifyPropChange( Enum propId )
 		{
 			this.NotifyPropChange( propId, null );
 		}
 
-		/// <summary>
-		/// Raises SubObjectPropChanged for the property, caused by the trigger change (or null).
-		/// </summary>
 		protected virtual void NotifyPropChange( Enum propId, PropChangeInfo trigger )
 		{
 			SubObjectPropChangeEventHandler handler = this.subObjectPropChanged;
@@ -139,35 +102,23 @@ namespace Infragistics.Shared
 
 		#region Tag
 
-		/// <summary>
-		/// Any object the application associates with this one.
-		/// </summary>
 		public object Tag
 		{
 			get { return this.tag; }
 			set { this.tag = value; }
 		}
 
-		/// <summary>
-		/// Whether Tag holds a value that can be serialized.
-		/// </summary>
 		public bool ShouldSerializeTag()
 		{
 			return this.tag != null && Serialization.Utils.IsSafelySerializable( this.tag );
 		}
 
-		/// <summary>
-		/// Adds Tag to the serialization info under the name "Tag" when it should be serialized.
-		/// </summary>
 		protected void SerializeTag( SerializationInfo info )
 		{
 			if ( this.ShouldSerializeTag() )
 				Serialization.Utils.SerializeProperty( info, "Tag", this.tag );
 		}
 
-		/// <summary>
-		/// Reads Tag back from the serialization info.
-		/// </summary>
 		protected void DeserializeTag( SerializationInfo info, string name )
 		{
 			this.tag = info.GetValue( name, typeof( object ) );
@@ -177,17 +128,11 @@ namespace Infragistics.Shared
 
 		#region Dispose
 
-		/// <summary>
-		/// Whether the object has been disposed.
-		/// </summary>
 		public bool Disposed
 		{
 			get { return this.disposed; }
 		}
 
-		/// <summary>
-		/// Releases the object: calls <see cref="OnDispose"/> once and drops its listeners.
-		/// </summary>
 		public void Dispose()
 		{
 			if ( this.disposed )
@@ -198,9 +143,6 @@ namespace Infragistics.Shared
 			this.subObjectPropChanged = null;
 		}
 
-		/// <summary>
-		/// Called when the object is disposed.
-		/// </summary>
 		protected virtual void OnDispose()
 		{
 		}
@@ -223,30 +165,18 @@ namespace Infragistics.Shared
 
 	#region KeyedSubObjectBase
 
-	/// <summary>
-	/// A sub object with a key that identifies it in its collection.
-	/// </summary>
 	[Serializable]
 	public abstract class KeyedSubObjectBase : SubObjectBase
 	{
-		/// <summary>
-		/// Creates an object without a key.
-		/// </summary>
 		protected KeyedSubObjectBase()
 		{
 		}
 
-		/// <summary>
-		/// Creates an object with the key.
-		/// </summary>
 		protected KeyedSubObjectBase( string key )
 		{
 			this.key = key;
 		}
 
-		/// <summary>
-		/// The key of the object (compared without regard to case).
-		/// </summary>
 		public virtual string Key
 		{
 			get { return this.key; }

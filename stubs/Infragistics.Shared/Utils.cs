@@ -7,16 +7,10 @@ namespace Infragistics.Shared.Serialization
 	using System.Globalization;
 	using System.Runtime.Serialization;
 
-	/// <summary>
-	/// Serialization helpers.
-	/// </summary>
 	public static class Utils
 	{
 		#region SerializeProperty
 
-		/// <summary>
-		/// Adds the value under the name.
-		/// </summary>
 		public static void SerializeProperty( SerializationInfo info, string name, object value )
 		{
 			info.AddValue( name, value );
@@ -26,10 +20,6 @@ namespace Infragistics.Shared.Serialization
 
 		#region DeserializeProperty
 
-		/// <summary>
-		/// The entry's value converted to the type (enums from names or numbers, other types through
-		/// Convert or their TypeConverter); the default value when it is null or can not be converted.
-		/// </summary>
 		public static object DeserializeProperty( SerializationEntry entry, Type type, object defaultValue )
 		{
 			object value = entry.Value;
@@ -66,9 +56,6 @@ namespace Infragistics.Shared.Serialization
 
 		#region IsSafelySerializable
 
-		/// <summary>
-		/// Whether the value can be serialized: null, or of a serializable type.
-		/// </summary>
 		public static bool IsSafelySerializable( object value )
 		{
 			return value == null || value.GetType().IsSerializable || value is ISerializable;

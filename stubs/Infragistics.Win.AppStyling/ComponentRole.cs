@@ -6,16 +6,10 @@ using System.Collections.Generic;
 
 namespace Infragistics.Win.AppStyling
 {
-	/// <summary>
-	/// A component's link to the application style library: its roles and styled property values.
-	/// </summary>
 	public class ComponentRole
 	{
 		#region GetPropertyValue
 
-		/// <summary>
-		/// Returns the styled value of a property. No style library is loaded, so this is the default passed in.
-		/// </summary>
 		public object GetPropertyValue( Enum property, object defaultValue )
 		{
 			return defaultValue;
@@ -25,9 +19,6 @@ namespace Infragistics.Win.AppStyling
 
 		#region ClearCachedPropertyValues
 
-		/// <summary>
-		/// Drops cached styled property values. No style library is loaded, so nothing is cached.
-		/// </summary>
 		public void ClearCachedPropertyValues( )
 		{
 		}
@@ -36,9 +27,6 @@ namespace Infragistics.Win.AppStyling
 
 		#region GetRole
 
-		/// <summary>
-		/// Returns the role with the given id; one UIRole per id.
-		/// </summary>
 		public UIRole GetRole( int roleId )
 		{
 			UIRole role;
@@ -60,9 +48,6 @@ namespace Infragistics.Win.AppStyling
 		#endregion Private Variables
 	}
 
-	/// <summary>
-	/// A role that an element plays in the application style (a cell, a header, ...).
-	/// </summary>
 	public class UIRole
 	{
 		#region Constructor
@@ -76,9 +61,6 @@ namespace Infragistics.Win.AppStyling
 
 		#region RoleId
 
-		/// <summary>
-		/// The id of the role within its component role.
-		/// </summary>
 		public int RoleId
 		{
 			get { return this.roleId; }
@@ -93,19 +75,12 @@ namespace Infragistics.Win.AppStyling
 		#endregion Private Variables
 	}
 
-	/// <summary>
-	/// The states an element is in, for the application style.
-	/// </summary>
 	[Flags]
 	public enum RoleState
 	{
-		/// <summary>No special state.</summary>
 		Normal = 0,
-		/// <summary>The element's row or item is active.</summary>
 		Active = 1,
-		/// <summary>The element is the active cell.</summary>
 		ActiveCell = 2,
-		/// <summary>The mouse is over the element.</summary>
 		Hot = 4,
 	}
 }

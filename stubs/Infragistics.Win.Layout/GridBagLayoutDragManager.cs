@@ -5,17 +5,10 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.Layout
 {
-	/// <summary>
-	/// Tracks resize drags of grid bag layout items.
-	/// </summary>
 	public class GridBagLayoutDragManager
 	{
 		#region IsInSpanResizeMode
 
-		/// <summary>
-		/// Whether a resize drag changes the span of an item rather than its size. In this stand-in
-		/// span resizing is asked for by holding the Ctrl key.
-		/// </summary>
 		public bool IsInSpanResizeMode
 		{
 			get { return Keys.Control == ( Control.ModifierKeys & Keys.Control ); }

@@ -8,16 +8,10 @@ using System.Drawing;
 
 namespace Infragistics.Win.Layout
 {
-	/// <summary>
-	/// Lays its items out side by side, in order, at their preferred widths.
-	/// </summary>
 	public class GridBagLayoutManager
 	{
 		#region Constructor
 
-		/// <summary>
-		/// Creates a layout manager with no items.
-		/// </summary>
 		public GridBagLayoutManager( )
 		{
 			this.layoutItems = new LayoutItemsCollection( );
@@ -27,9 +21,6 @@ namespace Infragistics.Win.Layout
 
 		#region LayoutItems
 
-		/// <summary>
-		/// The items, in layout order.
-		/// </summary>
 		public LayoutItemsCollection LayoutItems
 		{
 			get { return this.layoutItems; }
@@ -39,9 +30,6 @@ namespace Infragistics.Win.Layout
 
 		#region CalculatePreferredSize
 
-		/// <summary>
-		/// The size the items need: the sum of the visible items' preferred widths and the largest preferred height.
-		/// </summary>
 		public Size CalculatePreferredSize( )
 		{
 			Size size = Size.Empty;
@@ -63,9 +51,6 @@ namespace Infragistics.Win.Layout
 
 		#region LayoutContainer
 
-		/// <summary>
-		/// Places the visible items in the container's bounds from left to right, each at its preferred width.
-		/// </summary>
 		public void LayoutContainer( ILayoutContainer container, object containerContext )
 		{
 			Rectangle bounds = container.GetBounds( containerContext );
@@ -91,16 +76,10 @@ namespace Infragistics.Win.Layout
 		#endregion Private Variables
 	}
 
-	/// <summary>
-	/// The items of a GridBagLayoutManager, in layout order.
-	/// </summary>
 	public class LayoutItemsCollection : IEnumerable
 	{
 		#region Count
 
-		/// <summary>
-		/// The number of items.
-		/// </summary>
 		public int Count
 		{
 			get { return this.items.Count; }
@@ -110,9 +89,6 @@ namespace Infragistics.Win.Layout
 
 		#region Indexer
 
-		/// <summary>
-		/// The item at an index.
-		/// </summary>
 		public ILayoutItem this[ int index ]
 		{
 			get { return this.items[ index ]; }
@@ -122,9 +98,6 @@ namespace Infragistics.Win.Layout
 
 		#region Add
 
-		/// <summary>
-		/// Adds an item at the end and returns its index.
-		/// </summary>
 		public int Add( ILayoutItem item )
 		{
 			this.items.Add( item );
@@ -135,9 +108,6 @@ namespace Infragistics.Win.Layout
 
 		#region Remove
 
-		/// <summary>
-		/// Removes an item.
-		/// </summary>
 		public void Remove( ILayoutItem item )
 		{
 			this.items.Remove( item );
@@ -147,9 +117,6 @@ namespace Infragistics.Win.Layout
 
 		#region Clear
 
-		/// <summary>
-		/// Removes all items.
-		/// </summary>
 		public void Clear( )
 		{
 			this.items.Clear( );
@@ -159,9 +126,6 @@ namespace Infragistics.Win.Layout
 
 		#region IndexOf
 
-		/// <summary>
-		/// The index of an item, or -1.
-		/// </summary>
 		public int IndexOf( ILayoutItem item )
 		{
 			return this.items.IndexOf( item );
@@ -171,9 +135,6 @@ namespace Infragistics.Win.Layout
 
 		#region GetEnumerator
 
-		/// <summary>
-		/// Enumerates the items in order.
-		/// </summary>
 		public IEnumerator GetEnumerator( )
 		{
 			return this.items.GetEnumerator( );

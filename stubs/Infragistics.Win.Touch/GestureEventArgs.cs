@@ -5,16 +5,10 @@ using System.Drawing;
 
 namespace Infragistics.Win.Touch
 {
-	/// <summary>
-	/// The base of the gesture event arguments: where the gesture happens.
-	/// </summary>
 	public class GestureEventArgs : EventArgs
 	{
 		#region Constructor
 
-		/// <summary>
-		/// Creates the arguments for a gesture at a point in client coordinates.
-		/// </summary>
 		public GestureEventArgs( Point location )
 		{
 			this.location = location;
@@ -24,9 +18,6 @@ namespace Infragistics.Win.Touch
 
 		#region Location
 
-		/// <summary>
-		/// The point of the gesture in client coordinates.
-		/// </summary>
 		public Point Location
 		{
 			get { return this.location; }
@@ -41,34 +32,19 @@ namespace Infragistics.Win.Touch
 		#endregion Private Variables
 	}
 
-	/// <summary>
-	/// Arguments of the GestureQueryStatus event.
-	/// </summary>
 	public class GestureQueryStatusEventArgs : GestureEventArgs
 	{
-		/// <summary>
-		/// Creates the arguments.
-		/// </summary>
 		public GestureQueryStatusEventArgs( Point location ) : base( location )
 		{
 		}
 	}
 
-	/// <summary>
-	/// Arguments of the GestureStarting event; setting Cancel stops the gesture.
-	/// </summary>
 	public class GestureStartingEventArgs : GestureEventArgs
 	{
-		/// <summary>
-		/// Creates the arguments.
-		/// </summary>
 		public GestureStartingEventArgs( Point location ) : base( location )
 		{
 		}
 
-		/// <summary>
-		/// Whether the gesture is cancelled.
-		/// </summary>
 		public bool Cancel
 		{
 			get { return this.cancel; }
@@ -78,35 +54,20 @@ namespace Infragistics.Win.Touch
 		private bool cancel;
 	}
 
-	/// <summary>
-	/// Arguments of the GestureCompleted event.
-	/// </summary>
 	public class GestureCompletedEventArgs : GestureEventArgs
 	{
-		/// <summary>
-		/// Creates the arguments.
-		/// </summary>
 		public GestureCompletedEventArgs( Point location ) : base( location )
 		{
 		}
 	}
 
-	/// <summary>
-	/// Arguments of the PanGesture event.
-	/// </summary>
 	public class PanGestureEventArgs : GestureEventArgs
 	{
-		/// <summary>
-		/// Creates the arguments for a pan by a distance in pixels.
-		/// </summary>
 		public PanGestureEventArgs( Point location, Size delta ) : base( location )
 		{
 			this.delta = delta;
 		}
 
-		/// <summary>
-		/// The distance panned, in pixels.
-		/// </summary>
 		public Size Delta
 		{
 			get { return this.delta; }
@@ -115,22 +76,13 @@ namespace Infragistics.Win.Touch
 		private Size delta;
 	}
 
-	/// <summary>
-	/// Arguments of the ZoomGesture event.
-	/// </summary>
 	public class ZoomGestureEventArgs : GestureEventArgs
 	{
-		/// <summary>
-		/// Creates the arguments for a zoom by a scale factor.
-		/// </summary>
 		public ZoomGestureEventArgs( Point location, double scaleFactor ) : base( location )
 		{
 			this.scaleFactor = scaleFactor;
 		}
 
-		/// <summary>
-		/// The scale factor of the zoom (greater than 1 zooms in).
-		/// </summary>
 		public double ScaleFactor
 		{
 			get { return this.scaleFactor; }
@@ -139,22 +91,13 @@ namespace Infragistics.Win.Touch
 		private double scaleFactor;
 	}
 
-	/// <summary>
-	/// Arguments of the RotateGesture event.
-	/// </summary>
 	public class RotateGestureEventArgs : GestureEventArgs
 	{
-		/// <summary>
-		/// Creates the arguments for a rotation by an angle in degrees.
-		/// </summary>
 		public RotateGestureEventArgs( Point location, double angle ) : base( location )
 		{
 			this.angle = angle;
 		}
 
-		/// <summary>
-		/// The angle of the rotation in degrees.
-		/// </summary>
 		public double Angle
 		{
 			get { return this.angle; }
@@ -163,40 +106,22 @@ namespace Infragistics.Win.Touch
 		private double angle;
 	}
 
-	/// <summary>
-	/// Arguments of the PressAndTapGesture event.
-	/// </summary>
 	public class PressAndTapGestureEventArgs : GestureEventArgs
 	{
-		/// <summary>
-		/// Creates the arguments.
-		/// </summary>
 		public PressAndTapGestureEventArgs( Point location ) : base( location )
 		{
 		}
 	}
 
-	/// <summary>
-	/// Arguments of the TwoFingerTapGesture event.
-	/// </summary>
 	public class TwoFingerTapGestureEventArgs : GestureEventArgs
 	{
-		/// <summary>
-		/// Creates the arguments.
-		/// </summary>
 		public TwoFingerTapGestureEventArgs( Point location ) : base( location )
 		{
 		}
 	}
 
-	/// <summary>
-	/// Arguments of the PressAndHoldGesture event.
-	/// </summary>
 	public class PressAndHoldGestureEventArgs : GestureEventArgs
 	{
-		/// <summary>
-		/// Creates the arguments.
-		/// </summary>
 		public PressAndHoldGestureEventArgs( Point location ) : base( location )
 		{
 		}

@@ -11,16 +11,10 @@ namespace Infragistics.Win.UIAutomation.Stubs
 	using System.Windows.Forms;
 	using Infragistics.Win.UIAutomation;
 
-	/// <summary>
-	/// Describes an automation element of a control; <see cref="Provider"/> exposes it to UI Automation.
-	/// </summary>
 	public abstract class FragmentUIAProviderStub
 	{
 		#region Constructor
 
-		/// <summary>
-		/// Creates a stub for the object the element stands for.
-		/// </summary>
 		protected FragmentUIAProviderStub( object context )
 		{
 			this.context = context;
@@ -33,9 +27,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region Context
 
-		/// <summary>
-		/// The object the element stands for.
-		/// </summary>
 		public object Context
 		{
 			get { return this.context; }
@@ -45,9 +36,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region Name
 
-		/// <summary>
-		/// The automation name of the element.
-		/// </summary>
 		public string Name
 		{
 			get { return this.GetDefaultName(); }
@@ -57,9 +45,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region Provider
 
-		/// <summary>
-		/// The UI Automation provider of the element.
-		/// </summary>
 		public IRawElementProviderFragment Provider
 		{
 			get
@@ -79,9 +64,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region FromProvider
 
-		/// <summary>
-		/// Returns the stub whose <see cref="Provider"/> the provider is, or null.
-		/// </summary>
 		public static FragmentUIAProviderStub FromProvider( IRawElementProviderSimple provider )
 		{
 			StubProvider stubProvider = provider as StubProvider;
@@ -93,9 +75,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetAutomationId
 
-		/// <summary>
-		/// The automation id of the element.
-		/// </summary>
 		public string GetAutomationId()
 		{
 			return this.CreateAutomationId();
@@ -105,9 +84,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region CreateAutomationId
 
-		/// <summary>
-		/// Builds the automation id of the element.
-		/// </summary>
 		protected virtual string CreateAutomationId()
 		{
 			return string.Empty;
@@ -117,9 +93,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetBoundingRectangle
 
-		/// <summary>
-		/// The element's bounds in screen coordinates; empty when it is not on screen.
-		/// </summary>
 		public virtual Rectangle GetBoundingRectangle()
 		{
 			return Rectangle.Empty;
@@ -129,9 +102,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetControlType
 
-		/// <summary>
-		/// The control type of the element.
-		/// </summary>
 		public virtual ControlType GetControlType()
 		{
 			return ControlType.Custom;
@@ -141,9 +111,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetDefaultName
 
-		/// <summary>
-		/// The automation name of the element.
-		/// </summary>
 		protected virtual string GetDefaultName()
 		{
 			return string.Empty;
@@ -153,9 +120,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetFirstChild
 
-		/// <summary>
-		/// The provider of the first child element, or null.
-		/// </summary>
 		public virtual IRawElementProviderFragment GetFirstChild()
 		{
 			return null;
@@ -165,9 +129,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetLastChild
 
-		/// <summary>
-		/// The provider of the last child element, or null.
-		/// </summary>
 		public virtual IRawElementProviderFragment GetLastChild()
 		{
 			return null;
@@ -177,9 +138,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetParent
 
-		/// <summary>
-		/// The provider of the parent element, or null for the root.
-		/// </summary>
 		public virtual IRawElementProviderFragment GetParent()
 		{
 			return null;
@@ -189,9 +147,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region NavigateChildren
 
-		/// <summary>
-		/// The provider of the child after (forward) or before the given child, or null.
-		/// </summary>
 		public virtual IRawElementProviderFragment NavigateChildren( FragmentUIAProviderStub childStub, bool forward )
 		{
 			return null;
@@ -201,9 +156,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetFragmentRoot
 
-		/// <summary>
-		/// The root of the fragment: the top-most element reached through <see cref="GetParent"/>.
-		/// </summary>
 		public virtual IRawElementProviderFragmentRoot GetFragmentRoot()
 		{
 			IRawElementProviderFragment root = this.Provider;
@@ -224,9 +176,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetIsEnabled
 
-		/// <summary>
-		/// Whether the element is enabled.
-		/// </summary>
 		protected virtual bool GetIsEnabled()
 		{
 			return true;
@@ -236,9 +185,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetIsKeyboardFocusable
 
-		/// <summary>
-		/// Whether the element can take the keyboard focus.
-		/// </summary>
 		protected virtual bool GetIsKeyboardFocusable()
 		{
 			return false;
@@ -248,9 +194,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetHasKeyboardFocus
 
-		/// <summary>
-		/// Whether the element has the keyboard focus.
-		/// </summary>
 		protected virtual bool GetHasKeyboardFocus()
 		{
 			return false;
@@ -260,9 +203,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetMarshallingControl
 
-		/// <summary>
-		/// The control on whose thread the provider's calls run, or null.
-		/// </summary>
 		protected virtual Control GetMarshallingControl()
 		{
 			return null;
@@ -272,9 +212,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#region GetPatternProvider
 
-		/// <summary>
-		/// The object that supports the pattern: this stub when it implements the pattern's interface, else null.
-		/// </summary>
 		public virtual object GetPatternProvider( AutomationPatternIds patternId )
 		{
 			switch ( patternId )

@@ -8,17 +8,10 @@ namespace Infragistics.Win.UIAutomation
 	using System.Windows.Forms;
 	using Infragistics.Win.UIAutomation.Stubs;
 
-	/// <summary>
-	/// The root automation element of a control.
-	/// </summary>
 	public class UltraControlUIAProviderStub : FragmentUIAProviderStub
 	{
 		#region Constructor
 
-		/// <summary>
-		/// Creates the root element of the control; it becomes the fragment root that
-		/// <see cref="Utilities.GetFragmentRootFromUIElement"/> returns for the control's elements.
-		/// </summary>
 		public UltraControlUIAProviderStub( Control control )
 			: base( control )
 		{
@@ -33,9 +26,6 @@ namespace Infragistics.Win.UIAutomation
 
 		#region Control
 
-		/// <summary>
-		/// The control.
-		/// </summary>
 		public Control Control
 		{
 			get { return (Control)this.Context; }
@@ -58,25 +48,16 @@ namespace Infragistics.Win.UIAutomation
 
 		#region Overrides
 
-		/// <summary>
-		/// The control's AccessibleName, else its Name.
-		/// </summary>
 		protected override string GetDefaultName()
 		{
 			return this.Control.AccessibleName ?? this.Control.Name;
 		}
 
-		/// <summary>
-		/// The control's Name.
-		/// </summary>
 		protected override string CreateAutomationId()
 		{
 			return this.Control.Name;
 		}
 
-		/// <summary>
-		/// The control's client area on screen; empty while it has no window.
-		/// </summary>
 		public override Rectangle GetBoundingRectangle()
 		{
 			Control control = this.Control;
@@ -87,41 +68,26 @@ namespace Infragistics.Win.UIAutomation
 			return control.RectangleToScreen( control.ClientRectangle );
 		}
 
-		/// <summary>
-		/// Pane, as for a plain control.
-		/// </summary>
 		public override ControlType GetControlType()
 		{
 			return ControlType.Pane;
 		}
 
-		/// <summary>
-		/// Whether the control is enabled.
-		/// </summary>
 		protected override bool GetIsEnabled()
 		{
 			return this.Control.Enabled;
 		}
 
-		/// <summary>
-		/// Whether the control can take the focus.
-		/// </summary>
 		protected override bool GetIsKeyboardFocusable()
 		{
 			return this.Control.CanFocus;
 		}
 
-		/// <summary>
-		/// Whether the control has the focus.
-		/// </summary>
 		protected override bool GetHasKeyboardFocus()
 		{
 			return this.Control.Focused;
 		}
 
-		/// <summary>
-		/// The control.
-		/// </summary>
 		protected override Control GetMarshallingControl()
 		{
 			return this.Control;

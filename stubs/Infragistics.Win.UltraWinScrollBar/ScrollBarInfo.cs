@@ -6,16 +6,10 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinScrollBar
 {
-	/// <summary>
-	/// The range, position and steps of a scroll bar.
-	/// </summary>
 	public class ScrollBarInfo
 	{
 		#region Constructor
 
-		/// <summary>
-		/// Creates a scroll bar of the given orientation with the range 0 to 0.
-		/// </summary>
 		public ScrollBarInfo( Orientation orientation )
 		{
 			this.orientation = orientation;
@@ -25,9 +19,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region Orientation
 
-		/// <summary>
-		/// Whether the scroll bar is horizontal or vertical.
-		/// </summary>
 		public Orientation Orientation
 		{
 			get { return this.orientation; }
@@ -37,9 +28,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region Minimum
 
-		/// <summary>
-		/// The smallest value.
-		/// </summary>
 		public int Minimum
 		{
 			get { return this.minimum; }
@@ -55,9 +43,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region Maximum
 
-		/// <summary>
-		/// The largest value.
-		/// </summary>
 		public int Maximum
 		{
 			get { return this.maximum; }
@@ -73,9 +58,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region Value
 
-		/// <summary>
-		/// The position, kept within Minimum and Maximum; raises ValueChanged when it changes.
-		/// </summary>
 		public int Value
 		{
 			get { return this.value; }
@@ -96,9 +78,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region SmallChange
 
-		/// <summary>
-		/// The step of a line scroll.
-		/// </summary>
 		public int SmallChange
 		{
 			get { return this.smallChange; }
@@ -109,9 +88,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region LargeChange
 
-		/// <summary>
-		/// The step of a page scroll: the visible extent in scroll units.
-		/// </summary>
 		public int LargeChange
 		{
 			get { return this.largeChange; }
@@ -122,9 +98,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region Enabled
 
-		/// <summary>
-		/// Whether the scroll bar is enabled by its owner.
-		/// </summary>
 		public bool Enabled
 		{
 			get { return this.enabled; }
@@ -135,9 +108,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region EnabledResolved
 
-		/// <summary>
-		/// Whether the scroll bar can scroll: enabled and with a range to scroll through.
-		/// </summary>
 		public bool EnabledResolved
 		{
 			get { return this.enabled && this.maximum > this.minimum; }
@@ -147,9 +117,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region ValueChanged
 
-		/// <summary>
-		/// Raised after Value changes.
-		/// </summary>
 		public event EventHandler ValueChanged;
 
 		#endregion ValueChanged
@@ -167,10 +134,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 		#endregion Private Variables
 	}
 
-	/// <summary>
-	/// The look of the control's scroll bars, kept with the control's saved settings. The scroll bars
-	/// here are drawn in the system colours, so it holds no settings.
-	/// </summary>
 	[Serializable]
 	public class ScrollBarLook
 	{

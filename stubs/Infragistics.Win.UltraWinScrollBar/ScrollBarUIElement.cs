@@ -7,16 +7,10 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinScrollBar
 {
-	/// <summary>
-	/// The element that shows and scrolls a ScrollBarInfo.
-	/// </summary>
 	public class ScrollBarUIElement : UIElement
 	{
 		#region Constructor
 
-		/// <summary>
-		/// Creates the element for a scroll bar.
-		/// </summary>
 		public ScrollBarUIElement( UIElement parent, ScrollBarInfo scrollBarInfo ) : base( parent )
 		{
 			this.scrollBarInfo = scrollBarInfo;
@@ -26,9 +20,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region ScrollBarInfo
 
-		/// <summary>
-		/// The scroll bar this element shows.
-		/// </summary>
 		public ScrollBarInfo ScrollBarInfo
 		{
 			get { return this.scrollBarInfo; }
@@ -38,9 +29,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region ThumbRect
 
-		/// <summary>
-		/// The thumb: its length is the page's share of the whole range, its position the value's.
-		/// </summary>
 		public Rectangle ThumbRect
 		{
 			get
@@ -63,9 +51,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region DrawForeground
 
-		/// <summary>
-		/// Draws the track and the thumb.
-		/// </summary>
 		protected override void DrawForeground( ref UIElementDrawParams drawParams )
 		{
 			drawParams.Graphics.FillRectangle( SystemBrushes.ScrollBar, this.Rect );
@@ -78,9 +63,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region OnMouseDown
 
-		/// <summary>
-		/// On the thumb starts a drag; before or after it pages by LargeChange.
-		/// </summary>
 		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
 			if ( e.Button != MouseButtons.Left || !this.scrollBarInfo.EnabledResolved )
@@ -109,9 +91,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region OnMouseMove
 
-		/// <summary>
-		/// While the thumb is dragged, sets Value from the thumb's position.
-		/// </summary>
 		protected override void OnMouseMove( MouseEventArgs e )
 		{
 			if ( !this.isDraggingThumb )
@@ -134,9 +113,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#region OnMouseUp
 
-		/// <summary>
-		/// Ends a thumb drag.
-		/// </summary>
 		protected override bool OnMouseUp( MouseEventArgs e )
 		{
 			this.isDraggingThumb = false;

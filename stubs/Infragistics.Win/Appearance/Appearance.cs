@@ -8,25 +8,16 @@ using Infragistics.Shared;
 
 namespace Infragistics.Win
 {
-	/// <summary>
-	/// An appearance: colours, font, image and text alignment, each optional.
-	/// </summary>
 	[Serializable]
 	public abstract class AppearanceBase : KeyedSubObjectBase, ISerializable
 	{
 		#region Constructors
 
-		/// <summary>
-		/// Creates an appearance with the given key (may be null).
-		/// </summary>
 		protected AppearanceBase( string key )
 		{
 			this.Key = key;
 		}
 
-		/// <summary>
-		/// Deserializes an appearance written by <see cref="GetObjectData"/>.
-		/// </summary>
 		protected AppearanceBase( SerializationInfo info, StreamingContext context )
 		{
 			foreach ( SerializationEntry entry in info )
@@ -58,77 +49,66 @@ namespace Infragistics.Win
 
 		#region Properties
 
-		/// <summary>The back colour (Color.Empty: not set).</summary>
 		public Color BackColor
 		{
 			get { return this.data.BackColor; }
 			set { if ( this.data.BackColor != value ) { this.data.BackColor = value; this.NotifyPropChange( AppearancePropIds.BackColor ); } }
 		}
 
-		/// <summary>The second back colour of a gradient (Color.Empty: not set).</summary>
 		public Color BackColor2
 		{
 			get { return this.data.BackColor2; }
 			set { if ( this.data.BackColor2 != value ) { this.data.BackColor2 = value; this.NotifyPropChange( AppearancePropIds.BackColor2 ); } }
 		}
 
-		/// <summary>How BackColor blends into BackColor2 (Default: not set).</summary>
 		public GradientStyle BackGradientStyle
 		{
 			get { return this.data.BackGradientStyle; }
 			set { if ( this.data.BackGradientStyle != value ) { this.data.BackGradientStyle = value; this.NotifyPropChange( AppearancePropIds.BackGradientStyle ); } }
 		}
 
-		/// <summary>The border colour (Color.Empty: not set).</summary>
 		public Color BorderColor
 		{
 			get { return this.data.BorderColor; }
 			set { if ( this.data.BorderColor != value ) { this.data.BorderColor = value; this.NotifyPropChange( AppearancePropIds.BorderColor ); } }
 		}
 
-		/// <summary>The second (inner) border colour (Color.Empty: not set).</summary>
 		public Color BorderColor2
 		{
 			get { return this.data.BorderColor2; }
 			set { if ( this.data.BorderColor2 != value ) { this.data.BorderColor2 = value; this.NotifyPropChange( AppearancePropIds.BorderColor2 ); } }
 		}
 
-		/// <summary>The text colour (Color.Empty: not set).</summary>
 		public Color ForeColor
 		{
 			get { return this.data.ForeColor; }
 			set { if ( this.data.ForeColor != value ) { this.data.ForeColor = value; this.NotifyPropChange( AppearancePropIds.ForeColor ); } }
 		}
 
-		/// <summary>The image: an Image, or an index or key into the control's ImageList (null: not set).</summary>
 		public object Image
 		{
 			get { return this.data.Image; }
 			set { if ( !object.Equals( this.data.Image, value ) ) { this.data.Image = value; this.NotifyPropChange( AppearancePropIds.Image ); } }
 		}
 
-		/// <summary>The background image (null: not set).</summary>
 		public Image ImageBackground
 		{
 			get { return this.data.ImageBackground; }
 			set { if ( this.data.ImageBackground != value ) { this.data.ImageBackground = value; this.NotifyPropChange( AppearancePropIds.ImageBackground ); } }
 		}
 
-		/// <summary>The horizontal text alignment (Default: not set).</summary>
 		public HAlign TextHAlign
 		{
 			get { return this.data.TextHAlign; }
 			set { if ( this.data.TextHAlign != value ) { this.data.TextHAlign = value; this.NotifyPropChange( AppearancePropIds.TextHAlign ); } }
 		}
 
-		/// <summary>The vertical text alignment (Default: not set).</summary>
 		public VAlign TextVAlign
 		{
 			get { return this.data.TextVAlign; }
 			set { if ( this.data.TextVAlign != value ) { this.data.TextVAlign = value; this.NotifyPropChange( AppearancePropIds.TextVAlign ); } }
 		}
 
-		/// <summary>The font settings; a change to them notifies as a change of this appearance.</summary>
 		public FontData FontData
 		{
 			get
@@ -146,7 +126,6 @@ namespace Infragistics.Win
 
 		#region HasPropertyBeenSet
 
-		/// <summary>Returns true when any of the given properties is set.</summary>
 		public bool HasPropertyBeenSet( AppearancePropFlags property )
 		{
 			return this.data.HasPropertyBeenSet( property );
@@ -156,10 +135,6 @@ namespace Infragistics.Win
 
 		#region MergeData
 
-		/// <summary>
-		/// Copies into <paramref name="appData"/> each requested property that this appearance sets and appData
-		/// does not, and clears the copied ones from <paramref name="requestedProps"/>.
-		/// </summary>
 		public void MergeData( ref AppearanceData appData, ref AppearancePropFlags requestedProps )
 		{
 			AppearanceData.MergeAppearance( ref appData, ref this.data, ref requestedProps );
@@ -169,13 +144,11 @@ namespace Infragistics.Win
 
 		#region ShouldSerialize / Reset
 
-		/// <summary>Returns true when any property is set.</summary>
 		public bool ShouldSerialize( )
 		{
 			return this.data.SetProps != AppearancePropFlags.None;
 		}
 
-		/// <summary>Clears every property.</summary>
 		public void Reset( )
 		{
 			if ( !this.ShouldSerialize( ) )
@@ -195,7 +168,6 @@ namespace Infragistics.Win
 
 		#region OnSubObjectPropChanged
 
-		/// <summary>A change of the font settings notifies as a change of this appearance.</summary>
 		protected override void OnSubObjectPropChanged( PropChangeInfo propChange )
 		{
 			this.NotifyPropChange( AppearancePropIds.FontData, propChange );
@@ -205,9 +177,6 @@ namespace Infragistics.Win
 
 		#region GetObjectData
 
-		/// <summary>
-		/// Writes the key and the properties that are set.
-		/// </summary>
 		public virtual void GetObjectData( SerializationInfo info, StreamingContext context )
 		{
 			AppearancePropFlags set = this.data.SetProps;
@@ -240,19 +209,13 @@ namespace Infragistics.Win
 		#endregion Private Variables
 	}
 
-	/// <summary>
-	/// The appearance that the library creates.
-	/// </summary>
 	[Serializable]
 	public class Appearance : AppearanceBase
 	{
-		/// <summary>Creates an appearance without a key.</summary>
 		public Appearance( ) : base( null ) { }
 
-		/// <summary>Creates an appearance with the given key.</summary>
 		public Appearance( string key ) : base( key ) { }
 
-		/// <summary>Deserializes an appearance.</summary>
 		protected Appearance( SerializationInfo info, StreamingContext context ) : base( info, context ) { }
 	}
 }

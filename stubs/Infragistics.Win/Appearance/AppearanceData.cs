@@ -6,42 +6,34 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-	/// <summary>
-	/// Appearance properties with set-flags; merging fills only what is requested and not set yet.
-	/// </summary>
 	public struct AppearanceData
 	{
 		#region Colors
 
-		/// <summary>The back colour (Color.Empty: not set).</summary>
 		public Color BackColor
 		{
 			get { return this.backColor; }
 			set { this.backColor = value; this.Mark( AppearancePropFlags.BackColor, !value.IsEmpty ); }
 		}
 
-		/// <summary>The second back colour of a gradient (Color.Empty: not set).</summary>
 		public Color BackColor2
 		{
 			get { return this.backColor2; }
 			set { this.backColor2 = value; this.Mark( AppearancePropFlags.BackColor2, !value.IsEmpty ); }
 		}
 
-		/// <summary>The border colour (Color.Empty: not set).</summary>
 		public Color BorderColor
 		{
 			get { return this.borderColor; }
 			set { this.borderColor = value; this.Mark( AppearancePropFlags.BorderColor, !value.IsEmpty ); }
 		}
 
-		/// <summary>The second (inner) border colour (Color.Empty: not set).</summary>
 		public Color BorderColor2
 		{
 			get { return this.borderColor2; }
 			set { this.borderColor2 = value; this.Mark( AppearancePropFlags.BorderColor2, !value.IsEmpty ); }
 		}
 
-		/// <summary>The text colour (Color.Empty: not set).</summary>
 		public Color ForeColor
 		{
 			get { return this.foreColor; }
@@ -52,7 +44,6 @@ namespace Infragistics.Win
 
 		#region BackGradientStyle
 
-		/// <summary>How BackColor blends into BackColor2 (Default: not set).</summary>
 		public GradientStyle BackGradientStyle
 		{
 			get { return this.backGradientStyle; }
@@ -63,14 +54,12 @@ namespace Infragistics.Win
 
 		#region Images
 
-		/// <summary>The image: an Image, or an index or key into the control's ImageList (null: not set).</summary>
 		public object Image
 		{
 			get { return this.image; }
 			set { this.image = value; this.Mark( AppearancePropFlags.Image, value != null ); }
 		}
 
-		/// <summary>The background image (null: not set).</summary>
 		public Image ImageBackground
 		{
 			get { return this.imageBackground; }
@@ -81,14 +70,12 @@ namespace Infragistics.Win
 
 		#region Text alignment
 
-		/// <summary>The horizontal text alignment (Default: not set).</summary>
 		public HAlign TextHAlign
 		{
 			get { return this.textHAlign; }
 			set { this.textHAlign = value; this.Mark( AppearancePropFlags.TextHAlign, value != HAlign.Default ); }
 		}
 
-		/// <summary>The vertical text alignment (Default: not set).</summary>
 		public VAlign TextVAlign
 		{
 			get { return this.textVAlign; }
@@ -99,7 +86,6 @@ namespace Infragistics.Win
 
 		#region FontData
 
-		/// <summary>The font settings (created on first use).</summary>
 		public FontData FontData
 		{
 			get
@@ -110,7 +96,6 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>True when a font setting is set.</summary>
 		public bool HasFontData
 		{
 			get { return this.fontData != null && this.fontData.ShouldSerialize( ); }
@@ -120,7 +105,6 @@ namespace Infragistics.Win
 
 		#region SetProps
 
-		/// <summary>The flags of the properties that are set.</summary>
 		public AppearancePropFlags SetProps
 		{
 			get { return this.fontData == null ? this.setProps : this.setProps | this.fontData.SetProps; }
@@ -130,7 +114,6 @@ namespace Infragistics.Win
 
 		#region HasPropertyBeenSet
 
-		/// <summary>Returns true when any of the given properties is set.</summary>
 		public bool HasPropertyBeenSet( AppearancePropFlags property )
 		{
 			return ( this.SetProps & property ) != 0;
@@ -140,10 +123,6 @@ namespace Infragistics.Win
 
 		#region CreateFont
 
-		/// <summary>
-		/// Returns a new font: the base font with the font settings applied, or null when they change nothing.
-		/// The caller disposes it.
-		/// </summary>
 		public Font CreateFont( Font baseFont )
 		{
 			return this.fontData == null ? null : this.fontData.CreateFont( baseFont );
@@ -153,9 +132,6 @@ namespace Infragistics.Win
 
 		#region GetImage
 
-		/// <summary>
-		/// Returns the image: Image itself, or the image list's image at its index or key (null when there is none).
-		/// </summary>
 		public Image GetImage( ImageList imageList )
 		{
 			Image img = this.image as Image;
@@ -176,10 +152,6 @@ namespace Infragistics.Win
 
 		#region MergeAppearance
 
-		/// <summary>
-		/// Copies into <paramref name="dest"/> each property that is in <paramref name="requestedProps"/>, set in
-		/// <paramref name="source"/> and not set in dest, and clears the copied ones from requestedProps.
-		/// </summary>
 		public static void MergeAppearance( ref AppearanceData dest, ref AppearanceData source, ref AppearancePropFlags requestedProps )
 		{
 			AppearancePropFlags props = requestedProps & source.SetProps & ~dest.SetProps;

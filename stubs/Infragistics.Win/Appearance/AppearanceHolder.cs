@@ -7,21 +7,15 @@ using Infragistics.Shared;
 
 namespace Infragistics.Win
 {
-	/// <summary>
-	/// Holds the appearance of an appearance property: created on first use; its changes are raised as
-	/// this holder's SubObjectPropChanged.
-	/// </summary>
 	[Serializable]
 	public class AppearanceHolder : SubObjectBase, ISerializable
 	{
 		#region Constructors
 
-		/// <summary>Creates a holder without an appearance.</summary>
 		public AppearanceHolder( )
 		{
 		}
 
-		/// <summary>Deserializes a holder written by <see cref="GetObjectData"/>.</summary>
 		protected AppearanceHolder( SerializationInfo info, StreamingContext context )
 		{
 			foreach ( SerializationEntry entry in info )
@@ -35,9 +29,6 @@ namespace Infragistics.Win
 
 		#region Appearance
 
-		/// <summary>
-		/// Returns the appearance (created when there is none) or sets it (null removes it).
-		/// </summary>
 		public AppearanceBase Appearance
 		{
 			get
@@ -67,7 +58,6 @@ namespace Infragistics.Win
 
 		#region HasAppearance
 
-		/// <summary>True when an appearance has been created or set.</summary>
 		public bool HasAppearance
 		{
 			get { return this.appearance != null; }
@@ -77,13 +67,11 @@ namespace Infragistics.Win
 
 		#region ShouldSerialize / Reset
 
-		/// <summary>True when there is an appearance that sets something.</summary>
 		public bool ShouldSerialize( )
 		{
 			return this.appearance != null && ( this.appearance.ShouldSerialize( ) || this.appearance.Key != null );
 		}
 
-		/// <summary>Removes the appearance.</summary>
 		public void Reset( )
 		{
 			this.Appearance = null;
@@ -93,7 +81,6 @@ namespace Infragistics.Win
 
 		#region OnSubObjectPropChanged
 
-		/// <summary>A change of the appearance is raised as a change of this holder.</summary>
 		protected override void OnSubObjectPropChanged( PropChangeInfo propChange )
 		{
 			this.NotifyPropChange( AppearancePropIds.Appearance, propChange );
@@ -103,7 +90,6 @@ namespace Infragistics.Win
 
 		#region GetObjectData
 
-		/// <summary>Writes the appearance when it sets something.</summary>
 		public virtual void GetObjectData( SerializationInfo info, StreamingContext context )
 		{
 			if ( this.ShouldSerialize( ) )
@@ -119,20 +105,15 @@ namespace Infragistics.Win
 		#endregion Private Variables
 	}
 
-	/// <summary>
-	/// A control's list of appearances, found by index or key.
-	/// </summary>
 	[Serializable]
 	public class AppearancesCollection : KeyedSubObjectsCollectionBase, ISerializable
 	{
 		#region Constructors
 
-		/// <summary>Creates an empty collection.</summary>
 		public AppearancesCollection( )
 		{
 		}
 
-		/// <summary>Deserializes a collection written by <see cref="GetObjectData"/>.</summary>
 		protected AppearancesCollection( SerializationInfo info, StreamingContext context )
 		{
 			foreach ( SerializationEntry entry in info )
@@ -147,13 +128,11 @@ namespace Infragistics.Win
 
 		#region Indexers
 
-		/// <summary>The appearance at the index.</summary>
 		public AppearanceBase this[ int index ]
 		{
 			get { return (AppearanceBase)this.GetItem( index ); }
 		}
 
-		/// <summary>The appearance with the key (case-insensitive).</summary>
 		public AppearanceBase this[ string key ]
 		{
 			get { return (AppearanceBase)this.GetItem( key ); }
@@ -163,7 +142,6 @@ namespace Infragistics.Win
 
 		#region Add / Remove / Clear
 
-		/// <summary>Creates an appearance with the key, adds it and returns it.</summary>
 		public AppearanceBase Add( string key )
 		{
 			AppearanceBase appearance = new Appearance( key );
@@ -171,7 +149,6 @@ namespace Infragistics.Win
 			return appearance;
 		}
 
-		/// <summary>Adds the appearance (its key must be unique) and returns its index.</summary>
 		public int Add( AppearanceBase appearance )
 		{
 			if ( appearance == null )
@@ -185,7 +162,6 @@ namespace Infragistics.Win
 			return index;
 		}
 
-		/// <summary>Removes the appearance.</summary>
 		public void Remove( AppearanceBase appearance )
 		{
 			if ( !this.Contains( appearance ) )
@@ -196,7 +172,6 @@ namespace Infragistics.Win
 			this.NotifyPropChange( AppearancePropIds.Appearance );
 		}
 
-		/// <summary>Removes every appearance.</summary>
 		public void Clear( )
 		{
 			foreach ( AppearanceBase appearance in this.List )
@@ -209,13 +184,11 @@ namespace Infragistics.Win
 
 		#region Overrides
 
-		/// <summary>The list's initial capacity.</summary>
 		protected override int InitialCapacity
 		{
 			get { return 10; }
 		}
 
-		/// <summary>A change of an appearance is raised as a change of this collection.</summary>
 		protected override void OnSubObjectPropChanged( PropChangeInfo propChange )
 		{
 			this.NotifyPropChange( AppearancePropIds.Appearance, propChange );
@@ -225,7 +198,6 @@ namespace Infragistics.Win
 
 		#region GetObjectData
 
-		/// <summary>Writes each appearance.</summary>
 		public virtual void GetObjectData( SerializationInfo info, StreamingContext context )
 		{
 			for ( int i = 0; i < this.Count; i++ )

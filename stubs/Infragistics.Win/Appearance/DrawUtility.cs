@@ -8,16 +8,10 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-	/// <summary>
-	/// Drawing helpers: text measuring, border widths, measuring graphics, screen DPI.
-	/// </summary>
 	public static class DrawUtility
 	{
 		#region ScreenDpi
 
-		/// <summary>
-		/// The screen's logical DPI (96 x 96 at 100 %), read once from a screen graphics.
-		/// </summary>
 		public static SizeF ScreenDpi
 		{
 			get
@@ -44,10 +38,6 @@ namespace Infragistics.Win
 
 		#region GetCachedGraphics / ReleaseCachedGraphics
 
-		/// <summary>
-		/// Returns a graphics to measure with: the control's when its handle exists, else one on an in-memory
-		/// bitmap. Give it back with <see cref="ReleaseCachedGraphics"/>.
-		/// </summary>
 		public static Graphics GetCachedGraphics( Control control )
 		{
 			if ( control != null && control.IsHandleCreated && !control.IsDisposed )
@@ -56,9 +46,6 @@ namespace Infragistics.Win
 			return Graphics.FromImage( DrawUtility.MeasureBitmap );
 		}
 
-		/// <summary>
-		/// Releases a graphics returned by <see cref="GetCachedGraphics"/>.
-		/// </summary>
 		public static void ReleaseCachedGraphics( Graphics g )
 		{
 			if ( g != null )
@@ -69,10 +56,6 @@ namespace Infragistics.Win
 
 		#region GetGdiDrawStringFlags
 
-		/// <summary>
-		/// The text flags for the control: no mnemonic prefixes, an ellipsis where text is cut, and right-aligned
-		/// right-to-left text when the control is right to left.
-		/// </summary>
 		public static GdiDrawStringFlags GetGdiDrawStringFlags( Control control )
 		{
 			GdiDrawStringFlags flags = GdiDrawStringFlags.NoPrefix | GdiDrawStringFlags.ClipAtEndOfString;
@@ -85,9 +68,6 @@ namespace Infragistics.Win
 
 		#region MeasureString
 
-		/// <summary>
-		/// The size of the text on one line per line break, in the font.
-		/// </summary>
 		public static SizeF MeasureString( Graphics g, string text, Font font, GdiDrawStringFlags flags )
 		{
 			using ( StringFormat format = DrawUtility.CreateStringFormat( flags ) )
@@ -97,9 +77,6 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>
-		/// The size of the text wrapped at the width, in the font.
-		/// </summary>
 		public static SizeF MeasureString( Graphics g, string text, Font font, int width, GdiDrawStringFlags flags )
 		{
 			using ( StringFormat format = DrawUtility.CreateStringFormat( flags ) )
@@ -110,17 +87,11 @@ namespace Infragistics.Win
 
 		#region CalculateBorderWidths
 
-		/// <summary>
-		/// The width of each side of a border of the style, on all four sides.
-		/// </summary>
 		public static UIElementBorderWidths CalculateBorderWidths( UIElementBorderStyle borderStyle )
 		{
 			return DrawUtility.CalculateBorderWidths( borderStyle, Border3DSide.All );
 		}
 
-		/// <summary>
-		/// The width of each side of a border of the style on the given sides (0 on the others).
-		/// </summary>
 		public static UIElementBorderWidths CalculateBorderWidths( UIElementBorderStyle borderStyle, Border3DSide sides )
 		{
 			int width = DrawUtility.GetBorderThickness( borderStyle );

@@ -6,16 +6,10 @@ using Infragistics.Shared;
 
 namespace Infragistics.Win
 {
-	/// <summary>
-	/// The font settings of an appearance; a setting left at its default is taken from elsewhere.
-	/// </summary>
 	public class FontData : SubObjectBase
 	{
 		#region Bold
 
-		/// <summary>
-		/// Returns or sets whether the font is bold.
-		/// </summary>
 		public DefaultableBoolean Bold
 		{
 			get { return this.bold; }
@@ -26,9 +20,6 @@ namespace Infragistics.Win
 
 		#region Italic
 
-		/// <summary>
-		/// Returns or sets whether the font is italic.
-		/// </summary>
 		public DefaultableBoolean Italic
 		{
 			get { return this.italic; }
@@ -39,9 +30,6 @@ namespace Infragistics.Win
 
 		#region Underline
 
-		/// <summary>
-		/// Returns or sets whether the font is underlined.
-		/// </summary>
 		public DefaultableBoolean Underline
 		{
 			get { return this.underline; }
@@ -52,9 +40,6 @@ namespace Infragistics.Win
 
 		#region Strikeout
 
-		/// <summary>
-		/// Returns or sets whether the font is struck out.
-		/// </summary>
 		public DefaultableBoolean Strikeout
 		{
 			get { return this.strikeout; }
@@ -65,9 +50,6 @@ namespace Infragistics.Win
 
 		#region Name
 
-		/// <summary>
-		/// Returns or sets the font's family name (null or empty: not set).
-		/// </summary>
 		public string Name
 		{
 			get { return this.name; }
@@ -78,9 +60,6 @@ namespace Infragistics.Win
 
 		#region SizeInPoints
 
-		/// <summary>
-		/// Returns or sets the font's size in points (0: not set).
-		/// </summary>
 		public float SizeInPoints
 		{
 			get { return this.sizeInPoints; }
@@ -97,9 +76,6 @@ namespace Infragistics.Win
 
 		#region SetProps
 
-		/// <summary>
-		/// The font flags of the settings that are set.
-		/// </summary>
 		public AppearancePropFlags SetProps
 		{
 			get
@@ -119,9 +95,6 @@ namespace Infragistics.Win
 
 		#region ShouldSerialize
 
-		/// <summary>
-		/// Returns true when any setting is set.
-		/// </summary>
 		public bool ShouldSerialize( )
 		{
 			return this.SetProps != AppearancePropFlags.None;
@@ -131,9 +104,6 @@ namespace Infragistics.Win
 
 		#region Reset
 
-		/// <summary>
-		/// Clears every setting.
-		/// </summary>
 		public void Reset( )
 		{
 			this.MergeFrom( new FontData( ), AppearancePropFlags.FontData, true );
@@ -143,10 +113,6 @@ namespace Infragistics.Win
 
 		#region MergeFrom
 
-		/// <summary>
-		/// Copies the settings of the given font flags from the source; when <paramref name="overwrite"/> is
-		/// false only those that are set in the source and not set here.
-		/// </summary>
 		public void MergeFrom( FontData source, AppearancePropFlags props, bool overwrite )
 		{
 			if ( !overwrite )
@@ -168,9 +134,6 @@ namespace Infragistics.Win
 
 		#region CreateFont
 
-		/// <summary>
-		/// Returns a new font: the base font with these settings applied, or null when they change nothing.
-		/// </summary>
 		public Font CreateFont( Font baseFont )
 		{
 			if ( baseFont == null )

@@ -9,21 +9,16 @@ using Infragistics.Shared;
 
 namespace Infragistics.Win
 {
-	/// <summary>
-	/// A list of images: each an Image, or an int index or string key into an ImageList.
-	/// </summary>
 	[Serializable]
 	public class ImagesCollection : SubObjectBase, IEnumerable, ISerializable
 	{
 		#region Constructors
 
-		/// <summary>Creates an empty list with room for the given number of images.</summary>
 		public ImagesCollection( int initialCapacity )
 		{
 			this.list = new ArrayList( initialCapacity );
 		}
 
-		/// <summary>Deserializes a list written by <see cref="GetObjectData"/>.</summary>
 		protected ImagesCollection( SerializationInfo info, StreamingContext context )
 		{
 			this.list = new ArrayList( );
@@ -35,13 +30,11 @@ namespace Infragistics.Win
 
 		#region Count / indexer
 
-		/// <summary>The number of images.</summary>
 		public int Count
 		{
 			get { return this.list.Count; }
 		}
 
-		/// <summary>The image (Image, index or key) at the index.</summary>
 		public object this[ int index ]
 		{
 			get { return this.list[ index ]; }
@@ -57,7 +50,6 @@ namespace Infragistics.Win
 
 		#region Add / Remove / Clear
 
-		/// <summary>Adds an image (Image, int index or string key) and returns its index.</summary>
 		public int Add( object image )
 		{
 			ImagesCollection.Validate( image );
@@ -66,14 +58,12 @@ namespace Infragistics.Win
 			return index;
 		}
 
-		/// <summary>Removes the image at the index.</summary>
 		public void RemoveAt( int index )
 		{
 			this.list.RemoveAt( index );
 			this.NotifyPropChange( AppearancePropIds.Images );
 		}
 
-		/// <summary>Removes every image.</summary>
 		public void Clear( )
 		{
 			if ( this.list.Count == 0 )
@@ -86,7 +76,6 @@ namespace Infragistics.Win
 
 		#region CloneFrom
 
-		/// <summary>Replaces the images with those of the source.</summary>
 		public void CloneFrom( ImagesCollection source )
 		{
 			this.list.Clear( );
@@ -99,9 +88,6 @@ namespace Infragistics.Win
 
 		#region GetImage
 
-		/// <summary>
-		/// The image at the index as an Image: itself, or the image list's image at its index or key (null when none).
-		/// </summary>
 		public Image GetImage( int index, ImageList imageList )
 		{
 			AppearanceData data = new AppearanceData( );
@@ -113,7 +99,6 @@ namespace Infragistics.Win
 
 		#region GetEnumerator
 
-		/// <summary>Enumerates the images.</summary>
 		public IEnumerator GetEnumerator( )
 		{
 			return this.list.GetEnumerator( );
@@ -123,7 +108,6 @@ namespace Infragistics.Win
 
 		#region GetObjectData
 
-		/// <summary>Writes each image.</summary>
 		public virtual void GetObjectData( SerializationInfo info, StreamingContext context )
 		{
 			for ( int i = 0; i < this.list.Count; i++ )

@@ -6,15 +6,8 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-	/// <summary>
-	/// An element with an adjustable area along its right edge (left-right) and/or bottom edge (up-down). A drag
-	/// from there reports each new delta (<see cref="OnNewDeltaX"/>, <see cref="OnNewDeltaY"/>) within
-	/// <see cref="GetAdjustmentRange"/> and ends in <see cref="ApplyAdjustment"/>, or in
-	/// <see cref="OnElementAdjustmentAborted"/> when nothing moved or the capture was lost.
-	/// </summary>
 	public abstract class AdjustableUIElement : UIElement
 	{
-		/// <summary>Creates an element that supports left-right and/or up-down adjustments.</summary>
 		protected AdjustableUIElement( UIElement parent, bool supportsLeftRightAdjustments, bool supportsUpDownAdjustments )
 			: base( parent )
 		{
@@ -24,25 +17,21 @@ namespace Infragistics.Win
 
 		#region Adjustable area
 
-		/// <summary>True when the element can be adjusted now.</summary>
 		public virtual bool Adjustable
 		{
 			get { return true; }
 		}
 
-		/// <summary>True when the point (client coordinates) is in the strip along the right edge of a left-right element.</summary>
 		public virtual bool SupportsLeftRightAdjustmentsFromPoint( Point point )
 		{
 			return this.supportsLeftRightAdjustments && this.Rect.Contains( point ) && point.X >= this.Rect.Right - AdjustableAreaWidth;
 		}
 
-		/// <summary>True when the point (client coordinates) is in the strip along the bottom edge of an up-down element.</summary>
 		public virtual bool SupportsUpDownAdjustmentsFromPoint( Point point )
 		{
 			return this.supportsUpDownAdjustments && this.Rect.Contains( point ) && point.Y >= this.Rect.Bottom - AdjustableAreaWidth;
 		}
 
-		/// <summary>The cursor over the adjustable area at the point (null outside it).</summary>
 		public virtual Cursor GetAdjustableCursor( Point point )
 		{
 			bool leftRight = this.SupportsLeftRightAdjustmentsFromPoint( point );
@@ -62,7 +51,6 @@ namespace Infragistics.Win
 
 		#region Adjustment
 
-		/// <summary>How far the edges may move: by default down to one pixel and out without limit.</summary>
 		public virtual void GetAdjustmentRange( Point point, out UIElementAdjustmentRangeParams range )
 		{
 			range = new UIElementAdjustmentRangeParams( );
@@ -72,33 +60,27 @@ namespace Infragistics.Win
 			range.maxDeltaDown = int.MaxValue;
 		}
 
-		/// <summary>True when a drag may start with this mouse down (the left button by default).</summary>
 		protected virtual bool CanStartAdjustment( MouseEventArgs e )
 		{
 			return e.Button == MouseButtons.Left;
 		}
 
-		/// <summary>The horizontal drag distance changed.</summary>
 		protected virtual void OnNewDeltaX( int newDeltaX )
 		{
 		}
 
-		/// <summary>The vertical drag distance changed.</summary>
 		protected virtual void OnNewDeltaY( int newDeltaY )
 		{
 		}
 
-		/// <summary>The drag ended at this delta from its start: apply it.</summary>
 		public virtual void ApplyAdjustment( Point delta )
 		{
 		}
 
-		/// <summary>The drag ended without an adjustment.</summary>
 		public virtual void OnElementAdjustmentAborted( )
 		{
 		}
 
-		/// <summary>Starts a drag (capturing the mouse) on a mouse down in the adjustable area when <see cref="CanStartAdjustment"/>.</summary>
 		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
 			if ( !adjustableArea || !this.CanStartAdjustment( e ) )

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-	/// <summary>The element at the root of a control's element tree.</summary>
 	public class ControlUIElementBase : UIElement
 	{
-		/// <summary>Creates the root element of the control.</summary>
 		public ControlUIElementBase( Control control ) : base( null )
 		{
 			this.control = control;
@@ -20,7 +18,6 @@ namespace Infragistics.Win
 			get { return this.control; }
 		}
 
-		/// <summary>Fills what is still requested of back and fore colour from the control.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )
@@ -34,7 +31,6 @@ namespace Infragistics.Win
 
 		#region Touch metrics
 
-		/// <summary>True when the control is in touch mode: an <see cref="UltraControlBase"/> with a touch provider.</summary>
 		public bool AreTouchMetricsEnabled
 		{
 			get
@@ -44,13 +40,11 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>The extent, enlarged in touch mode, plus the padding.</summary>
 		public int AdjustForTouchMode( int extent, bool adjustByWidth, int padding )
 		{
 			return ( this.AreTouchMetricsEnabled ? (int)Math.Round( extent * TouchMetricsFactor ) : extent ) + padding;
 		}
 
-		/// <summary>The size, enlarged in touch mode.</summary>
 		public Size AdjustForTouchMode( Size size )
 		{
 			return new Size( this.AdjustForTouchMode( size.Width, true, 0 ), this.AdjustForTouchMode( size.Height, false, 0 ) );

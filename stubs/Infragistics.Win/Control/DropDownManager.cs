@@ -6,10 +6,8 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-	/// <summary>The drop-down controls that owner controls have open, at most one per owner.</summary>
 	public static class DropDownManager
 	{
-		/// <summary>Shows the drop-down as the owner's open one, closing the previous one.</summary>
 		public static void DropDown( Control owner, Control dropDown )
 		{
 			CloseDropDown( owner );
@@ -17,14 +15,12 @@ namespace Infragistics.Win
 			dropDown.Show( );
 		}
 
-		/// <summary>The owner's open drop-down, or null.</summary>
 		public static Control GetCurrentDropDownControl( Control owner )
 		{
 			Control dropDown;
 			return null != owner && dropDowns.TryGetValue( owner, out dropDown ) ? dropDown : null;
 		}
 
-		/// <summary>Hides the owner's open drop-down, if any.</summary>
 		public static void CloseDropDown( Control owner )
 		{
 			Control dropDown = GetCurrentDropDownControl( owner );

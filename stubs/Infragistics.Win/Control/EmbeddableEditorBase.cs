@@ -6,37 +6,31 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-	/// <summary>An editor embedded in a control: creates the element that shows an owner's value, and measures it.</summary>
 	public abstract class EmbeddableEditorBase
 	{
 		#region GetEmbeddableElementType
 
-		/// <summary>The type of the element that <see cref="GetEmbeddableElement"/> returns.</summary>
 		public abstract Type GetEmbeddableElementType( );
 
 		#endregion GetEmbeddableElementType
 
 		#region GetEmbeddableElement
 
-		/// <summary>The element that shows the owner's value for the context, reusing previousElement when it fits.</summary>
 		public abstract EmbeddableUIElementBase GetEmbeddableElement( UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawAsActive, EmbeddableUIElementBase previousElement );
 
 		#endregion GetEmbeddableElement
 
 		#region GetSize
 
-		/// <summary>The size the owner's value for the context needs (wrapped at maxWidth when positive).</summary>
 		public abstract Size GetSize( EmbeddableEditorOwnerBase owner, object ownerContext, bool valueOnly, bool full, bool isEditing, int maxWidth );
 
 		#endregion GetSize
 	}
 
-	/// <summary>The editor that shows a value as text.</summary>
 	public class EditorWithText : EmbeddableEditorBase
 	{
 		#region GetEmbeddableElementType
 
-		/// <summary><see cref="EmbeddableUIElementBase"/>, which draws the value as text.</summary>
 		public override Type GetEmbeddableElementType( )
 		{
 			return typeof( EmbeddableUIElementBase );
@@ -46,7 +40,6 @@ namespace Infragistics.Win
 
 		#region GetEmbeddableElement
 
-		/// <summary>A text element for the owner's value, reusing previousElement when given.</summary>
 		public override EmbeddableUIElementBase GetEmbeddableElement( UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext, bool includeEditElements, bool reserveSpaceForEditElements, bool drawAsActive, EmbeddableUIElementBase previousElement )
 		{
 			if ( null != previousElement && previousElement.GetType( ) == this.GetEmbeddableElementType( ) )
@@ -62,7 +55,6 @@ namespace Infragistics.Win
 
 		#region GetSize
 
-		/// <summary>The measured size of the value's text in the owner's resolved font, plus the padding.</summary>
 		public override Size GetSize( EmbeddableEditorOwnerBase owner, object ownerContext, bool valueOnly, bool full, bool isEditing, int maxWidth )
 		{
 			AppearanceData appearance = new AppearanceData( );

@@ -6,19 +6,16 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-	/// <summary>The owner of the values an <see cref="EmbeddableEditorBase"/> shows; the owner context says which one.</summary>
 	public abstract class EmbeddableEditorOwnerBase
 	{
 		#region GetValue
 
-		/// <summary>The value to show for the context.</summary>
 		public abstract object GetValue( object ownerContext );
 
 		#endregion GetValue
 
 		#region GetControl
 
-		/// <summary>The control the value shows in (its font is the base font): the context's when it is a UI element.</summary>
 		public virtual Control GetControl( object ownerContext )
 		{
 			UIElement element = ownerContext as UIElement;
@@ -29,7 +26,6 @@ namespace Infragistics.Win
 
 		#region ResolveAppearance
 
-		/// <summary>Fills the requested appearance of the value for the context, clearing them from requestedProps (none by default).</summary>
 		public virtual void ResolveAppearance( object ownerContext, ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 		}

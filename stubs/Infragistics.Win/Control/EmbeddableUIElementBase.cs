@@ -5,12 +5,10 @@ using System.Drawing;
 
 namespace Infragistics.Win
 {
-	/// <summary>The element of an <see cref="EmbeddableEditorBase"/>: draws its owner's value for its context as text.</summary>
 	public class EmbeddableUIElementBase : UIElement
 	{
 		#region Constructor
 
-		/// <summary>Creates the editor's element for the owner's value for the context.</summary>
 		public EmbeddableUIElementBase( UIElement parentElement, EmbeddableEditorOwnerBase owner, EmbeddableEditorBase editor, object ownerContext )
 			: base( parentElement )
 		{
@@ -28,25 +26,21 @@ namespace Infragistics.Win
 
 		#region Properties
 
-		/// <summary>The editor that created the element.</summary>
 		public EmbeddableEditorBase Editor
 		{
 			get { return this.editor; }
 		}
 
-		/// <summary>The owner of the value shown.</summary>
 		public EmbeddableEditorOwnerBase Owner
 		{
 			get { return this.owner; }
 		}
 
-		/// <summary>The owner context of the value shown.</summary>
 		public object OwnerContext
 		{
 			get { return this.ownerContext; }
 		}
 
-		/// <summary>True when the whole text of the value fits inside the element.</summary>
 		public bool IsDataFullyVisible
 		{
 			get
@@ -74,7 +68,6 @@ namespace Infragistics.Win
 
 		#region InitAppearance
 
-		/// <summary>The owner's appearance for the value first, then what the parents give.</summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			this.owner.ResolveAppearance( this.ownerContext, ref appearance, ref requestedProps );
@@ -85,7 +78,6 @@ namespace Infragistics.Win
 
 		#region DrawForeground
 
-		/// <summary>Draws the value's text.</summary>
 		protected override void DrawForeground( ref UIElementDrawParams drawParams )
 		{
 			drawParams.DrawString( this.TextRect, this.owner.GetText( this.ownerContext ), false );

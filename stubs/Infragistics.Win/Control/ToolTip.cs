@@ -6,28 +6,20 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-	/// <summary>The border of a <see cref="ToolTip"/> window.</summary>
 	public enum ToolTipBorderStyle
 	{
-		/// <summary>A one-pixel line.</summary>
 		Default,
-		/// <summary>No border.</summary>
 		None
 	}
 
-	/// <summary>The image a <see cref="ToolTip"/> shows before its text.</summary>
 	public enum ToolTipImage
 	{
-		/// <summary>No image.</summary>
 		None,
-		/// <summary><see cref="ToolTip.CustomToolTipImage"/>.</summary>
 		Custom
 	}
 
-	/// <summary>A control's tooltip window: shows a text and/or an image at a screen position until hidden.</summary>
 	public class ToolTip : IDisposable
 	{
-		/// <summary>Creates the tooltip of the control (whose font it uses).</summary>
 		public ToolTip( Control owner )
 		{
 			this.owner = owner;
@@ -35,48 +27,41 @@ namespace Infragistics.Win
 
 		#region Properties
 
-		/// <summary>The text shown.</summary>
 		public string ToolTipText
 		{
 			get { return this.toolTipText; }
 			set { this.toolTipText = value; }
 		}
 
-		/// <summary>Which image is shown before the text.</summary>
 		public ToolTipImage ToolTipImage
 		{
 			get { return this.toolTipImage; }
 			set { this.toolTipImage = value; }
 		}
 
-		/// <summary>The image shown when <see cref="ToolTipImage"/> is Custom.</summary>
 		public Image CustomToolTipImage
 		{
 			get { return this.customToolTipImage; }
 			set { this.customToolTipImage = value; }
 		}
 
-		/// <summary>The window's border.</summary>
 		public ToolTipBorderStyle BorderStyle
 		{
 			get { return this.borderStyle; }
 			set { this.borderStyle = value; }
 		}
 
-		/// <summary>Whether an application style applies (none is loaded here).</summary>
 		public bool UseAppStyling
 		{
 			get { return this.useAppStyling; }
 			set { this.useAppStyling = value; }
 		}
 
-		/// <summary>True while the window is shown.</summary>
 		public bool IsVisible
 		{
 			get { return null != this.form && this.form.Visible; }
 		}
 
-		/// <summary>Sets the space between the border and the content.</summary>
 		public void SetMargin( int left, int top, int right, int bottom )
 		{
 			this.margin = new Padding( left, top, right, bottom );
@@ -86,29 +71,21 @@ namespace Infragistics.Win
 
 		#region Show
 
-		/// <summary>Shows the text and image at the screen point, closing after a delay.</summary>
 		public void Show( Point point )
 		{
 			this.ShowCore( point, this.toolTipText, null, 0, true, true, true, Rectangle.Empty, false, false );
 		}
 
-		/// <summary>Shows the text and image at the screen rectangle's location, closing after a delay when autoClose.</summary>
 		public void Show( Rectangle rect, bool autoClose )
 		{
 			this.ShowCore( rect.Location, this.toolTipText, null, 0, autoClose, true, true, Rectangle.Empty, false, false );
 		}
 
-		/// <summary>
-		/// Shows the text (wrapped at maxWidth when positive) and image at the screen rectangle's location;
-		/// autoClose: close after a delay; constrainToScreen: keep on the screen; exclusionRect: a screen area not
-		/// to cover (moves below it); activate: activate the window; displayAtCursor: show below the cursor.
-		/// </summary>
 		public void Show( Rectangle rect, int maxWidth, bool autoClose, bool constrainToScreen, bool topMost, Rectangle exclusionRect, bool activate, bool displayAtCursor )
 		{
 			this.ShowCore( rect.Location, this.toolTipText, null, maxWidth, autoClose, constrainToScreen, topMost, exclusionRect, activate, displayAtCursor );
 		}
 
-		/// <summary>Shows the owner's value for the context as text in the owner's font; the rest as the Show above.</summary>
 		public void Show( Rectangle rect, bool autoClose, bool constrainToScreen, bool topMost, Rectangle exclusionRect, bool activate, bool displayAtCursor, EmbeddableEditorBase editor, EmbeddableEditorOwnerBase owner, object ownerContext )
 		{
 			AppearanceData appearance = new AppearanceData( );
@@ -172,7 +149,6 @@ namespace Infragistics.Win
 
 		#region Hide
 
-		/// <summary>Hides the window.</summary>
 		public void Hide( )
 		{
 			if ( null != this.autoCloseTimer )
@@ -192,7 +168,6 @@ namespace Infragistics.Win
 
 		#region Dispose
 
-		/// <summary>Closes the window and releases it.</summary>
 		public void Dispose( )
 		{
 			this.Hide( );

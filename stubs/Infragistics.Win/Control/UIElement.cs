@@ -10,14 +10,8 @@ using Infragistics.Win.AppStyling;
 
 namespace Infragistics.Win
 {
-	/// <summary>
-	/// A rectangle of a control's display, in a tree under the control's <see cref="ControlUIElementBase"/>:
-	/// positions its children, draws itself and them, and gets the mouse notifications of
-	/// <see cref="UltraControlBase"/>.
-	/// </summary>
 	public abstract class UIElement
 	{
-		/// <summary>Creates an element inside the parent (null for a control's own element).</summary>
 		protected UIElement( UIElement parent )
 		{
 			this.parent = parent;
@@ -25,13 +19,11 @@ namespace Infragistics.Win
 
 		#region Tree
 
-		/// <summary>The element that contains this one.</summary>
 		public UIElement Parent
 		{
 			get { return this.parent; }
 		}
 
-		/// <summary>The elements inside this one, in drawing order (the last is on top).</summary>
 		public UIElementsCollection ChildElements
 		{
 			get
@@ -43,7 +35,6 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>The control's element at the root of this tree, or null.</summary>
 		public ControlUIElementBase ControlElement
 		{
 			get
@@ -56,7 +47,6 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>The control the element is displayed in.</summary>
 		public Control Control
 		{
 			get
@@ -66,14 +56,12 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>The object the element displays.</summary>
 		public object PrimaryContext
 		{
 			get { return this.primaryContext; }
 			set { this.primaryContext = value; }
 		}
 
-		/// <summary>False when this element or a parent is disabled (mouse downs and ups pass to the parent).</summary>
 		public bool Enabled
 		{
 			get { return this.enabled && ( null == this.parent || this.parent.Enabled ); }
@@ -100,7 +88,6 @@ namespace Infragistics.Win
 
 		#region Rectangles
 
-		/// <summary>The bounds in client coordinates; a new value marks the child elements dirty.</summary>
 		public Rectangle Rect
 		{
 			get { return this.rect; }
@@ -114,13 +101,11 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>The rectangle the element draws in.</summary>
 		public virtual Rectangle DrawingRect
 		{
 			get { return this.rect; }
 		}
 
-		/// <summary><see cref="Rect"/> less the borders of <see cref="BorderStyle"/> on <see cref="BorderSides"/>.</summary>
 		public Rectangle RectInsideBorders
 		{
 			get
@@ -136,73 +121,61 @@ namespace Infragistics.Win
 
 		#region Overridable properties
 
-		/// <summary>The border style (None by default).</summary>
 		public virtual UIElementBorderStyle BorderStyle
 		{
 			get { return UIElementBorderStyle.None; }
 		}
 
-		/// <summary>The sides that get a border.</summary>
 		public virtual Border3DSide BorderSides
 		{
 			get { return Border3DSide.All; }
 		}
 
-		/// <summary>True when the element's own drawing is clipped to its rect.</summary>
 		protected virtual bool ClipSelf
 		{
 			get { return false; }
 		}
 
-		/// <summary>True when <see cref="DrawFocus"/> is called after the children are drawn.</summary>
 		protected virtual bool DrawsFocusRect
 		{
 			get { return false; }
 		}
 
-		/// <summary>True when the element wants <see cref="OnMouseHover"/>.</summary>
 		protected virtual bool WantsMouseHoverNotification
 		{
 			get { return false; }
 		}
 
-		/// <summary>The selectable item shown: the <see cref="PrimaryContext"/> when it is one.</summary>
 		public virtual ISelectableItem SelectableItem
 		{
 			get { return this.primaryContext as ISelectableItem; }
 		}
 
-		/// <summary>True when the element has an accessible object.</summary>
 		public virtual bool IsAccessibleElement
 		{
 			get { return false; }
 		}
 
-		/// <summary>The accessible object (none by default).</summary>
 		public virtual AccessibleObject AccessibilityInstance
 		{
 			get { return null; }
 		}
 
-		/// <summary>True when the element is exposed to UI Automation.</summary>
 		public virtual bool IsUiaElement
 		{
 			get { return false; }
 		}
 
-		/// <summary>The UI Automation provider (<see cref="CreateUIAutomationProvider"/>).</summary>
 		public virtual IRawElementProviderFragment UIAutomationProvider
 		{
 			get { return this.CreateUIAutomationProvider( ); }
 		}
 
-		/// <summary>Creates the UI Automation provider (none by default).</summary>
 		protected virtual IRawElementProviderFragment CreateUIAutomationProvider( )
 		{
 			return null;
 		}
 
-		/// <summary>The application styling role (none by default).</summary>
 		public virtual UIRole UIRole
 		{
 			get { return null; }
@@ -212,13 +185,11 @@ namespace Infragistics.Win
 
 		#region Child element layout
 
-		/// <summary>Marks the child elements dirty and invalidates the element.</summary>
 		public void DirtyChildElements( )
 		{
 			this.DirtyChildElements( true );
 		}
 
-		/// <summary>Marks the child elements dirty; invalidates the element when asked.</summary>
 		public void DirtyChildElements( bool invalidate )
 		{
 			this.childElementsDirty = true;
@@ -226,7 +197,6 @@ namespace Infragistics.Win
 				this.Invalidate( );
 		}
 
-		/// <summary>Calls <see cref="PositionChildElements"/> when the child elements are dirty.</summary>
 		public void VerifyChildElements( )
 		{
 			if ( !this.childElementsDirty )
@@ -236,12 +206,10 @@ namespace Infragistics.Win
 			this.PositionChildElements( );
 		}
 
-		/// <summary>Creates and positions the child elements (keeps them by default).</summary>
 		protected virtual void PositionChildElements( )
 		{
 		}
 
-		/// <summary>Invalidates the element's rectangle in its control.</summary>
 		public void Invalidate( )
 		{
 			Control control = this.Control;
@@ -253,7 +221,6 @@ namespace Infragistics.Win
 
 		#region Finding elements
 
-		/// <summary>The deepest element here that contains the point (of overlapping ones, the last drawn), or null.</summary>
 		public UIElement ElementFromPoint( Point point )
 		{
 			if ( !this.rect.Contains( point ) )
@@ -270,10 +237,6 @@ namespace Infragistics.Win
 			return this;
 		}
 
-		/// <summary>
-		/// The first descendant (depth first) of the type whose contexts (<see cref="GetContext"/>, parents
-		/// included) match all the given contexts.
-		/// </summary>
 		public virtual UIElement GetDescendant( Type type, params object[] contexts )
 		{
 			if ( null == this.childElementsCollection )
@@ -303,7 +266,6 @@ namespace Infragistics.Win
 			return true;
 		}
 
-		/// <summary>The nearest parent of the type, or null.</summary>
 		public UIElement GetAncestor( Type type )
 		{
 			UIElement element = this.parent;
@@ -313,10 +275,6 @@ namespace Infragistics.Win
 			return element;
 		}
 
-		/// <summary>
-		/// The <see cref="PrimaryContext"/> when it is of the type (any when null), else the parents' when
-		/// <paramref name="checkParentElementContexts"/>.
-		/// </summary>
 		public virtual object GetContext( Type type, bool checkParentElementContexts )
 		{
 			if ( null != this.primaryContext && ( null == type || type.IsInstanceOfType( this.primaryContext ) ) )
@@ -325,7 +283,6 @@ namespace Infragistics.Win
 			return checkParentElementContexts && null != this.parent ? this.parent.GetContext( type, true ) : null;
 		}
 
-		/// <summary>The first element of exactly the type in the collection (taken out when remove), or null.</summary>
 		public static UIElement ExtractExistingElement( UIElementsCollection elements, Type type, bool remove )
 		{
 			for ( int i = 0; null != elements && i < elements.Count; i++ )
@@ -347,12 +304,6 @@ namespace Infragistics.Win
 
 		#region Drawing
 
-		/// <summary>
-		/// Draws the element where it meets the invalid rectangle: resolves its appearance
-		/// (<see cref="InitAppearance"/>), draws back colour, image, borders and foreground, the children
-		/// clipped to it, then the focus rectangle when <see cref="DrawsFocusRect"/>. The control is double
-		/// buffered, so doubleBuffer and alphaBlendMode change nothing here.
-		/// </summary>
 		public void Draw( Graphics g, Rectangle invalidRectangle, bool doubleBuffer, AlphaBlendMode alphaBlendMode )
 		{
 			this.VerifyChildElements( );
@@ -397,11 +348,6 @@ namespace Infragistics.Win
 			}
 		}
 
-		/// <summary>
-		/// Fills the requested appearance properties and clears them from requestedProps. By default the text
-		/// properties (fore colour, font) come from the parent; back colours, borders and images belong to the
-		/// element that sets them.
-		/// </summary>
 		protected virtual void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			if ( null == this.parent )
@@ -413,13 +359,11 @@ namespace Infragistics.Win
 			requestedProps = others | inherited;
 		}
 
-		/// <summary>Fills the element with the resolved back colour (and gradient).</summary>
 		protected virtual void DrawBackColor( ref UIElementDrawParams drawParams )
 		{
 			drawParams.DrawBackColor( this.rect );
 		}
 
-		/// <summary>Draws the resolved image at the left inside the borders, vertically centred.</summary>
 		protected virtual void DrawImage( ref UIElementDrawParams drawParams )
 		{
 			Image image = drawParams.AppearanceData.GetImage( null );
@@ -430,18 +374,15 @@ namespace Infragistics.Win
 			drawParams.DrawImage( image, new Rectangle( inside.X, inside.Y + ( inside.Height - image.Height ) / 2, image.Width, image.Height ) );
 		}
 
-		/// <summary>Draws the border of <see cref="BorderStyle"/> on <see cref="BorderSides"/>.</summary>
 		protected virtual void DrawBorders( ref UIElementDrawParams drawParams )
 		{
 			drawParams.DrawBorders( this.BorderStyle, this.BorderSides, this.rect );
 		}
 
-		/// <summary>Draws the content over the background (nothing by default).</summary>
 		protected virtual void DrawForeground( ref UIElementDrawParams drawParams )
 		{
 		}
 
-		/// <summary>Draws the focus rectangle inside the borders.</summary>
 		protected virtual void DrawFocus( ref UIElementDrawParams drawParams )
 		{
 			drawParams.DrawFocusRectangle( this.RectInsideBorders );
@@ -451,52 +392,40 @@ namespace Infragistics.Win
 
 		#region Mouse notifications
 
-		/// <summary>
-		/// A button went down over the element (adjustableArea: in its adjustable area). Setting
-		/// captureMouseForElement routes the moves and the up to that element. Returns true when handled;
-		/// otherwise the parent gets it.
-		/// </summary>
 		protected virtual bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
 			return false;
 		}
 
-		/// <summary>A button went up over (or captured by) the element. Returns true when handled; otherwise the parent gets it.</summary>
 		protected virtual bool OnMouseUp( MouseEventArgs e )
 		{
 			return false;
 		}
 
-		/// <summary>The mouse moved over (or captured by) the element.</summary>
 		protected virtual void OnMouseMove( MouseEventArgs e )
 		{
 		}
 
-		/// <summary>The element was clicked; by default the parent gets the click.</summary>
 		protected virtual void OnClick( )
 		{
 			if ( null != this.parent )
 				this.parent.OnClick( );
 		}
 
-		/// <summary>The element was double-clicked; by default the parent gets it.</summary>
 		protected virtual void OnDoubleClick( bool adjustableArea )
 		{
 			if ( null != this.parent )
 				this.parent.OnDoubleClick( false );
 		}
 
-		/// <summary>The mouse entered the element.</summary>
 		protected virtual void OnMouseEnter( )
 		{
 		}
 
-		/// <summary>The mouse left the element.</summary>
 		protected virtual void OnMouseLeave( )
 		{
 		}
 
-		/// <summary>The mouse rested over the element (when <see cref="WantsMouseHoverNotification"/>).</summary>
 		protected virtual void OnMouseHover( )
 		{
 		}
@@ -578,7 +507,6 @@ namespace Infragistics.Win
 
 		#region Private Variables
 
-		/// <summary>The child elements; an element that rebuilds them may set it to null after taking the old ones.</summary>
 		protected UIElementsCollection childElementsCollection;
 
 		private UIElement parent;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-	/// <summary>One element's drawing: graphics, element, resolved appearance and font, and drawing helpers.</summary>
 	public struct UIElementDrawParams
 	{
 		#region Constructor
@@ -25,37 +24,31 @@ namespace Infragistics.Win
 
 		#region Properties
 
-		/// <summary>The graphics to draw on.</summary>
 		public Graphics Graphics
 		{
 			get { return this.graphics; }
 		}
 
-		/// <summary>The element being drawn.</summary>
 		public UIElement Element
 		{
 			get { return this.element; }
 		}
 
-		/// <summary>The area being repainted (client coordinates).</summary>
 		public Rectangle InvalidRect
 		{
 			get { return this.invalidRect; }
 		}
 
-		/// <summary>The element's resolved appearance.</summary>
 		public AppearanceData AppearanceData
 		{
 			get { return this.appearanceData; }
 		}
 
-		/// <summary>The control's font with the appearance's font settings.</summary>
 		public Font Font
 		{
 			get { return this.font; }
 		}
 
-		/// <summary>The resolved text colour (grey when the element is disabled).</summary>
 		public Color TextColor
 		{
 			get
@@ -71,7 +64,6 @@ namespace Infragistics.Win
 
 		#region DrawBackColor
 
-		/// <summary>Fills the rectangle with the back colour (a gradient into BackColor2 when set); not when unset or transparent.</summary>
 		public void DrawBackColor( Rectangle rect )
 		{
 			Color back = this.appearanceData.BackColor;
@@ -99,7 +91,6 @@ namespace Infragistics.Win
 
 		#region DrawBorders
 
-		/// <summary>Draws a border of the style on the sides of the rectangle (lines in the border colour).</summary>
 		public void DrawBorders( UIElementBorderStyle borderStyle, Border3DSide sides, Rectangle rect )
 		{
 			if ( rect.Width <= 0 || rect.Height <= 0 )
@@ -152,7 +143,6 @@ namespace Infragistics.Win
 
 		#region DrawImage
 
-		/// <summary>Draws the image into the rectangle (greyed when the element is disabled).</summary>
 		public void DrawImage( Image image, Rectangle rect )
 		{
 			if ( this.element.Enabled )
@@ -165,10 +155,6 @@ namespace Infragistics.Win
 
 		#region DrawString
 
-		/// <summary>
-		/// Draws the text in the rectangle in the resolved font and colour, aligned per TextHAlign/TextVAlign
-		/// (left, middle by default), cut with an ellipsis, wrapped when multiline.
-		/// </summary>
 		public void DrawString( Rectangle rect, string text, bool multiline )
 		{
 			if ( string.IsNullOrEmpty( text ) || rect.Width <= 0 || rect.Height <= 0 )
@@ -194,7 +180,6 @@ namespace Infragistics.Win
 
 		#region DrawFocusRectangle
 
-		/// <summary>Draws a dotted focus rectangle.</summary>
 		public void DrawFocusRectangle( Rectangle rect )
 		{
 			if ( rect.Width > 0 && rect.Height > 0 )
@@ -205,7 +190,6 @@ namespace Infragistics.Win
 
 		#region GetGlyphSize
 
-		/// <summary>The size of a check box or option glyph: the default one (no application style supplies others).</summary>
 		public static Size GetGlyphSize( GlyphType glyphType, object glyphInfo, object styleInfo, UIElement element )
 		{
 			return GlyphInfoBase.DefaultGlyphSize;
