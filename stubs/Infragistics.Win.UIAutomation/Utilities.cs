@@ -13,10 +13,10 @@ namespace Infragistics.Win.UIAutomation
 		{
 			for ( Control control = element != null ? element.Control : null; control != null; control = control.Parent )
 			{
-				UltraControlUIAProviderStub stub = UltraControlUIAProviderStub.FromControl( control );
+				UltraControlBase ultraControl = control as UltraControlBase;
 
-				if ( stub != null )
-					return (IRawElementProviderFragmentRoot)stub.Provider;
+				if ( ultraControl != null )
+					return (IRawElementProviderFragmentRoot)ultraControl.RootAutomationProvider;
 			}
 
 			return null;

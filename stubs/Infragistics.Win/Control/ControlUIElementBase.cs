@@ -18,6 +18,12 @@ namespace Infragistics.Win
 			get { return this.control; }
 		}
 
+		// The control's element is the root of its automation fragment.
+		protected override System.Windows.Automation.Provider.IRawElementProviderFragment CreateUIAutomationProvider( )
+		{
+			return UIAutomation.Utilities.GetFragmentRootFromUIElement( this );
+		}
+
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 )

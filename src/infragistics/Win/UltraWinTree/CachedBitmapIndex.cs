@@ -5,13 +5,9 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum CachedBitmapIndex
 	{
-		/// <summary>The collapsed Windows Vista expansion indicator.</summary>
 		WindowsVistaExpansionIndicatorCollapsed,
-		/// <summary>The expanded Windows Vista expansion indicator.</summary>
 		WindowsVistaExpansionIndicatorExpanded,
-		/// <summary>The hot tracked collapsed Windows Vista expansion indicator.</summary>
 		WindowsVistaExpansionIndicatorCollapsedHotTracked,
-		/// <summary>The hot tracked expanded Windows Vista expansion indicator.</summary>
 		WindowsVistaExpansionIndicatorExpandedHotTracked
 	}
 }

@@ -5,15 +5,10 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum ColumnAutoSizeMode
 	{
-		/// <summary>Resolved from the column set, then the tree's column settings; VisibleNodes when none sets it.</summary>
 		Default,
-		/// <summary>The column is not auto-sized.</summary>
 		None,
-		/// <summary>The cells of the nodes that can be scrolled into view (the expanded part of the tree).</summary>
 		VisibleNodes,
-		/// <summary>The cells of the node and its siblings.</summary>
 		SiblingNodesOnly,
-		/// <summary>The cells of every node of the tree.</summary>
 		AllNodes
 	}
 }

@@ -108,9 +108,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region GetCellRects
 
-		/// <summary>
-		/// The rectangle of each visible column's cell in a row, by column, inside the column's cell insets.
-		/// </summary>
 		internal Hashtable GetCellRects( Rectangle rowRect )
 		{
 			Hashtable rects = this.GetItemRects( this.CellAreaLayoutManager, rowRect );
@@ -133,9 +130,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region GetHeaderRects
 
-		/// <summary>
-		/// The rectangle of each visible column's header in the header area, by column.
-		/// </summary>
 		internal Hashtable GetHeaderRects( Rectangle areaRect )
 		{
 			Hashtable itemRects = this.GetItemRects( this.HeaderAreaLayoutManager, areaRect );
@@ -151,10 +145,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region PositionCellElements
 
-		/// <summary>
-		/// Adds to a node's selectable area one cell element per visible column of the column set, side by side
-		/// from the left of rowRect, reusing the cell elements of oldElements.
-		/// </summary>
 		internal void PositionCellElements( NodeSelectableAreaUIElement parent, UIElementsCollection oldElements, Rectangle rowRect )
 		{
 			Hashtable rects = this.GetCellRects( rowRect );

@@ -35,7 +35,8 @@ namespace Infragistics.Win.UltraWinTree
 		#region CreateDefaultMappings
 
 		// The default keys: arrows move the active node, Right/Left expand and collapse (or move into
-		// the child nodes and up to the parent), +/- expand and collapse, Space toggles the check box.
+		// the child nodes and up to the parent), +/- expand and collapse, Space toggles the check box,
+		// Ctrl+C and Ctrl+X copy and cut the selected nodes.
 		private static TreeKeyActionMapping[] CreateDefaultMappings( )
 		{
 			const UltraTreeState none = (UltraTreeState)0;
@@ -54,6 +55,8 @@ namespace Infragistics.Win.UltraWinTree
 				new TreeKeyActionMapping( Keys.Add, UltraTreeAction.ExpandNode, UltraTreeState.NodeExpanded, UltraTreeState.NodeHasChildren, noKeys, noKeys ),
 				new TreeKeyActionMapping( Keys.Subtract, UltraTreeAction.CollapseNode, none, UltraTreeState.NodeExpanded, noKeys, noKeys ),
 				new TreeKeyActionMapping( Keys.Space, UltraTreeAction.ToggleCheckbox, none, UltraTreeState.NodeCheckBox, noKeys, noKeys ),
+				new TreeKeyActionMapping( Keys.C, UltraTreeAction.CopyNodes, none, none, SpecialKeys.Alt, SpecialKeys.Ctrl ),
+				new TreeKeyActionMapping( Keys.X, UltraTreeAction.CutNodes, none, none, SpecialKeys.Alt, SpecialKeys.Ctrl ),
 			};
 		}
 

@@ -5,13 +5,9 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum NodeConnectorStyle
 	{
-		/// <summary>No connector lines.</summary>
 		None,
-		/// <summary>Dotted lines.</summary>
 		Dotted,
-		/// <summary>Dashed lines.</summary>
 		Dashed,
-		/// <summary>Solid lines.</summary>
 		Solid
 	}
 }

@@ -5,11 +5,8 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum NodeLayoutLabelStyle
 	{
-		/// <summary>Use the default style.</summary>
 		Default,
-		/// <summary>The labels are shown in a separate header area.</summary>
 		Separate,
-		/// <summary>The labels are shown with the cells.</summary>
 		WithCellData
 	}
 }

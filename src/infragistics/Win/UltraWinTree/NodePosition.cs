@@ -5,13 +5,9 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum NodePosition
 	{
-		/// <summary>The first sibling.</summary>
 		First,
-		/// <summary>The last sibling.</summary>
 		Last,
-		/// <summary>The next sibling.</summary>
 		Next,
-		/// <summary>The previous sibling.</summary>
 		Previous
 	}
 }

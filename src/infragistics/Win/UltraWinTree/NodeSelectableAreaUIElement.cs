@@ -36,9 +36,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region IsToolTipElement
 
-		/// <summary>
-		/// True when the element only renders the node into a tooltip image.
-		/// </summary>
 		internal bool IsToolTipElement
 		{
 			get { return this.isToolTipElement; }
@@ -49,9 +46,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region InitializeNode
 
-		/// <summary>
-		/// Makes the element show the specified node; its children are positioned again.
-		/// </summary>
 		internal void InitializeNode( UltraTreeNode node )
 		{
 			this.node = node;

@@ -5,17 +5,11 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum NodeStyle
 	{
-		/// <summary>Use the setting of the next level of resolution.</summary>
 		Default,
-		/// <summary>The node shows no check box or option button.</summary>
 		Standard,
-		/// <summary>The node shows a two state check box.</summary>
 		CheckBox,
-		/// <summary>The node shows a three state check box.</summary>
 		CheckBoxTriState,
-		/// <summary>The node shows an option button; one node of a nodes collection can be checked.</summary>
 		OptionButton,
-		/// <summary>The node shows a check box whose state is synchronized with its parent and child nodes.</summary>
 		SynchronizedCheckBox
 	}
 }

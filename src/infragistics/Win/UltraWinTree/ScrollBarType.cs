@@ -5,9 +5,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum ScrollBarType
 	{
-		/// <summary>The vertical scroll bar.</summary>
 		vertical,
-		/// <summary>The horizontal scroll bar.</summary>
 		horizontal
 	}
 }

@@ -5,11 +5,8 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum ScrollBounds
 	{
-		/// <summary>Use the default setting, which depends on the display style.</summary>
 		Default,
-		/// <summary>The tree scrolls until the last node is at the top.</summary>
 		ScrollToLastItem,
-		/// <summary>The tree scrolls until the last node is at the bottom.</summary>
 		ScrollToFill
 	}
 }

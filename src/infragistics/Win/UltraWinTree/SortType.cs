@@ -5,11 +5,8 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum SortType
 	{
-		/// <summary>Not sorted.</summary>
 		None,
-		/// <summary>Sorted in ascending order.</summary>
 		Ascending,
-		/// <summary>Sorted in descending order.</summary>
 		Descending
 	}
 }

@@ -1,15 +1,9 @@
 namespace Infragistics.Win.UltraWinTree
 {
-	/// <summary>
-	/// The state of the in-place editing of a node's text: the node being edited and the size of the edit area.
-	/// </summary>
 	internal class TreeLabelEditNode
 	{
 		#region Constructor
 
-		/// <summary>
-		/// Creates the label edit state of the specified tree.
-		/// </summary>
 		internal TreeLabelEditNode( UltraTree tree )
 		{
 			this.tree = tree;
@@ -19,9 +13,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Tree
 
-		/// <summary>
-		/// The tree whose node is edited.
-		/// </summary>
 		internal UltraTree Tree
 		{
 			get { return this.tree; }
@@ -31,9 +22,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Node
 
-		/// <summary>
-		/// The node being edited, or null.
-		/// </summary>
 		internal UltraTreeNode Node
 		{
 			get { return this.node; }
@@ -44,9 +32,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Active
 
-		/// <summary>
-		/// True while a node's text is being edited.
-		/// </summary>
 		internal bool Active
 		{
 			get { return null != this.node; }
@@ -56,9 +41,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Width
 
-		/// <summary>
-		/// The width of the edit area.
-		/// </summary>
 		internal int Width
 		{
 			get { return this.width; }
@@ -69,9 +51,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Height
 
-		/// <summary>
-		/// The height of the edit area.
-		/// </summary>
 		internal int Height
 		{
 			get { return this.height; }

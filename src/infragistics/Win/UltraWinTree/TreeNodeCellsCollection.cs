@@ -153,9 +153,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region TreeNodeCellsCollectionUiaProviderStub
 
-		/// <summary>
-		/// The UI Automation stub of a node's cells: its children are the cells of the visible columns.
-		/// </summary>
 		internal class TreeNodeCellsCollectionUiaProviderStub : FragmentUIAProviderStub
 		{
 			internal TreeNodeCellsCollectionUiaProviderStub( TreeNodeCellsCollection cells ) : base( cells )

@@ -34,9 +34,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region InitializeNode
 
-		/// <summary>
-		/// Makes the row show the specified node; its children are positioned again.
-		/// </summary>
 		internal void InitializeNode( UltraTreeNode node )
 		{
 			this.node = node;

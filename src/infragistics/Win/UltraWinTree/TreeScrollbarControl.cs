@@ -6,11 +6,6 @@ using Infragistics.Win.UltraWinScrollBar;
 
 namespace Infragistics.Win.UltraWinTree
 {
-	/// <summary>
-	/// The tree's scrollbars: a vertical one that moves the top node (one unit per visible node) and a
-	/// horizontal one in pixels. Their state is kept in two ScrollBarInfo objects and shown by two
-	/// System.Windows.Forms scroll bars placed on the tree's right and bottom edges.
-	/// </summary>
 	internal class TreeScrollbarControl
 	{
 		#region Constructor
@@ -43,25 +38,16 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Properties
 
-		/// <summary>
-		/// The vertical scrollbar's state; its value is the visible index of the top node.
-		/// </summary>
 		internal ScrollBarInfo VerticalScroll
 		{
 			get { return this.verticalScroll; }
 		}
 
-		/// <summary>
-		/// The horizontal scrollbar's state; its value is the horizontal scroll offset in pixels.
-		/// </summary>
 		internal ScrollBarInfo HorizontalScroll
 		{
 			get { return this.horizontalScroll; }
 		}
 
-		/// <summary>
-		/// The horizontal scroll offset in pixels.
-		/// </summary>
 		internal int HScrollPosition
 		{
 			get { return this.horizontalScroll.Value; }

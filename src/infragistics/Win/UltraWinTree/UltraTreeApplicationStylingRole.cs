@@ -5,9 +5,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum UltraTreeApplicationStylingRole
 	{
-		/// <summary>A node.</summary>
 		TreeNode,
-		/// <summary>A cell of a node.</summary>
 		TreeCell
 	}
 }

@@ -279,10 +279,6 @@ namespace Infragistics.Win.UltraWinTree
 			this.Sort( column, sortType, index >= 0 ? index : this.SortedColumns.Count, tree, clearExisting );
 		}
 
-		/// <summary>
-		/// Sorts by a column at a position among the sorted columns (SortType.None takes it out of the sort).
-		/// clearExisting takes the other columns out of the sort first.
-		/// </summary>
 		internal void Sort( UltraTreeNodeColumn column, SortType sortType, int index, UltraTree tree, bool clearExisting )
 		{
 			if ( null == column )
@@ -330,9 +326,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region CompareNodes
 
-		/// <summary>
-		/// Compares two nodes by the cell values of the sorted columns, in order of precedence; 0 when there is no sort.
-		/// </summary>
 		internal int CompareNodes( UltraTreeNode node1, UltraTreeNode node2 )
 		{
 			SortedColumnsCollection sorted = this.SortedColumns;

@@ -21,6 +21,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// <summary>
 	/// Represents a node in an UltraTree.
 	/// </summary>
+	[Serializable]
 	public partial class UltraTreeNode : KeyedSubObjectBase, ISerializable, ICloneable, IComparable, ISelectableItem, IDeserializationCallback
 	{
 		#region Methods

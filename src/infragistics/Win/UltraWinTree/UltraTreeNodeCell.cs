@@ -203,9 +203,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region CellUiaProviderStub
 
-		/// <summary>
-		/// The UI Automation stub of a cell; its parent is the node's cells collection.
-		/// </summary>
 		internal class CellUiaProviderStub : FragmentUIAProviderStub
 		{
 			internal CellUiaProviderStub( UltraTreeNodeCell cell ) : base( cell )
@@ -258,9 +255,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region CellHeaderUiaProviderStub
 
-		/// <summary>
-		/// The UI Automation stub of a column's header in a node's header area.
-		/// </summary>
 		internal class CellHeaderUiaProviderStub : FragmentUIAProviderStub
 		{
 			internal CellHeaderUiaProviderStub( UltraTreeNode node, UltraTreeNodeColumn column ) : base( column )

@@ -5,11 +5,8 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum UpdateMode
 	{
-		/// <summary>When another node is activated.</summary>
 		OnActiveNodeChange,
-		/// <summary>When another node is activated or the tree loses focus.</summary>
 		OnActiveNodeChangeOrLostFocus,
-		/// <summary>Only when the update is requested in code.</summary>
 		OnUpdate
 	}
 }

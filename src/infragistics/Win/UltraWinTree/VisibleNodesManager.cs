@@ -6,10 +6,6 @@ using System.Collections.Generic;
 
 namespace Infragistics.Win.UltraWinTree
 {
-	/// <summary>
-	/// Keeps the list of the nodes of a tree that are visible (visible themselves, with all
-	/// ancestors visible and expanded), in display order.
-	/// </summary>
 	internal class VisibleNodesManager
 	{
 		#region Constructor
@@ -144,6 +140,10 @@ namespace Infragistics.Win.UltraWinTree
 		// updates the list in place after the node was expanded or collapsed
 		internal void ProcessExpandedStateChanged( UltraTreeNode node, bool expanded )
 		{
+			// the rows on screen change with the list
+			if ( null != this.tree )
+				this.tree.DirtyTreeElement( );
+
 			if ( this.isDirty )
 				return;
 

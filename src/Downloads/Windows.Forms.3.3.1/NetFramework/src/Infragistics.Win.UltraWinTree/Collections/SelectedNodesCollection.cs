@@ -608,7 +608,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			bool canSelectAcrossCollections = control.CanSelectAcrossCollections;
 			TreeNodesCollection nodesCollection = !canSelectAcrossCollections ?
-				( this.Count > 0 && !clearExistingSelection ? this[0].ParentNodesCollection : ( nodes.Length > 0 ? nodes[0].ParentNodesCollection : null ) ) : null;
+				( this.Count > 0 && !clearExistingSelection ? this[0].ParentNodesCollection : ( nodes.Length > 0 && null != nodes[0] ? nodes[0].ParentNodesCollection : null ) ) : null;
 
             for ( i = 0; i < count; i++ )
             {
@@ -629,8 +629,6 @@ namespace Infragistics.Win.UltraWinTree
                 }
 
                 selectedNodes.Add(nodes[i], null);
-
-                this.AddToNodeCollectionKeyMap(nodes[i]);
             }
 
             SelectedNodesCollection newSelection = new SelectedNodesCollection(true);

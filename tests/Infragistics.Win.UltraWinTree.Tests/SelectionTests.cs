@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Infragistics.Win.UltraWinTree.Tests
+{
+	public class SelectionTests
+	{
+		static UltraTreeNode[] Fill( UltraTree tree, SelectType type )
+		{
+			tree.Override.SelectionType = type;
+			UltraTreeNode a = tree.Nodes.Add( "a", "A" ), a1 = a.Nodes.Add( "a1", "A1" );
+			a.Expanded = true;
+			return new[] { a, a1, tree.Nodes.Add( "b", "B" ), tree.Nodes.Add( "c", "C" ) };
+		}
+
+		[Fact]
+		public void SelectedFollowsTheSelectionType()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeNode[] n = Fill( f.Tree, SelectType.Single );
+				n[ 0 ].Selected = n[ 2 ].Selected = true;
+				Assert.False( n[ 0 ].Selected );
+				f.Tree.Override.SelectionType = SelectType.Extended;
+				n[ 3 ].Selected = n[ 1 ].Selected = true;
+				Assert.Equal( new[] { n[ 2 ], n[ 3 ] }, f.Tree.SelectedNodes );
+				n[ 2 ].Selected = false;
+				f.Tree.Override.SelectionType = SelectType.None;
+				n[ 0 ].Selected = true;
+				Assert.Equal( new[] { n[ 3 ] }, f.Tree.SelectedNodes );
+			}
+		}
+
+		[Fact]
+		public void SelectedNodesAddRangeSortCloneClear()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeNode[] n = Fill( f.Tree, SelectType.Extended );
+				SelectedNodesCollection sel = f.Tree.SelectedNodes;
+				sel.AddRange( new List<UltraTreeNode> { n[ 3 ], n[ 0 ], n[ 2 ] }, false );
+				sel.SortByPosition();
+				var copy = new UltraTreeNode[ 3 ];
+				sel.CopyTo( copy, 0 );
+				Assert.Equal( new[] { n[ 0 ], n[ 2 ], n[ 3 ] }, copy );
+				Assert.True( n[ 2 ].Selected && sel.Contains( n[ 2 ] ) && sel[ 0 ] == n[ 0 ] );
+				var clone = (SelectedNodesCollection)sel.Clone();
+				Assert.Throws<NotSupportedException>( () => clone.Clear() );
+				sel.Clear();
+				Assert.Empty( sel );
+				Assert.False( n[ 0 ].Selected || sel.Contains( n[ 0 ] ) );
+				Assert.Equal( 3, clone.Count );
+			}
+		}
+
+		[Fact]
+		public void RemovingTheActiveNodeActivatesTheNextOne()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeNode[] n = Fill( f.Tree, SelectType.Single );
+				f.Tree.ActiveNode = n[ 0 ];
+				Assert.True( n[ 0 ].IsActive );
+				n[ 0 ].Remove();
+				Assert.Same( n[ 2 ], f.Tree.ActiveNode );
+			}
+		}
+
+		[Fact]
+		public void ClickSelectsTheNodeAlone()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeNode[] n = Fill( f.Tree, SelectType.Extended );
+				f.Tree.SelectedNodes.AddRange( new[] { n[ 0 ], n[ 3 ] }, true );
+				Application.DoEvents();
+				Rectangle r = n[ 2 ].UIElement.GetDescendant( typeof( NodeSelectableAreaUIElement ) ).Rect;
+				typeof( Control ).GetMethod( "OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( f.Tree,
+					new object[] { new MouseEventArgs( MouseButtons.Left, 1, r.X + 2, r.Y + 2, 0 ) } );
+				Assert.Equal( new[] { n[ 2 ] }, f.Tree.SelectedNodes );
+				Assert.Same( n[ 2 ], f.Tree.ActiveNode );
+			}
+		}
+
+		[Fact]
+		public void SelectedNodesDrawSelectedUnlessHidden()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeNode[] n = Fill( f.Tree, SelectType.Single );
+				n[ 2 ].Selected = true;
+				Assert.False( f.Tree.ContainsFocus );
+				Assert.False( n[ 2 ].ShouldDrawSelected );
+				f.Tree.HideSelection = false;
+				Assert.True( n[ 2 ].ShouldDrawSelected );
+			}
+		}
+
+		[Fact]
+		public void AddRangeRejectsBadInput()
+		{
+			using ( TestForm f = new TestForm() )
+			using ( TestForm g = new TestForm() )
+			{
+				UltraTreeNode[] n = Fill( f.Tree, SelectType.Extended );
+				SelectedNodesCollection sel = f.Tree.SelectedNodes;
+				Assert.Throws<ArgumentNullException>( () => sel.AddRange( (UltraTreeNode[])null, false ) );
+				Assert.Throws<Exception>( () => sel.AddRange( new[] { n[ 0 ], null }, false ) );
+				Assert.Throws<Exception>( () => sel.AddRange( new[] { n[ 0 ], g.Tree.Nodes.Add( "x" ) }, false ) );
+				Assert.False( sel.Contains( n[ 0 ] ) );
+			}
+		}
+
+		[Fact]
+		public void AddRangeKeepsOneCollectionUnlessAcross()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeNode[] n = Fill( f.Tree, SelectType.Extended );
+				f.Tree.SelectedNodes.AddRange( new[] { n[ 0 ], n[ 1 ], n[ 2 ] }, true );
+				Assert.Equal( new[] { n[ 0 ], n[ 2 ] }, f.Tree.SelectedNodes );
+				f.Tree.SelectionBehavior = SelectionBehavior.AcrossCollections;
+				f.Tree.SelectedNodes.AddRange( new[] { n[ 1 ] }, false );
+				Assert.Equal( 3, f.Tree.SelectedNodes.Count );
+			}
+		}
+	}
+}
