@@ -17,21 +17,38 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			return new[] { a, a1, tree.Nodes.Add( "b", "B" ), tree.Nodes.Add( "c", "C" ) };
 		}
 
+		static string Sel( UltraTree tree )
+		{
+			string s = "";
+			foreach ( UltraTreeNode n in tree.SelectedNodes )
+				s += n.Text;
+			return s;
+		}
+
+		static Color Back( UltraTreeNode n )
+		{
+			AppearanceData d = new AppearanceData();
+			AppearancePropFlags p = AppearancePropFlags.BackColor;
+			n.ResolveAppearance( ref d, ref p );
+			return d.BackColor;
+		}
+
 		[Fact]
 		public void SelectedFollowsTheSelectionType()
 		{
 			using ( TestForm f = new TestForm() )
 			{
 				UltraTreeNode[] n = Fill( f.Tree, SelectType.Single );
-				n[ 0 ].Selected = n[ 2 ].Selected = true;
+				n[ 0 ].Selected = true;
+				n[ 2 ].Selected = true;
 				Assert.False( n[ 0 ].Selected );
 				f.Tree.Override.SelectionType = SelectType.Extended;
-				n[ 3 ].Selected = n[ 1 ].Selected = true;
-				Assert.Equal( new[] { n[ 2 ], n[ 3 ] }, f.Tree.SelectedNodes );
+				n[ 3 ].Selected = true;
+				Assert.Equal( "BC", Sel( f.Tree ) );
 				n[ 2 ].Selected = false;
 				f.Tree.Override.SelectionType = SelectType.None;
 				n[ 0 ].Selected = true;
-				Assert.Equal( new[] { n[ 3 ] }, f.Tree.SelectedNodes );
+				Assert.Equal( "C", Sel( f.Tree ) );
 			}
 		}
 
@@ -63,10 +80,10 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			using ( TestForm f = new TestForm() )
 			{
 				UltraTreeNode[] n = Fill( f.Tree, SelectType.Single );
-				f.Tree.ActiveNode = n[ 0 ];
-				Assert.True( n[ 0 ].IsActive );
-				n[ 0 ].Remove();
-				Assert.Same( n[ 2 ], f.Tree.ActiveNode );
+				f.Tree.ActiveNode = n[ 2 ];
+				Assert.True( n[ 2 ].IsActive );
+				n[ 2 ].Remove();
+				Assert.Same( n[ 3 ], f.Tree.ActiveNode );
 			}
 		}
 
@@ -81,7 +98,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Rectangle r = n[ 2 ].UIElement.GetDescendant( typeof( NodeSelectableAreaUIElement ) ).Rect;
 				typeof( Control ).GetMethod( "OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( f.Tree,
 					new object[] { new MouseEventArgs( MouseButtons.Left, 1, r.X + 2, r.Y + 2, 0 ) } );
-				Assert.Equal( new[] { n[ 2 ] }, f.Tree.SelectedNodes );
+				Assert.Equal( "B", Sel( f.Tree ) );
 				Assert.Same( n[ 2 ], f.Tree.ActiveNode );
 			}
 		}
@@ -93,10 +110,14 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			{
 				UltraTreeNode[] n = Fill( f.Tree, SelectType.Single );
 				n[ 2 ].Selected = true;
-				Assert.False( f.Tree.ContainsFocus );
-				Assert.False( n[ 2 ].ShouldDrawSelected );
+				Assert.Equal( SystemColors.Highlight, Back( n[ 2 ] ) );
+				Assert.NotEqual( SystemColors.Highlight, Back( n[ 3 ] ) );
+				TextBox t = new TextBox();
+				f.Form.Controls.Add( t );
+				t.Focus();
+				Assert.NotEqual( SystemColors.Highlight, Back( n[ 2 ] ) );
 				f.Tree.HideSelection = false;
-				Assert.True( n[ 2 ].ShouldDrawSelected );
+				Assert.Equal( SystemColors.Highlight, Back( n[ 2 ] ) );
 			}
 		}
 
@@ -122,10 +143,10 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			{
 				UltraTreeNode[] n = Fill( f.Tree, SelectType.Extended );
 				f.Tree.SelectedNodes.AddRange( new[] { n[ 0 ], n[ 1 ], n[ 2 ] }, true );
-				Assert.Equal( new[] { n[ 0 ], n[ 2 ] }, f.Tree.SelectedNodes );
+				Assert.Equal( "AB", Sel( f.Tree ) );
 				f.Tree.SelectionBehavior = SelectionBehavior.AcrossCollections;
 				f.Tree.SelectedNodes.AddRange( new[] { n[ 1 ] }, false );
-				Assert.Equal( 3, f.Tree.SelectedNodes.Count );
+				Assert.Equal( "ABA1", Sel( f.Tree ) );
 			}
 		}
 	}

@@ -55,6 +55,19 @@ namespace Infragistics.Win.UltraWinTree
 				if ( height <= 0 )
 					continue;
 
+				if ( node.DisplaysHeaderArea )
+				{
+					ColumnHeaderAreaUIElement header = (ColumnHeaderAreaUIElement)UIElement.ExtractExistingElement( oldElements, typeof( ColumnHeaderAreaUIElement ), true );
+					if ( null == header )
+						header = new ColumnHeaderAreaUIElement( this );
+
+					header.InitializeNode( node );
+					Size size = node.DisplayColumnSetResolved.LayoutManager.PreferredHeaderSize;
+					header.Rect = new Rectangle( area.Left + node.OverallLeft + node.Indentation - tree.GetScrollPosition( ScrollBarType.horizontal ), top, size.Width, size.Height );
+					this.ChildElements.Add( header );
+					top += size.Height;
+				}
+
 				TreeNodeUIElement nodeElement = (TreeNodeUIElement)UIElement.ExtractExistingElement( oldElements, typeof( TreeNodeUIElement ), true );
 				if ( null == nodeElement )
 					nodeElement = new TreeNodeUIElement( this );

@@ -82,6 +82,28 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion InitAppearance
 
+		#region DrawBorders
+
+		/// <summary>
+		/// Draws the rounded WindowsVista border of a hot tracked or selected node: BorderColor outside, BorderColor2 inside.
+		/// </summary>
+		protected override void DrawBorders( ref UIElementDrawParams drawParams )
+		{
+			if ( null == this.node || !this.node.ShouldDrawRoundedBorders( ) )
+				return;
+
+			Rectangle r = this.Rect;
+			int right = r.Right - 1, bottom = r.Bottom - 1;
+			using ( Pen outer = new Pen( drawParams.AppearanceData.BorderColor ), inner = new Pen( drawParams.AppearanceData.BorderColor2 ) )
+			{
+				drawParams.Graphics.DrawLines( outer, new Point[] { new Point( r.Left + 1, r.Top ), new Point( right - 1, r.Top ), new Point( right, r.Top + 1 ), new Point( right, bottom - 1 ),
+					new Point( right - 1, bottom ), new Point( r.Left + 1, bottom ), new Point( r.Left, bottom - 1 ), new Point( r.Left, r.Top + 1 ), new Point( r.Left + 1, r.Top ) } );
+				drawParams.Graphics.DrawRectangle( inner, r.Left + 1, r.Top + 1, r.Width - 3, r.Height - 3 );
+			}
+		}
+
+		#endregion DrawBorders
+
 		#region PositionChildElements
 
 		/// <summary>
@@ -97,6 +119,12 @@ namespace Infragistics.Win.UltraWinTree
 			UltraTree tree = null != node ? node.Control : null;
 			if ( null == tree )
 				return;
+
+			if ( node.ShowColumnsResolved )
+			{
+				node.DisplayColumnSetResolved.LayoutManager.PositionCellElements( this, oldElements, this.RectInsideBorders );
+				return;
+			}
 
 			Rectangle inside = this.RectInsideBorders;
 			int leftImagesWidth = node.HasLeftImages ? ( tree.LeftImagesSize.Width + tree.ImagePadding ) * node.LeftImages.Count : 0;
@@ -139,6 +167,13 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null == tree )
 				return;
 
+			Rectangle glyph = this.GlyphRect;
+			int state = 1 + 4 * (int)node.CheckedState + ( node.EnabledResolved ? 0 : 3 );
+			if ( node.IsStyleOptionButton )
+				RadioButtonRenderer.DrawRadioButton( drawParams.Graphics, glyph.Location, (System.Windows.Forms.VisualStyles.RadioButtonState)state );
+			else if ( node.IsStyleCheckBox )
+				CheckBoxRenderer.DrawCheckBox( drawParams.Graphics, glyph.Location, (System.Windows.Forms.VisualStyles.CheckBoxState)state );
+
 			Image image = this.imageRect.IsEmpty ? null : node.Image;
 			if ( null != image )
 				drawParams.DrawImage( image, this.imageRect );
@@ -163,6 +198,20 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
+		// where the check box or option button glyph is drawn and clicked: the left of the area, vertically centred
+		private Rectangle GlyphRect
+		{
+			get
+			{
+				if ( !this.node.IsStyleCheckBox && !this.node.IsStyleOptionButton )
+					return Rectangle.Empty;
+
+				Rectangle inside = this.RectInsideBorders;
+				Size size = this.node.Control.AdjustForTouchMode( GlyphInfoBase.DefaultGlyphSize );
+				return new Rectangle( inside.Left, inside.Top + ( inside.Height - size.Height ) / 2, size.Width, size.Height );
+			}
+		}
+
 		#endregion DrawImage
 
 		#region Mouse
@@ -176,6 +225,9 @@ namespace Infragistics.Win.UltraWinTree
 			UltraTree tree = null != node ? node.Control : null;
 			if ( null == tree || this.isToolTipElement || e.Button != MouseButtons.Left )
 				return false;
+
+			if ( this.GlyphRect.Contains( e.X, e.Y ) )
+				return tree.ToggleCheckBox( node );
 
 			bool ctrl = ( Control.ModifierKeys & Keys.Control ) != 0;
 			tree.ActiveNode = node;

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Windows.Forms;
@@ -123,6 +124,7 @@ namespace Infragistics.Win.UltraWinTree
 			get
 			{
 				this.VerifyBoundNodes( );
+				this.ApplySort( );
 				return (UltraTreeNode)this.List[ index ];
 			}
 		}
@@ -348,6 +350,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.checkedOptionButtonIndex++;
 
 			node.InitializeOwner( this, this.parentNode, this.Control, null != this.parentNode ? this.parentNode.Level + 1 : 0 );
+			node.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 			this.OnNodesChanged( true );
 		}
@@ -399,6 +402,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.checkedOptionButtonIndex--;
 
 			node.InitializeOwner( null, null, null, 0 );
+			node.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 
 			if ( null != tree )
 			{
@@ -485,6 +489,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		public NodeEnumerator GetEnumerator( )
 		{
+			this.ApplySort( );
 			return new NodeEnumerator( this );
 		}
 
@@ -492,9 +497,17 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region ApplySort
 
-		// the library has no node sort setting: the nodes keep the order in which they were added
+		// sorts the nodes by their column set's sorted columns (stable) when that sort changed
 		internal void ApplySort( )
 		{
+			UltraTreeColumnSet columnSet = this.Count > 0 ? this.GetNodeWithoutVerification( 0 ).DataColumnSetResolved : null;
+			if ( null == columnSet || columnSet.SortVersion == this.sortVersion )
+				return;
+
+			this.sortVersion = columnSet.SortVersion;
+			UltraTreeNode[] nodes = this.List.Cast<UltraTreeNode>( ).OrderBy( n => n, Comparer<UltraTreeNode>.Create( columnSet.CompareNodes ) ).ToArray( );
+			this.List.Clear( );
+			this.List.AddRange( nodes );
 		}
 
 		#endregion ApplySort
@@ -576,6 +589,14 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion OnNodesChanged
+
+		/// <summary>
+		/// A node or the Override changed: the change goes on to the owner.
+		/// </summary>
+		protected override void OnSubObjectPropChanged( PropChangeInfo propChange )
+		{
+			this.NotifyPropChange( propChange.PropId, propChange );
+		}
 
 		#region UI Automation
 
@@ -760,6 +781,7 @@ namespace Infragistics.Win.UltraWinTree
 		private CheckState? synchronizedState;
 		private UltraTreeNode[] deserializedNodes;
 		private NodesCollectionUiaProviderStub uiaProviderStub;
+		private int sortVersion;
 
 		#endregion Private Variables
 	}

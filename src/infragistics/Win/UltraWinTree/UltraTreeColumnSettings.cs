@@ -222,6 +222,12 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null != tree )
 			{
 				tree.BumpMetricsVersion( );
+
+				// a new sort reorders the nodes: the tree stays scrolled to the same row
+				int top = tree.GetScrollPosition( ScrollBarType.vertical );
+				tree.VisibleNodesManager.IsDirty = true;
+				if ( top < tree.VisibleNodesArray.Count )
+					tree.TopNode = (UltraTreeNode)tree.VisibleNodesArray[ top ];
 				tree.DirtyTreeElement( );
 				tree.Invalidate( );
 			}

@@ -234,11 +234,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		internal void InternalRemove()
 		{
-			// notify the visible nodes collection that this node 
-			// being removed
-			if ( null != this.owningControl )
-				this.owningControl.VisibleNodesManager.Remove( this );
-
 			// remove the node from the Nodes collection
 			//
 			if ( null != this.parent )
@@ -1440,20 +1435,9 @@ namespace Infragistics.Win.UltraWinTree
 			if ( this.ShouldSerializeOverride( ) )
 				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Override", this.overrideObj );
 
-			// cell values are written keyed by the column key (the columns themselves belong to the tree)
+			// keyed by the columns, which the tree's column settings carry in the same graph
 			if ( this.ShouldSerializeCellValues( ) )
-			{
-				System.Collections.Hashtable values = new System.Collections.Hashtable( this.cellValues.Count );
-
-				foreach ( System.Collections.DictionaryEntry entry in this.cellValues )
-				{
-					if ( null != entry.Value )
-						values[ ( (UltraTreeNodeColumn)entry.Key ).Key ] = entry.Value;
-				}
-
-				if ( values.Count > 0 )
-					Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "CellValues", values );
-			}
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "CellValues", this.cellValues );
 
 			if ( this.HasNodes )
 			{
@@ -1560,7 +1544,10 @@ namespace Infragistics.Win.UltraWinTree
 			get
 			{
 				if ( null == this.nodes )
+				{
 					this.nodes = new TreeNodesCollection( this );
+					this.nodes.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
 
 				return this.nodes;
 			}
@@ -1766,6 +1753,15 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion RecalcSize
+
+		/// <summary>
+		/// The Override, images or child nodes changed: the node measures again and tells its collection.
+		/// </summary>
+		protected override void OnSubObjectPropChanged( PropChangeInfo propChange )
+		{
+			this.RecalcSize = true;
+			this.NotifyPropChange( propChange.PropId, propChange );
+		}
 
 		#region UIElement
 
@@ -2008,7 +2004,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Columns
 
-		// the Grid and FreeForm view styles show the tree's root column set in every node
+		// the Grid, FreeForm and OutlookExpress view styles show the tree's root column set in every node
 		internal UltraTreeColumnSet DataColumnSetResolved
 		{
 			get
@@ -2020,7 +2016,7 @@ namespace Infragistics.Win.UltraWinTree
 
 				ViewStyle viewStyle = tree.ViewStyleResolved;
 
-				return viewStyle == ViewStyle.Grid || viewStyle == ViewStyle.FreeForm ? tree.ColumnSettings.RootColumnSet : null;
+				return viewStyle != ViewStyle.Standard ? tree.ColumnSettings.RootColumnSet : null;
 			}
 		}
 
@@ -2048,7 +2044,7 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get
 			{
-				if ( !this.ShowColumnsResolved )
+				if ( !this.ShowColumnsResolved || ( this.owningControl.IsViewStyleOutlookExpress && null != this.parent ) )
 					return false;
 
 				// the first visible node of a collection shows the column headers
@@ -2304,7 +2300,9 @@ namespace Infragistics.Win.UltraWinTree
 					overrideObj.NodeAppearance.MergeData( ref appData, ref requestedProps );
 			}
 
-			if ( isSelected )
+			if ( isSelected && null != this.owningControl && this.owningControl.DisplayStyleResolved == UltraTreeDisplayStyle.WindowsVista )
+				UltraTreeNode.vistaSelectedAppearance.MergeData( ref appData, ref requestedProps );
+			else if ( isSelected )
 			{
 				if ( ( requestedProps & AppearancePropFlags.BackColor ) != 0 && !appData.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
 				{
@@ -2325,6 +2323,9 @@ namespace Infragistics.Win.UltraWinTree
 				requestedProps &= ~AppearancePropFlags.ForeColor;
 			}
 		}
+
+		private static readonly Infragistics.Win.Appearance vistaSelectedAppearance = new Infragistics.Win.Appearance { BackColor = WindowsVistaColorTable.Colors.TreeNodeSelectedBackColorLight, BackColor2 = WindowsVistaColorTable.Colors.TreeNodeSelectedBackColorDark,
+			BackGradientStyle = GradientStyle.Vertical, BorderColor = WindowsVistaColorTable.Colors.TreeNodeSelectedBorderColorOuter, BorderColor2 = WindowsVistaColorTable.Colors.TreeNodeSelectedBorderColorInner };
 
 		internal void ResolveLabelEditAppearance( ref AppearanceData appData, ref AppearancePropFlags requestedProps )
 		{

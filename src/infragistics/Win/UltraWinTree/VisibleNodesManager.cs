@@ -85,6 +85,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		private static void AddVisibleNodes( ArrayList list, TreeNodesCollection nodes )
 		{
+			nodes.ApplySort( );
 			for ( int i = 0; i < nodes.Count; i++ )
 			{
 				UltraTreeNode node = nodes.GetNodeWithoutVerification( i );

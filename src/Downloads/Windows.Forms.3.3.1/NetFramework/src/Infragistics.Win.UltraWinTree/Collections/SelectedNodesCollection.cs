@@ -517,7 +517,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( this.ShouldSerializeTag( ) )
 				nodes.Tag = this.Tag;
 
-			System.Windows.Forms.Clipboard.SetDataObject(nodes, true);
+			System.Windows.Forms.Clipboard.SetDataObject(new System.Windows.Forms.DataObject(nodes), true);
 			
 			return true;
 		}
