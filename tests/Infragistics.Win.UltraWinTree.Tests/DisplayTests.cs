@@ -89,16 +89,16 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Application.DoEvents();
 				VScrollBar bar = f.Tree.Controls.OfType<VScrollBar>().Single();
 				int max = bar.Maximum;
-				f.Tree.Nodes[ 0 ].Expanded = true;
+				f.Tree.Nodes[ 1 ].Expanded = true;
 				Application.DoEvents();
 				Assert.True( bar.Visible );
 				Assert.Equal( max + 1, bar.Maximum );
 				Mouse( f.Tree, "OnMouseWheel", new MouseEventArgs( MouseButtons.None, 0, 5, 5, -120 ) );
 				Assert.Equal( SystemInformation.MouseWheelScrollLines, f.Tree.TopNode.VisibleIndex );
-				f.Tree.TopNode = f.Tree.Nodes[ 0 ].Nodes[ 0 ];
-				f.Tree.Nodes[ 0 ].Expanded = false;
+				f.Tree.TopNode = f.Tree.Nodes[ 1 ].Nodes[ 1 ];
+				f.Tree.Nodes[ 1 ].Expanded = false;
 				Application.DoEvents();
-				Assert.Same( f.Tree.Nodes[ 0 ], f.Tree.TopNode );
+				Assert.Same( f.Tree.Nodes[ 1 ], f.Tree.TopNode );
 			}
 		}
 

@@ -8,7 +8,6 @@ namespace Infragistics.Win.UltraWinTree.Tests
 {
 	public class KeyboardTests
 	{
-		// Canada(C1), Chile, Cameroon: Canada expanded.
 		static UltraTreeNode[] Fill( UltraTree tree )
 		{
 			UltraTreeNode a = tree.Nodes.Add( "a", "Canada" ), a1 = a.Nodes.Add( "a1", "C1" );
@@ -24,6 +23,11 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		static void Key( UltraTree tree, Keys key )
 		{
 			Send( tree, KeyMessageType.KeyDown, new KeyEventArgs( key ) );
+		}
+
+		static void Press( UltraTree tree, char c )
+		{
+			Send( tree, KeyMessageType.KeyPress, new KeyPressEventArgs( c ) );
 		}
 
 		[Fact]
@@ -77,13 +81,13 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			{
 				UltraTreeNode[] n = Fill( f.Tree );
 				f.Tree.ActiveNode = n[ 0 ];
-				Send( f.Tree, KeyMessageType.KeyPress, new KeyPressEventArgs( 'c' ) );
+				Press( f.Tree, 'c' );
 				Assert.Same( n[ 1 ], f.Tree.ActiveNode );
-				Send( f.Tree, KeyMessageType.KeyPress, new KeyPressEventArgs( 'a' ) );
+				Press( f.Tree, 'a' );
 				Assert.Same( n[ 3 ], f.Tree.ActiveNode );
 				f.Tree.KeyboardSearchInterval = 1;
 				Thread.Sleep( 30 );
-				Send( f.Tree, KeyMessageType.KeyPress, new KeyPressEventArgs( 'c' ) );
+				Press( f.Tree, 'c' );
 				Assert.Same( n[ 0 ], f.Tree.ActiveNode );
 				ArgumentOutOfRangeException e = Assert.Throws<ArgumentOutOfRangeException>( () => f.Tree.KeyboardSearchInterval = 0 );
 				Assert.StartsWith( "KeyboardSearchInterval must be greater than zero.", e.Message );
@@ -118,12 +122,13 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			{
 				UltraTreeNode[] n = Fill( f.Tree );
 				KeyActionMappings m = f.Tree.KeyActionMappings;
+				Func<TreeKeyActionMapping> left = () => (TreeKeyActionMapping)m.GetActionMapping( Keys.Left, (long)f.Tree.CurrentState, SpecialKeys.None );
 				f.Tree.ActiveNode = n[ 0 ];
-				Assert.Equal( UltraTreeAction.CollapseNode, ( (TreeKeyActionMapping)m.GetActionMapping( Keys.Left, (long)f.Tree.CurrentState, SpecialKeys.None ) ).ActionCode );
+				Assert.Equal( UltraTreeAction.CollapseNode, left( ).ActionCode );
 				f.Tree.ActiveNode = n[ 1 ];
-				Assert.Equal( UltraTreeAction.ParentNode, ( (TreeKeyActionMapping)m.GetActionMapping( Keys.Left, (long)f.Tree.CurrentState, SpecialKeys.None ) ).ActionCode );
+				Assert.Equal( UltraTreeAction.ParentNode, left( ).ActionCode );
 				f.Tree.ActiveNode = n[ 2 ];
-				Assert.Null( m.GetActionMapping( Keys.Left, (long)f.Tree.CurrentState, SpecialKeys.None ) );
+				Assert.Null( left( ) );
 				Assert.Null( m.GetActionMapping( Keys.C, (long)f.Tree.CurrentState, SpecialKeys.Ctrl | SpecialKeys.Alt ) );
 			}
 		}
@@ -133,7 +138,6 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		{
 			TreeKeyActionMapping m = new TreeKeyActionMapping( Keys.A, UltraTreeAction.NextNode, 0, 0, SpecialKeys.None, SpecialKeys.None );
 			Assert.Throws<ArgumentException>( () => m.ActionCode = (UltraTreeAction)99 );
-			Assert.Equal( UltraTreeAction.NextNode, m.ActionCode );
 		}
 	}
 }

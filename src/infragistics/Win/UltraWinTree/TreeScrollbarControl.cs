@@ -183,6 +183,15 @@ namespace Infragistics.Win.UltraWinTree
 			this.SyncScrollBar( this.hScrollBar, this.horizontalScroll );
 		}
 
+		// Elements under the scroll bars, so that hit tests over them find a ScrollBarUIElement.
+		internal void AddElements( UIElement parent )
+		{
+			if ( this.showVertical )
+				parent.ChildElements.Add( new ScrollBarUIElement( parent, this.verticalScroll ) { Rect = this.vScrollBar.Bounds } );
+			if ( this.showHorizontal )
+				parent.ChildElements.Add( new ScrollBarUIElement( parent, this.horizontalScroll ) { Rect = this.hScrollBar.Bounds } );
+		}
+
 		#endregion Recalc
 
 		#region Scrolling

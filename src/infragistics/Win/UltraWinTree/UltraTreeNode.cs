@@ -2349,7 +2349,7 @@ namespace Infragistics.Win.UltraWinTree
 				if ( !node.visible )
 					continue;
 
-				height += node.ItemHeightResolved;
+				height = Math.Max( height, node.Bounds.Right );
 				node.CalcAllDescendantsHeight( ref height );
 			}
 		}
@@ -2399,10 +2399,19 @@ namespace Infragistics.Win.UltraWinTree
 				tree.ScrollNodeIntoView( this, includeChildNodes );
 
 			if ( includeHorizontal && null != tree.ScrollbarControl && !this.Bounds.IsEmpty )
-				tree.ScrollbarControl.HScrollPosition = this.CalcTargetHorizontalScrollPosition( leftOnly, includeChildNodes );
+				tree.StartHorizontalScrollAnimationTimer( this.CalcTargetHorizontalScrollPosition( leftOnly, includeChildNodes ) );
 		}
 
 		#endregion BringIntoView
+
+		internal void ShowToolTip( Rectangle rect )
+		{
+			this.owningControl.toolTip.ToolTipText = this.Text;
+			if ( UltraTreeDisplayStyle.WindowsVista == this.owningControl.DisplayStyleResolved )
+				this.ShowToolTipWindowsVista( rect, short.MaxValue, rect.Location );
+			else
+				this.ShowToolTipStandard( rect, short.MaxValue, rect.Location );
+		}
 
 		#region InitializeOwner
 

@@ -50,9 +50,20 @@ namespace Infragistics.Win.UltraWinTree
 			clientArea.Rect = this.tree.ViewableArea;
 			clientArea.DirtyChildElements( false );
 			this.ChildElements.Add( clientArea );
+			this.tree.ScrollbarControl.AddElements( this );
 		}
 
 		#endregion PositionChildElements
+
+		protected override bool WantsMouseHoverNotification
+		{
+			get { return true; }
+		}
+
+		protected override void OnMouseHover( )
+		{
+			this.tree.ShowNodeToolTip( );
+		}
 
 		#region InitAppearance
 
