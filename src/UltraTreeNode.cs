@@ -295,7 +295,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( lastChildNode != null )
 				this.CalcAllDescendantsHeight( ref mostRightChildExtent );
 
-			Rectangle myBounds = this.Bounds;
+			Rectangle myBounds = this.NodeRect;
 
 			return this.CalcTargetHorizontalScrollPosition(leftOnly, ref viewableArea, lastChildNode, mostRightChildExtent, ref myBounds);
 		}

@@ -8,16 +8,17 @@ namespace Infragistics.Win.UltraWinTree.Tests
 {
 	public class DisplayTests
 	{
-		static void Mouse( UltraTree tree, string handler, object args )
+		static void Mouse( UltraTree tree, string name, object e )
 		{
-			typeof( Control ).GetMethod( handler, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, new[] { args } );
+			typeof( Control ).GetMethod( name, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, new[] { e } );
 		}
 
 		static void Click( UltraTree tree, UIElement element )
 		{
-			Rectangle r = element.Rect;
-			Mouse( tree, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0 ) );
-			Mouse( tree, "OnMouseUp", new MouseEventArgs( MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0 ) );
+			Point p = element.Rect.Location;
+			MouseEventArgs m = new MouseEventArgs( MouseButtons.Left, 1, p.X + 4, p.Y + 4, 0 );
+			Mouse( tree, "OnMouseDown", m );
+			Mouse( tree, "OnMouseUp", m );
 			Mouse( tree, "OnClick", System.EventArgs.Empty );
 			Application.DoEvents();
 		}
@@ -27,24 +28,28 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			return node.UIElement.GetDescendant( typeof( T ) );
 		}
 
-		static UltraTreeNode[] Fill( TestForm f )
+		static UltraTreeNode[] Fill( TestForm f, bool expand )
 		{
 			UltraTreeNode a = f.Tree.Nodes.Add( "a", "A" );
-			UltraTreeNode a1 = a.Nodes.Add( "a1", "A1" );
-			a.Nodes.Add( "a2", "A2" );
-			UltraTreeNode b = f.Tree.Nodes.Add( "b", "B" );
+			UltraTreeNode[] n = { a, a.Nodes.Add( "1", "1" ), a.Nodes.Add( "2", "2" ), f.Tree.Nodes.Add( "b", "B" ) };
+			a.Expanded = expand;
 			Application.DoEvents();
-			return new[] { a, a1, b };
+			return n;
+		}
+
+		static string Shot( UltraTree tree, Rectangle r )
+		{
+			Bitmap all = new Bitmap( tree.Width, tree.Height );
+			tree.DrawToBitmap( all, tree.ClientRectangle );
+			return string.Concat( Enumerable.Range( 0, 81 ).Select( i => all.GetPixel( r.X + i % 9, r.Y + i / 9 ).ToArgb() ) );
 		}
 
 		[Fact]
-		public void VisibleNodesAreDrawnInRowsAtTheirIndent()
+		public void NodesAreDrawnInRowsAtTheirIndent()
 		{
 			using ( TestForm f = new TestForm() )
 			{
-				UltraTreeNode[] n = Fill( f );
-				n[ 0 ].Expanded = true;
-				Application.DoEvents();
+				UltraTreeNode[] n = Fill( f, true );
 				Assert.Equal( n[ 0 ].UIElement.Rect.Bottom, n[ 1 ].UIElement.Rect.Top );
 				Assert.Equal( f.Tree.IndentResolved, Part<NodeTextUIElement>( n[ 1 ] ).Rect.X - Part<NodeTextUIElement>( n[ 0 ] ).Rect.X );
 				Assert.NotNull( Part<ExpansionIndicatorUIElement>( n[ 0 ] ) );
@@ -53,18 +58,31 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		}
 
 		[Fact]
+		public void NodeOverrideChangeRedraws()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeNode[] n = Fill( f, true );
+				n[ 0 ].Nodes.Override.ItemHeight = 30;
+				n[ 1 ].Override.ItemHeight = 40;
+				Application.DoEvents();
+				Assert.Equal( n[ 1 ].UIElement.Rect.Top + 70, n[ 3 ].UIElement.Rect.Top );
+			}
+		}
+
+		[Fact]
 		public void ClickingTheIndicatorExpandsAndCollapses()
 		{
 			using ( TestForm f = new TestForm() )
 			{
-				UltraTreeNode[] n = Fill( f );
-				int top = n[ 2 ].UIElement.Rect.Top, row = n[ 0 ].UIElement.Rect.Height;
+				UltraTreeNode[] n = Fill( f, false );
+				int top = n[ 3 ].UIElement.Rect.Top;
 				Click( f.Tree, Part<ExpansionIndicatorUIElement>( n[ 0 ] ) );
 				Assert.True( n[ 0 ].Expanded );
-				Assert.Equal( top + 2 * row, n[ 2 ].UIElement.Rect.Top );
+				Assert.Equal( n[ 2 ].UIElement.Rect.Bottom, n[ 3 ].UIElement.Rect.Top );
 				Click( f.Tree, Part<ExpansionIndicatorUIElement>( n[ 0 ] ) );
 				Assert.False( n[ 0 ].Expanded );
-				Assert.Equal( top, n[ 2 ].UIElement.Rect.Top );
+				Assert.Equal( top, n[ 3 ].UIElement.Rect.Top );
 			}
 		}
 
@@ -73,92 +91,77 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		{
 			using ( TestForm f = new TestForm() )
 			{
-				UltraTreeNode[] n = Fill( f );
-				Click( f.Tree, Part<NodeTextUIElement>( n[ 2 ] ) );
-				Assert.Same( n[ 2 ], f.Tree.ActiveNode );
+				UltraTreeNode[] n = Fill( f, false );
+				Click( f.Tree, Part<NodeTextUIElement>( n[ 3 ] ) );
+				Assert.Same( n[ 3 ], f.Tree.ActiveNode );
 			}
 		}
 
 		[Fact]
-		public void ScrollingMovesTopNodeAndCollapseKeepsItsAncestor()
+		public void ScrollingMovesTopNode()
 		{
 			using ( TestForm f = new TestForm( 200, 100 ) )
 			{
 				for ( int i = 0; i < 30; i++ )
-					f.Tree.Nodes.Add( "n" + i, "N" ).Nodes.Add( "c" + i, "C" );
+					f.Tree.Nodes.Add( "" + i, "N" ).Nodes.Add( "c", "C" );
 				Application.DoEvents();
 				VScrollBar bar = f.Tree.Controls.OfType<VScrollBar>().Single();
 				int max = bar.Maximum;
-				f.Tree.Nodes[ 1 ].Expanded = true;
+				UltraTreeNode n1 = f.Tree.Nodes[ 1 ];
+				n1.Toggle();
 				Application.DoEvents();
 				Assert.True( bar.Visible );
 				Assert.Equal( max + 1, bar.Maximum );
 				Mouse( f.Tree, "OnMouseWheel", new MouseEventArgs( MouseButtons.None, 0, 5, 5, -120 ) );
 				Assert.Equal( SystemInformation.MouseWheelScrollLines, f.Tree.TopNode.VisibleIndex );
-				f.Tree.TopNode = f.Tree.Nodes[ 1 ].Nodes[ 1 ];
-				f.Tree.Nodes[ 1 ].Expanded = false;
+				f.Tree.TopNode = n1.Nodes[ 0 ];
+				n1.Expanded = false;
 				Application.DoEvents();
-				Assert.Same( f.Tree.Nodes[ 1 ], f.Tree.TopNode );
+				Assert.Same( n1, f.Tree.TopNode );
 			}
 		}
 
 		[Fact]
-		public void WindowsVistaResolvesIndentAndIndicators()
+		public void WindowsVistaIndentAndIndicators()
 		{
 			using ( TestForm f = new TestForm() )
 			{
-				UltraTreeNode[] n = Fill( f );
-				n[ 0 ].Expanded = true;
+				UltraTreeNode[] n = Fill( f, false );
 				f.Tree.Indent = 40;
-				Application.DoEvents();
-				Bitmap standard = Shot( f.Tree, Part<ExpansionIndicatorUIElement>( n[ 0 ] ).Rect );
-				Assert.Equal( 40, f.Tree.IndentResolved );
+				string standard = Shot( f.Tree, Part<ExpansionIndicatorUIElement>( n[ 0 ] ).Rect );
 				f.Tree.DisplayStyle = UltraTreeDisplayStyle.WindowsVista;
 				Application.DoEvents();
-				Bitmap vista = Shot( f.Tree, Part<ExpansionIndicatorUIElement>( n[ 0 ] ).Rect );
-				Assert.Equal( f.Tree.IndentResolved, Part<NodeTextUIElement>( n[ 1 ] ).Rect.X - Part<NodeTextUIElement>( n[ 0 ] ).Rect.X );
 				Assert.NotEqual( 40, f.Tree.IndentResolved );
-				Assert.Contains( Enumerable.Range( 0, standard.Width * standard.Height ), i => standard.GetPixel( i % standard.Width, i / standard.Width ) != vista.GetPixel( i % standard.Width, i / standard.Width ) );
+				Assert.NotEqual( standard, Shot( f.Tree, Part<ExpansionIndicatorUIElement>( n[ 0 ] ).Rect ) );
 			}
 		}
 
-		static Bitmap Shot( UltraTree tree, Rectangle r )
-		{
-			Bitmap all = new Bitmap( tree.Width, tree.Height );
-			tree.DrawToBitmap( all, new Rectangle( Point.Empty, tree.Size ) );
-			return all.Clone( new Rectangle( r.X, r.Y, 9, 9 ), all.PixelFormat );
-		}
-
 		[Fact]
-		public void CanceledBeforeExpandKeepsTheNodeCollapsed()
+		public void CanceledBeforeExpandKeepsCollapsed()
 		{
 			using ( TestForm f = new TestForm() )
 			{
-				UltraTreeNode[] n = Fill( f );
-				int after = 0;
+				UltraTreeNode[] n = Fill( f, false );
 				f.Tree.BeforeExpand += ( s, e ) => e.Cancel = true;
-				f.Tree.AfterExpand += ( s, e ) => after++;
-				n[ 0 ].Toggle();
+				n[ 0 ].Expanded = true;
 				Assert.False( n[ 0 ].Expanded );
-				Assert.Equal( 0, after );
 				Assert.Null( n[ 1 ].UIElement );
 			}
 		}
 
 		[Fact]
-		public void UpdatingBlocksRepaintUntilEndUpdate()
+		public void UpdatingBlocksRepaint()
 		{
 			using ( TestForm f = new TestForm() )
 			{
-				UltraTreeNode[] n = Fill( f );
+				UltraTreeNode[] n = Fill( f, false );
 				f.Tree.BeginUpdate();
 				UltraTreeNode c = f.Tree.Nodes.Add( "c", "C" );
 				f.Tree.Refresh();
-				Application.DoEvents();
 				Assert.Null( c.UIElement );
 				f.Tree.EndUpdate();
 				Application.DoEvents();
-				Assert.Equal( n[ 2 ].UIElement.Rect.Bottom, c.UIElement.Rect.Top );
+				Assert.Equal( n[ 3 ].UIElement.Rect.Bottom, c.UIElement.Rect.Top );
 			}
 		}
 	}

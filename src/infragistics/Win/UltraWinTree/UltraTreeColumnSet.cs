@@ -234,7 +234,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		internal int SortVersion
 		{
-			get { return this.SortedColumns.SortVersion; }
+			get { return null != this.sortedColumns ? this.sortedColumns.SortVersion : 0; }
 		}
 
 		internal ColumnSetLayoutManager LayoutManager
@@ -328,11 +328,15 @@ namespace Infragistics.Win.UltraWinTree
 
 		internal int CompareNodes( UltraTreeNode node1, UltraTreeNode node2 )
 		{
-			SortedColumnsCollection sorted = this.SortedColumns;
+			// not through SortedColumns: a sort during a column's notification must not take columns out of the collection
+			SortedColumnsCollection sorted = this.sortedColumns;
 
 			for ( int i = 0; i < sorted.Count; i++ )
 			{
 				UltraTreeNodeColumn column = sorted[ i ];
+				if ( SortType.None == column.SortType )
+					continue;
+
 				UltraTreeNodeColumn column1 = node1.GetDataColumnFromDisplayColumn( column );
 				UltraTreeNodeColumn column2 = node2.GetDataColumnFromDisplayColumn( column );
 

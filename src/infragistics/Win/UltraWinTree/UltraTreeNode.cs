@@ -1796,10 +1796,15 @@ namespace Infragistics.Win.UltraWinTree
 			get
 			{
 				TreeNodeUIElement element = this.UIElement;
+				return null != element ? element.Rect : this.NodeRect;
+			}
+		}
 
-				if ( null != element )
-					return element.Rect;
-
+		// The node's own extent (indent and selectable area), displayed or not.
+		internal Rectangle NodeRect
+		{
+			get
+			{
 				UltraTree tree = this.owningControl;
 
 				if ( null == tree || this.VisibleIndex < 0 || null == tree.TopNode )
@@ -2004,25 +2009,20 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Columns
 
-		// the Grid, FreeForm and OutlookExpress view styles show the tree's root column set in every node
+		// every node holds cells of the tree's root column set; the views other than Standard show them
 		internal UltraTreeColumnSet DataColumnSetResolved
 		{
 			get
 			{
 				UltraTree tree = this.owningControl;
 
-				if ( null == tree || !tree.ColumnSettings.HasRootColumnSet )
-					return null;
-
-				ViewStyle viewStyle = tree.ViewStyleResolved;
-
-				return viewStyle != ViewStyle.Standard ? tree.ColumnSettings.RootColumnSet : null;
+				return null != tree && tree.ColumnSettings.HasRootColumnSet ? tree.ColumnSettings.RootColumnSet : null;
 			}
 		}
 
 		internal UltraTreeColumnSet DisplayColumnSetResolved
 		{
-			get { return this.DataColumnSetResolved; }
+			get { return null != this.owningControl && this.owningControl.ViewStyleResolved != ViewStyle.Standard ? this.DataColumnSetResolved : null; }
 		}
 
 		internal bool ShowColumnsResolved
@@ -2269,7 +2269,7 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			List<Override> overrides = this.GetResolutionOverrides( );
 
-			// state appearances first (the nearest Override wins), then the plain node appearance
+			// state appearances first (the nearest Override wins), then the selection colours, then the plain node appearance
 			if ( isSelected )
 			{
 				foreach ( Override overrideObj in overrides )
@@ -2294,12 +2294,6 @@ namespace Infragistics.Win.UltraWinTree
 			if ( isExpanded )
 				this.ResolveExpandedNodeAppearance( ref appData, ref requestedProps );
 
-			foreach ( Override overrideObj in overrides )
-			{
-				if ( overrideObj.HasNodeAppearance )
-					overrideObj.NodeAppearance.MergeData( ref appData, ref requestedProps );
-			}
-
 			if ( isSelected && null != this.owningControl && this.owningControl.DisplayStyleResolved == UltraTreeDisplayStyle.WindowsVista )
 				UltraTreeNode.vistaSelectedAppearance.MergeData( ref appData, ref requestedProps );
 			else if ( isSelected )
@@ -2315,6 +2309,12 @@ namespace Infragistics.Win.UltraWinTree
 					appData.ForeColor = SystemColors.HighlightText;
 					requestedProps &= ~AppearancePropFlags.ForeColor;
 				}
+			}
+
+			foreach ( Override overrideObj in overrides )
+			{
+				if ( overrideObj.HasNodeAppearance )
+					overrideObj.NodeAppearance.MergeData( ref appData, ref requestedProps );
 			}
 
 			if ( !this.EnabledResolved && ( requestedProps & AppearancePropFlags.ForeColor ) != 0 && !appData.HasPropertyBeenSet( AppearancePropFlags.ForeColor ) )
@@ -2349,7 +2349,7 @@ namespace Infragistics.Win.UltraWinTree
 				if ( !node.visible )
 					continue;
 
-				height = Math.Max( height, node.Bounds.Right );
+				height = Math.Max( height, node.NodeRect.Right );
 				node.CalcAllDescendantsHeight( ref height );
 			}
 		}
@@ -2395,6 +2395,7 @@ namespace Infragistics.Win.UltraWinTree
 				return;
 			}
 
+			tree.ScrollbarControl.Recalc( );
 			if ( includeVertical )
 				tree.ScrollNodeIntoView( this, includeChildNodes );
 

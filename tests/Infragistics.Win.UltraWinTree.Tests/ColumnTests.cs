@@ -1,0 +1,155 @@
+using System.Collections;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Infragistics.Win.UltraWinTree.Tests
+{
+	public class ColumnTests
+	{
+		static UltraTreeColumnSet Fill( UltraTree tree, params object[] rows )
+		{
+			tree.ViewStyle = ViewStyle.Grid;
+			UltraTreeColumnSet cs = tree.ColumnSettings.RootColumnSet;
+			cs.Columns.Add( "Name" );
+			cs.Columns.Add( "Size" );
+			for ( int i = 0; i < rows.Length; i += 2 )
+			{
+				UltraTreeNode n = tree.Nodes.Add( null, (string)rows[ i ] );
+				n.Cells[ "Name" ].Value = rows[ i ];
+				n.Cells[ "Size" ].Value = rows[ i + 1 ];
+			}
+			return cs;
+		}
+
+		static string Order( UltraTree tree )
+		{
+			string s = "";
+			foreach ( UltraTreeNode n in tree.Nodes )
+				s += n.Text;
+			return s;
+		}
+
+		static object Get( object o, string name )
+		{
+			return o.GetType().GetProperty( name, BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( o );
+		}
+
+		static void Mouse( UltraTree tree, string name, Point p, int dx )
+		{
+			typeof( Control ).GetMethod( name, BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( tree, new object[] { new MouseEventArgs( MouseButtons.Left, 1, p.X + dx, p.Y, 0 ) } );
+		}
+
+		[Fact]
+		public void ViewStyleDecidesWhetherNodesShowColumns()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				Fill( f.Tree, "a", 1 );
+				foreach ( ViewStyle v in new[] { ViewStyle.Standard, ViewStyle.OutlookExpress, ViewStyle.FreeForm } )
+				{
+					f.Tree.ViewStyle = v;
+					Assert.Equal( v != ViewStyle.Standard, Get( f.Tree.Nodes[ 0 ], "ShowColumnsResolved" ) );
+				}
+			}
+		}
+
+		[Fact]
+		public void CellValuesAreReadAndWritten()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeColumnSet cs = Fill( f.Tree, "a", 1 );
+				UltraTreeNode n = f.Tree.Nodes[ 0 ];
+				n.Cells[ cs.Columns[ 1 ] ].Value = 5;
+				Assert.Equal( 5, n.Cells[ "Size" ].Value );
+				Assert.Equal( "a", n.Cells[ 0 ].Value );
+				Assert.Null( n.Cells[ cs.Columns.Add( "New" ) ].Value );
+			}
+		}
+
+		[Fact]
+		public void SortedColumnsReorderTheNodes()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeColumnSet cs = Fill( f.Tree, "d", 3, "a", 40, "c", 7, "b", 12 );
+				UltraTreeNode a = f.Tree.Nodes[ 1 ];
+				a.Nodes.Add( "x" ).Cells[ "Size" ].Value = 2;
+				a.Nodes.Add( "y" ).Cells[ "Size" ].Value = 1;
+				cs.SortedColumns.Add( cs.Columns[ "Size" ] );
+				Assert.Equal( "dcba", Order( f.Tree ) );
+				a.Expanded = true;
+				Assert.Equal( "y", a.Nodes[ 0 ].Text );
+				cs.SortedColumns.Add( cs.Columns[ "Size" ], false );
+				Assert.Equal( "abcd", Order( f.Tree ) );
+				cs.SortedColumns.Remove( "Size" );
+				cs.SortedColumns.Add( cs.Columns[ "Name" ], false );
+				Assert.Equal( "dcba", Order( f.Tree ) );
+				cs.SortedColumns.Clear( );
+				Assert.Equal( 0, cs.SortedColumns.Count );
+				Assert.Equal( SortType.None, cs.Columns[ "Name" ].SortType );
+			}
+		}
+
+		[Fact]
+		public void HeadersAndCellsAreOnScreen()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				Fill( f.Tree, "a", 1, "b", 2 );
+				Application.DoEvents();
+				UIElement area = f.Tree.UIElement.GetDescendant( typeof( NodeClientAreaUIElement ) );
+				UIElement header = area.ChildElements[ 0 ], row = area.ChildElements[ 2 ].GetDescendant( typeof( NodeSelectableAreaUIElement ) );
+				Assert.Equal( header.Rect.Bottom, area.ChildElements[ 1 ].Rect.Top );
+				Assert.Equal( "Size", ( (ColumnHeaderAreaUIElement.ColumnHeaderUIElement)header.ChildElements[ 1 ] ).Column.Key );
+				Assert.Equal( 100, row.ChildElements[ 1 ].Rect.Left - ( (UltraTreeNodeCellUIElement)row.ChildElements[ 0 ] ).Rect.Left );
+			}
+		}
+
+		[Fact]
+		public void DraggingACellEdgeResizesTheColumn()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeColumnSet cs = Fill( f.Tree, "a", 1 );
+				Application.DoEvents();
+				UIElement cell = f.Tree.UIElement.GetDescendant( typeof( UltraTreeNodeCellUIElement ) );
+				Point p = new Point( cell.Rect.Right - 1, cell.Rect.Top + 5 );
+				Mouse( f.Tree, "OnMouseDown", p, 0 );
+				Mouse( f.Tree, "OnMouseMove", p, 20 );
+				Assert.Equal( 120, cs.Columns[ 0 ].Width );
+				Mouse( f.Tree, "OnMouseMove", p, 30 );
+				Mouse( f.Tree, "OnMouseUp", p, 30 );
+				Assert.Equal( 130, cs.Columns[ 0 ].Width );
+			}
+		}
+
+		[Fact]
+		public void SortingByTwoColumns()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeColumnSet cs = Fill( f.Tree, "b", 1, "a", 2, "c", 1, "d", 2 );
+				cs.SortedColumns.Add( cs.Columns[ "Size" ], false );
+				cs.SortedColumns.Add( cs.Columns[ "Name" ] );
+				Assert.Equal( "adbc", Order( f.Tree ) );
+				cs.SortedColumns.Insert( 0, cs.Columns[ "Name" ], false );
+				Assert.Equal( "dcba", Order( f.Tree ) );
+			}
+		}
+
+		[Fact]
+		public void VerifyCachedCellValuesDropsARemovedColumn()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				Fill( f.Tree, "a", 1 ).Columns.Remove( "Size" );
+				UltraTreeNode n = f.Tree.Nodes[ 0 ];
+				Assert.Equal( "a", n.Cells[ "Name" ].Value );
+				Assert.Single( (Hashtable)Get( n, "CellValues" ) );
+			}
+		}
+	}
+}

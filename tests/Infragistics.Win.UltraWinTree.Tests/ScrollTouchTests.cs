@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Shared;
+using Infragistics.Win.Touch;
+using Xunit;
+
+namespace Infragistics.Win.UltraWinTree.Tests
+{
+	public class ScrollTouchTests
+	{
+		class Touch : ITouchProvider { }
+
+		static object Get( object o, string name )
+		{
+			return o.GetType().GetProperty( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( o, null );
+		}
+
+		static UltraTreeNode Deep( UltraTree tree )
+		{
+			UltraTreeNode n = tree.Nodes.Add( "r", "Root" );
+			for ( int i = 1; i < 9; i++ )
+				n = n.Nodes.Add( "n" + i, "Level " + i + " node with a long text" );
+			n.BringIntoView();
+			return n;
+		}
+
+		// Runs the animation; every step goes sign-wards by at most 6 pixels.
+		static int Animate( UltraTree tree, int sign )
+		{
+			int last = (int)Get( Get( tree, "ScrollbarControl" ), "HScrollPosition" );
+			for ( int i = 0; i < 80; i++, Thread.Sleep( 20 ) )
+			{
+				Application.DoEvents();
+				int pos = (int)Get( Get( tree, "ScrollbarControl" ), "HScrollPosition" );
+				Assert.InRange( ( pos - last ) * sign, 0, 6 );
+				last = pos;
+			}
+			return last;
+		}
+
+		static Rectangle Text( UltraTreeNode node )
+		{
+			return node.UIElement.GetDescendant( typeof( NodeTextUIElement ) ).Rect;
+		}
+
+		[Fact]
+		public void BringIntoViewScrollsRightInStepsAndBackLeftForARoot()
+		{
+			using ( TestForm f = new TestForm( 150 ) )
+			{
+				UltraTreeNode deep = Deep( f.Tree );
+				Assert.True( Animate( f.Tree, 1 ) > 100 );
+				Assert.InRange( Text( deep ).Right, 100, 150 );
+				f.Tree.Nodes[ 0 ].BringIntoView();
+				Assert.Equal( 0, Animate( f.Tree, -1 ) );
+			}
+		}
+
+		[Fact]
+		public void GesturesOverNodesButNotOverTheScrollbar()
+		{
+			using ( TestForm f = new TestForm( 150 ) )
+			{
+				Deep( f.Tree );
+				Application.DoEvents();
+				IGestureConsumer g = f.Tree;
+				GestureInfo info = g.GetGestureInfo( new Point( 5, 5 ) );
+				Assert.True( info.GestureModes.HasFlag( GestureModes.Panning | GestureModes.Zoom ) );
+				Assert.Equal( GestureModes.None, g.GetGestureInfo( new Point( 75, 195 ) ).GestureModes );
+				Assert.Equal( SupportedPanningActions.HorizontalPan | SupportedPanningActions.Inertia, g.GetSupportedPanningActions( info.Element, Point.Empty ) );
+
+				UltraTreeNode root = f.Tree.Nodes[ 0 ];
+				root.Selected = true;
+				IEnumerable<ISelectableItem> initial;
+				Type type;
+				g.StartDragSelection( info.Element, Keys.Control, out initial, out type );
+				Assert.Equal( new ISelectableItem[] { root }, initial );
+				g.StartDragSelection( info.Element, Keys.None, out initial, out type );
+				Assert.Empty( initial );
+				Assert.False( root.Selected );
+			}
+		}
+
+		[Fact]
+		public void ATouchProviderWidensTheDisplayedIndent()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeNode deep = Deep( f.Tree );
+				Application.DoEvents();
+				int indent = Text( deep ).X - Text( deep.Parent ).X;
+				f.Tree.TouchProvider = new Touch();
+				Application.DoEvents();
+				Assert.True( Text( deep ).X - Text( deep.Parent ).X > indent );
+			}
+		}
+
+		[Fact]
+		public void HoveringACutOffNodeShowsItsTextInTheToolTip()
+		{
+			using ( TestForm f = new TestForm( 150 ) )
+			{
+				UltraTreeNode deep = Deep( f.Tree ).Parent.Parent.Parent.Parent;
+				Application.DoEvents();
+				Rectangle r = Text( deep );
+				Cursor.Position = f.Tree.PointToScreen( new Point( r.X + 5, r.Y + 5 ) );
+				typeof( Control ).GetMethod( "OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( f.Tree, new object[] { new MouseEventArgs( MouseButtons.None, 0, r.X + 5, r.Y + 5, 0 ) } );
+				ToolTip tip = (ToolTip)Get( f.Tree, "ToolTip" );
+				for ( int i = 0; i < 50 && !tip.IsVisible; i++, Thread.Sleep( 20 ) )
+					Application.DoEvents();
+				Assert.True( tip.IsVisible );
+				Assert.Equal( deep.Text, tip.ToolTipText );
+			}
+		}
+	}
+}
