@@ -145,10 +145,16 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		{
 			using ( TestForm f = new TestForm() )
 			{
-				Fill( f.Tree, "a", 1 ).Columns.Remove( "Size" );
+				TreeColumnsCollection c = Fill( f.Tree, "a", 1 ).Columns;
 				UltraTreeNode n = f.Tree.Nodes[ 0 ];
-				Assert.Equal( "a", n.Cells[ "Name" ].Value );
-				Assert.Single( (Hashtable)Get( n, "CellValues" ) );
+				c.Remove( "Size" );
+				for ( int i = 0; i < 16; i++ )
+				{
+					n.Cells[ c.Add( "x" + i ) ].Value = i;
+					c.RemoveAt( 0 );
+					Assert.Equal( i, n.Cells[ 0 ].Value );
+					Assert.Single( (Hashtable)Get( n, "CellValues" ) );
+				}
 			}
 		}
 	}

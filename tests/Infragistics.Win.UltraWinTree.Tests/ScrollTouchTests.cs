@@ -54,7 +54,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			{
 				UltraTreeNode deep = Deep( f.Tree );
 				Assert.True( Animate( f.Tree, 1 ) > 100 );
-				Assert.InRange( Text( deep ).Right, 100, 150 );
+				Assert.InRange( Text( deep ).X, 0, 100 );
 				f.Tree.Nodes[ 0 ].BringIntoView();
 				Assert.Equal( 0, Animate( f.Tree, -1 ) );
 			}
@@ -90,7 +90,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		{
 			using ( TestForm f = new TestForm() )
 			{
-				UltraTreeNode deep = Deep( f.Tree );
+				UltraTreeNode deep = Deep( f.Tree ).Parent.Parent.Parent.Parent.Parent.Parent;
 				Application.DoEvents();
 				int indent = Text( deep ).X - Text( deep.Parent ).X;
 				f.Tree.TouchProvider = new Touch();
