@@ -31,14 +31,14 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			return s;
 		}
 
-		static object Get( object o, string name )
+		static object Get( object o, string p )
 		{
-			return o.GetType().GetProperty( name, BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( o );
+			return o.GetType().GetProperty( p, BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( o );
 		}
 
-		static void Mouse( UltraTree tree, string name, Point p, int dx )
+		static void Mouse( UltraTree tree, string m, Point p, int dx )
 		{
-			typeof( Control ).GetMethod( name, BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( tree, new object[] { new MouseEventArgs( MouseButtons.Left, 1, p.X + dx, p.Y, 0 ) } );
+			typeof( Control ).GetMethod( m, BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( tree, new object[] { new MouseEventArgs( MouseButtons.Left, 1, p.X + dx, p.Y, 0 ) } );
 		}
 
 		[Fact]
@@ -88,7 +88,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				cs.SortedColumns.Add( cs.Columns[ "Name" ], false );
 				Assert.Equal( "dcba", Order( f.Tree ) );
 				cs.SortedColumns.Clear( );
-				Assert.Equal( 0, cs.SortedColumns.Count );
+				Assert.Empty( cs.SortedColumns );
 				Assert.Equal( SortType.None, cs.Columns[ "Name" ].SortType );
 			}
 		}
@@ -141,7 +141,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		}
 
 		[Fact]
-		public void VerifyCachedCellValuesDropsARemovedColumn()
+		public void VerifyCachedCellValuesAfterRemove()
 		{
 			using ( TestForm f = new TestForm() )
 			{

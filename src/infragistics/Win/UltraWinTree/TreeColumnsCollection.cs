@@ -147,7 +147,6 @@ namespace Infragistics.Win.UltraWinTree
 			column.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 			// the column keeps its column set: VerifyCachedCellValues takes a node's values of another set for a set change
 			this.InternalRemove( column );
-			column.InitColumnSet( null );
 			this.OnColumnsChanged( );
 		}
 
