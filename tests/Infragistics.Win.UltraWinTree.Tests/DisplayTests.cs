@@ -118,6 +118,8 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				n1.Expanded = false;
 				Application.DoEvents();
 				Assert.Same( n1, f.Tree.TopNode );
+				n1.Remove();
+				Assert.Same( f.Tree.Nodes[ 1 ], f.Tree.TopNode );
 			}
 		}
 

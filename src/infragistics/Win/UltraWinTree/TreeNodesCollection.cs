@@ -388,8 +388,10 @@ namespace Infragistics.Win.UltraWinTree
 
 				VisibleNodesManager manager = tree.VisibleNodesManager;
 
-				if ( !manager.IsDirty && null != tree.TopNode )
-					topNodeVisibleIndex = tree.TopNode.VisibleIndex;
+				UltraTreeNode topNode = tree.TopNode;
+
+				if ( null != topNode && ( topNode == node || node.IsAncestorOf( topNode ) ) )
+					topNodeVisibleIndex = topNode.VisibleIndex;
 
 				manager.Remove( node );
 			}
@@ -406,7 +408,13 @@ namespace Infragistics.Win.UltraWinTree
 
 			if ( null != tree )
 			{
-				tree.VisibleNodesManager.VerifyTopNode( topNodeVisibleIndex );
+				// a removed top node is followed by the node now at its place
+				ArrayList visibleNodes = tree.VisibleNodesArray;
+
+				if ( topNodeVisibleIndex >= 0 && visibleNodes.Count > 0 )
+					tree.TopNode = (UltraTreeNode)visibleNodes[ Math.Min( topNodeVisibleIndex, visibleNodes.Count - 1 ) ];
+				else
+					tree.VisibleNodesManager.VerifyTopNode( topNodeVisibleIndex );
 
 				if ( activeNodeRemoved )
 				{
@@ -417,7 +425,6 @@ namespace Infragistics.Win.UltraWinTree
 				}
 			}
 
-			// the visible nodes manager has already taken the node out of its list
 			this.OnNodesChanged( false );
 		}
 

@@ -234,6 +234,11 @@ namespace Infragistics.Win.UltraWinTree
 
 		internal void InternalRemove()
 		{
+			// notify the visible nodes collection that this node 
+			// being removed
+			if ( null != this.owningControl )
+				this.owningControl.VisibleNodesManager.Remove( this );
+
 			// remove the node from the Nodes collection
 			//
 			if ( null != this.parent )

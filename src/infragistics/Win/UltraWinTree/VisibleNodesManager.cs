@@ -207,21 +207,11 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Remove
 
-		// takes the node and everything displayed under it out of the list
 		internal void Remove( UltraTreeNode node )
 		{
-			if ( this.isDirty )
-				return;
-
-			int index = this.GetVisibleIndex( node );
-
-			if ( index < 0 )
-				return;
-
-			this.RemoveDescendants( node, index );
-			this.visibleNodes.RemoveAt( index );
-			this.indexMap = null;
-			this.isScrollSizeDirty = true;
+			// the list is rebuilt when next read, so that until then the node still navigates to its
+			// neighbours (the new active node is picked from them)
+			this.IsDirty = true;
 		}
 
 		#endregion Remove
