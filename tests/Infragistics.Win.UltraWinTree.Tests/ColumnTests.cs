@@ -127,6 +127,26 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		}
 
 		[Fact]
+		public void HoveringACutOffCellShowsItsText()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				Fill( f.Tree, "a name far too long for its cell", 1 );
+				Application.DoEvents();
+				UIElement cell = f.Tree.UIElement.GetDescendant( typeof( UltraTreeNodeCellUIElement ) );
+				Point p = new Point( cell.Rect.Left + 5, cell.Rect.Top + 5 );
+				Cursor.Position = f.Tree.PointToScreen( p );
+				Mouse( f.Tree, "OnMouseMove", p, 0 );
+				ToolTip tip = (ToolTip)Get( f.Tree, "ToolTip" );
+				for ( int i = 0; i < 50 && !tip.IsVisible; i++, System.Threading.Thread.Sleep( 20 ) )
+					Application.DoEvents();
+				Assert.True( tip.IsVisible );
+				typeof( Control ).GetMethod( "OnMouseLeave", BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( f.Tree, new object[] { System.EventArgs.Empty } );
+				Assert.True( tip.IsVisible );
+			}
+		}
+
+		[Fact]
 		public void SortingByTwoColumns()
 		{
 			using ( TestForm f = new TestForm() )
