@@ -32,7 +32,7 @@ namespace Infragistics.Win.AppStyling
 			UIRole role;
 			if ( !this.roles.TryGetValue( roleId, out role ) )
 			{
-				role = new UIRole( roleId );
+				role = new UIRole( );
 				this.roles[ roleId ] = role;
 			}
 
@@ -52,27 +52,11 @@ namespace Infragistics.Win.AppStyling
 	{
 		#region Constructor
 
-		internal UIRole( int roleId )
+		internal UIRole( )
 		{
-			this.roleId = roleId;
 		}
 
 		#endregion Constructor
-
-		#region RoleId
-
-		public int RoleId
-		{
-			get { return this.roleId; }
-		}
-
-		#endregion RoleId
-
-		#region Private Variables
-
-		private int roleId;
-
-		#endregion Private Variables
 	}
 
 	[Flags]

@@ -7,29 +7,6 @@ namespace Infragistics.Win.Touch
 {
 	public class Gesture
 	{
-		#region Constructor
-
-		public Gesture( GestureModes mode )
-		{
-			this.mode = mode;
-		}
-
-		#endregion Constructor
-
-		#region Mode
-
-		public GestureModes Mode
-		{
-			get { return this.mode; }
-		}
-
-		#endregion Mode
-
-		#region Private Variables
-
-		private GestureModes mode;
-
-		#endregion Private Variables
 	}
 
 	public class GestureInfo
@@ -38,8 +15,6 @@ namespace Infragistics.Win.Touch
 
 		public GestureInfo( ScrollBarInfo horizontalScrollInfo, ScrollBarInfo verticalScrollInfo, GestureModes gestureModes, UIElement element )
 		{
-			this.horizontalScrollInfo = horizontalScrollInfo;
-			this.verticalScrollInfo = verticalScrollInfo;
 			this.gestureModes = gestureModes;
 			this.element = element;
 		}
@@ -47,16 +22,6 @@ namespace Infragistics.Win.Touch
 		#endregion Constructor
 
 		#region Properties
-
-		public ScrollBarInfo HorizontalScrollInfo
-		{
-			get { return this.horizontalScrollInfo; }
-		}
-
-		public ScrollBarInfo VerticalScrollInfo
-		{
-			get { return this.verticalScrollInfo; }
-		}
 
 		public GestureModes GestureModes
 		{
@@ -72,8 +37,6 @@ namespace Infragistics.Win.Touch
 
 		#region Private Variables
 
-		private ScrollBarInfo horizontalScrollInfo;
-		private ScrollBarInfo verticalScrollInfo;
 		private GestureModes gestureModes;
 		private UIElement element;
 

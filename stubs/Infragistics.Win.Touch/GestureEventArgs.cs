@@ -80,30 +80,14 @@ namespace Infragistics.Win.Touch
 	{
 		public ZoomGestureEventArgs( Point location, double scaleFactor ) : base( location )
 		{
-			this.scaleFactor = scaleFactor;
 		}
-
-		public double ScaleFactor
-		{
-			get { return this.scaleFactor; }
-		}
-
-		private double scaleFactor;
 	}
 
 	public class RotateGestureEventArgs : GestureEventArgs
 	{
 		public RotateGestureEventArgs( Point location, double angle ) : base( location )
 		{
-			this.angle = angle;
 		}
-
-		public double Angle
-		{
-			get { return this.angle; }
-		}
-
-		private double angle;
 	}
 
 	public class PressAndTapGestureEventArgs : GestureEventArgs

@@ -5,7 +5,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 {
 	using System;
 	using System.Drawing;
-	using System.Threading;
 	using System.Windows.Automation;
 	using System.Windows.Automation.Provider;
 	using System.Windows.Forms;
@@ -18,7 +17,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 		protected FragmentUIAProviderStub( object context )
 		{
 			this.context = context;
-			this.runtimeId = Interlocked.Increment( ref lastRuntimeId );
 		}
 
 		#endregion Constructor
@@ -265,54 +263,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 		#endregion GetPropertyValue
 
-		#region FindFromPoint
-
-		// The deepest element below this one whose bounds hold the point. Elements without bounds
-		// (containers such as collections) are searched but not returned themselves.
-		private FragmentUIAProviderStub FindFromPoint( Point point )
-		{
-			for ( FragmentUIAProviderStub child = FromProvider( this.GetFirstChild() ); child != null; child = FromProvider( this.NavigateChildren( child, true ) ) )
-			{
-				Rectangle bounds = child.GetBoundingRectangle();
-
-				if ( bounds.IsEmpty == false && bounds.Contains( point ) == false )
-					continue;
-
-				FragmentUIAProviderStub found = child.FindFromPoint( point );
-
-				if ( found != null )
-					return found;
-
-				if ( bounds.IsEmpty == false )
-					return child;
-			}
-
-			return null;
-		}
-
-		#endregion FindFromPoint
-
-		#region FindFocused
-
-		// The first element below this one that has the keyboard focus.
-		private FragmentUIAProviderStub FindFocused()
-		{
-			for ( FragmentUIAProviderStub child = FromProvider( this.GetFirstChild() ); child != null; child = FromProvider( this.NavigateChildren( child, true ) ) )
-			{
-				if ( child.GetHasKeyboardFocus() )
-					return child;
-
-				FragmentUIAProviderStub found = child.FindFocused();
-
-				if ( found != null )
-					return found;
-			}
-
-			return null;
-		}
-
-		#endregion FindFocused
-
 		#endregion Methods
 
 		#region StubProvider
@@ -337,16 +287,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 				return call();
 			}
 
-			ProviderOptions IRawElementProviderSimple.ProviderOptions
-			{
-				get { return ProviderOptions.ServerSideProvider; }
-			}
-
-			IRawElementProviderSimple IRawElementProviderSimple.HostRawElementProvider
-			{
-				get { return null; }
-			}
-
 			object IRawElementProviderSimple.GetPatternProvider( int patternId )
 			{
 				return this.Invoke( () => this.Stub.GetPatternProvider( (AutomationPatternIds)patternId ) );
@@ -360,22 +300,6 @@ namespace Infragistics.Win.UIAutomation.Stubs
 			Rectangle IRawElementProviderFragment.BoundingRectangle
 			{
 				get { return (Rectangle)this.Invoke( () => this.Stub.GetBoundingRectangle() ); }
-			}
-
-			IRawElementProviderFragmentRoot IRawElementProviderFragment.FragmentRoot
-			{
-				get { return (IRawElementProviderFragmentRoot)this.Invoke( () => this.Stub.GetFragmentRoot() ); }
-			}
-
-			IRawElementProviderSimple[] IRawElementProviderFragment.GetEmbeddedFragmentRoots()
-			{
-				return null;
-			}
-
-			int[] IRawElementProviderFragment.GetRuntimeId()
-			{
-				// 3 is UI Automation's AppendRuntimeId marker: the id is appended to the host window's.
-				return new int[] { 3, this.Stub.runtimeId };
 			}
 
 			IRawElementProviderFragment IRawElementProviderFragment.Navigate( NavigateDirection direction )
@@ -405,43 +329,13 @@ namespace Infragistics.Win.UIAutomation.Stubs
 
 				return null;
 			}
-
-			void IRawElementProviderFragment.SetFocus()
-			{
-				this.Invoke( () => 
-				{
-					Control control = this.Stub.GetMarshallingControl();
-					return control != null && control.Focus();
-				} );
-			}
-
-			IRawElementProviderFragment IRawElementProviderFragmentRoot.ElementProviderFromPoint( double x, double y )
-			{
-				return (IRawElementProviderFragment)this.Invoke( () => 
-				{
-					FragmentUIAProviderStub found = this.Stub.FindFromPoint( new Point( (int)x, (int)y ) );
-					return found != null ? found.Provider : this;
-				} );
-			}
-
-			IRawElementProviderFragment IRawElementProviderFragmentRoot.GetFocus()
-			{
-				return (IRawElementProviderFragment)this.Invoke( () => 
-				{
-					FragmentUIAProviderStub found = this.Stub.FindFocused();
-					return found != null ? found.Provider : null;
-				} );
-			}
 		}
 
 		#endregion StubProvider
 
 		#region Private Variables
 
-		private static int lastRuntimeId;
-
 		private readonly object context;
-		private readonly int runtimeId;
 		private StubProvider provider;
 
 		#endregion Private Variables

@@ -15,23 +15,8 @@ namespace System.Windows.Automation.Provider
 		LastChild = 4,
 	}
 
-	[Flags]
-	public enum ProviderOptions
-	{
-		ClientSideProvider = 1,
-		ServerSideProvider = 2,
-		NonClientAreaProvider = 4,
-		OverrideProvider = 8,
-		ProviderOwnsSetFocus = 16,
-		UseComThreading = 32,
-	}
-
 	public interface IRawElementProviderSimple
 	{
-		ProviderOptions ProviderOptions { get; }
-
-		IRawElementProviderSimple HostRawElementProvider { get; }
-
 		object GetPatternProvider( int patternId );
 
 		object GetPropertyValue( int propertyId );
@@ -41,22 +26,11 @@ namespace System.Windows.Automation.Provider
 	{
 		Rectangle BoundingRectangle { get; }
 
-		IRawElementProviderFragmentRoot FragmentRoot { get; }
-
-		IRawElementProviderSimple[] GetEmbeddedFragmentRoots();
-
-		int[] GetRuntimeId();
-
 		IRawElementProviderFragment Navigate( NavigateDirection direction );
-
-		void SetFocus();
 	}
 
 	public interface IRawElementProviderFragmentRoot : IRawElementProviderFragment
 	{
-		IRawElementProviderFragment ElementProviderFromPoint( double x, double y );
-
-		IRawElementProviderFragment GetFocus();
 	}
 
 	public interface IScrollItemProvider

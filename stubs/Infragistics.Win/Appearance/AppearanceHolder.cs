@@ -56,15 +56,6 @@ namespace Infragistics.Win
 
 		#endregion Appearance
 
-		#region HasAppearance
-
-		public bool HasAppearance
-		{
-			get { return this.appearance != null; }
-		}
-
-		#endregion HasAppearance
-
 		#region ShouldSerialize / Reset
 
 		public bool ShouldSerialize( )

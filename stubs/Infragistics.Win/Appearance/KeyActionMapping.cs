@@ -49,18 +49,6 @@ namespace Infragistics.Win
 			set { this.stateRequired = value; }
 		}
 
-		public SpecialKeys SpecialKeysDisallowed
-		{
-			get { return this.specialKeysDisallowed; }
-			set { this.specialKeysDisallowed = value; }
-		}
-
-		public SpecialKeys SpecialKeysRequired
-		{
-			get { return this.specialKeysRequired; }
-			set { this.specialKeysRequired = value; }
-		}
-
 		#endregion Properties
 
 		#region IsMatch

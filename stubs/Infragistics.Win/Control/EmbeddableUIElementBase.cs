@@ -36,11 +36,6 @@ namespace Infragistics.Win
 			get { return this.owner; }
 		}
 
-		public object OwnerContext
-		{
-			get { return this.ownerContext; }
-		}
-
 		public bool IsDataFullyVisible
 		{
 			get

@@ -317,7 +317,7 @@ namespace Infragistics.Win
 			Control control = this.Control;
 			Font baseFont = null != control ? control.Font : Control.DefaultFont;
 			Font createdFont = appearance.CreateFont( baseFont );
-			UIElementDrawParams drawParams = new UIElementDrawParams( g, this, invalidRectangle, appearance, createdFont ?? baseFont );
+			UIElementDrawParams drawParams = new UIElementDrawParams( g, this, appearance, createdFont ?? baseFont );
 
 			GraphicsState state = g.Save( );
 			try

@@ -11,11 +11,10 @@ namespace Infragistics.Win
 	{
 		#region Constructor
 
-		internal UIElementDrawParams( Graphics graphics, UIElement element, Rectangle invalidRect, AppearanceData appearanceData, Font font )
+		internal UIElementDrawParams( Graphics graphics, UIElement element, AppearanceData appearanceData, Font font )
 		{
 			this.graphics = graphics;
 			this.element = element;
-			this.invalidRect = invalidRect;
 			this.appearanceData = appearanceData;
 			this.font = font;
 		}
@@ -32,11 +31,6 @@ namespace Infragistics.Win
 		public UIElement Element
 		{
 			get { return this.element; }
-		}
-
-		public Rectangle InvalidRect
-		{
-			get { return this.invalidRect; }
 		}
 
 		public AppearanceData AppearanceData
@@ -201,7 +195,6 @@ namespace Infragistics.Win
 
 		private Graphics graphics;
 		private UIElement element;
-		private Rectangle invalidRect;
 		private AppearanceData appearanceData;
 		private Font font;
 
