@@ -1,7 +1,7 @@
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Infragistics.Win.UltraWinTree.Tests.TestForm;
 
 namespace Infragistics.Win.UltraWinTree.Tests
 {
@@ -13,18 +13,6 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			AppearancePropFlags p = AppearancePropFlags.AllRender;
 			n.ResolveAppearance( ref d, ref p );
 			return d;
-		}
-
-		static void Mouse( UltraTree tree, string handler, params object[] args )
-		{
-			typeof( Control ).GetMethod( handler, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, args );
-		}
-
-		static Bitmap Shot( UltraTree tree )
-		{
-			Bitmap b = new Bitmap( tree.Width, tree.Height );
-			tree.DrawToBitmap( b, new Rectangle( Point.Empty, b.Size ) );
-			return b;
 		}
 
 		[Fact]

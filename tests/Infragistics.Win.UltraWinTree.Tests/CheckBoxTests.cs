@@ -1,7 +1,7 @@
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Infragistics.Win.UltraWinTree.Tests.TestForm;
 
 namespace Infragistics.Win.UltraWinTree.Tests
 {
@@ -91,11 +91,10 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			{
 				UltraTreeNode[] n = Fill( f.Tree, NodeStyle.CheckBox );
 				f.Tree.Update();
-				Rectangle r = n[ 3 ].UIElement.GetDescendant( typeof( NodeSelectableAreaUIElement ) ).Rect;
-				MethodInfo down = typeof( Control ).GetMethod( "OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic );
-				down.Invoke( f.Tree, new object[] { new MouseEventArgs( MouseButtons.Left, 1, r.X + 6, r.Y + r.Height / 2, 0 ) } );
+				Rectangle r = Part<NodeSelectableAreaUIElement>( n[ 3 ] ).Rect;
+				Mouse( f.Tree, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, r.X + 6, r.Y + r.Height / 2, 0 ) );
 				Assert.Equal( CheckState.Checked, n[ 3 ].CheckedState );
-				down.Invoke( f.Tree, new object[] { new MouseEventArgs( MouseButtons.Left, 1, r.Right - 2, r.Y + r.Height / 2, 0 ) } );
+				Mouse( f.Tree, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, r.Right - 2, r.Y + r.Height / 2, 0 ) );
 				Assert.Equal( CheckState.Checked, n[ 3 ].CheckedState );
 			}
 		}

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Infragistics.Win.UltraWinTree.Tests.TestForm;
 
 namespace Infragistics.Win.UltraWinTree.Tests
 {
@@ -31,14 +31,9 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			return s;
 		}
 
-		static object Get( object o, string p )
-		{
-			return o.GetType().GetProperty( p, BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( o );
-		}
-
 		static void Mouse( UltraTree tree, string m, Point p, int dx )
 		{
-			typeof( Control ).GetMethod( m, BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( tree, new object[] { new MouseEventArgs( MouseButtons.Left, 1, p.X + dx, p.Y, 0 ) } );
+			TestForm.Mouse( tree, m, new MouseEventArgs( MouseButtons.Left, 1, p.X + dx, p.Y, 0 ) );
 		}
 
 		[Fact]
@@ -141,7 +136,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				for ( int i = 0; i < 50 && !tip.IsVisible; i++, System.Threading.Thread.Sleep( 20 ) )
 					Application.DoEvents();
 				Assert.True( tip.IsVisible );
-				typeof( Control ).GetMethod( "OnMouseLeave", BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( f.Tree, new object[] { System.EventArgs.Empty } );
+				TestForm.Mouse( f.Tree, "OnMouseLeave", System.EventArgs.Empty );
 				Assert.True( tip.IsVisible );
 			}
 		}

@@ -1,18 +1,13 @@
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Infragistics.Win.UltraWinTree.Tests.TestForm;
 
 namespace Infragistics.Win.UltraWinTree.Tests
 {
 	public class DisplayTests
 	{
-		static void Mouse( UltraTree tree, string name, object e )
-		{
-			typeof( Control ).GetMethod( name, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, new[] { e } );
-		}
-
 		static void Click( UltraTree tree, UIElement element )
 		{
 			Point p = element.Rect.Location;
@@ -21,11 +16,6 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			Mouse( tree, "OnMouseUp", m );
 			Mouse( tree, "OnClick", System.EventArgs.Empty );
 			Application.DoEvents();
-		}
-
-		static UIElement Part<T>( UltraTreeNode node )
-		{
-			return node.UIElement.GetDescendant( typeof( T ) );
 		}
 
 		static UltraTreeNode[] Fill( TestForm f, bool expand )
@@ -39,8 +29,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 
 		static string Shot( UltraTree tree, Rectangle r )
 		{
-			Bitmap all = new Bitmap( tree.Width, tree.Height );
-			tree.DrawToBitmap( all, tree.ClientRectangle );
+			Bitmap all = TestForm.Shot( tree );
 			return string.Concat( Enumerable.Range( 0, 81 ).Select( i => all.GetPixel( r.X + i % 9, r.Y + i / 9 ).ToArgb() ) );
 		}
 

@@ -1,23 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win.Touch;
 using Xunit;
+using static Infragistics.Win.UltraWinTree.Tests.TestForm;
 
 namespace Infragistics.Win.UltraWinTree.Tests
 {
 	public class ScrollTouchTests
 	{
 		class Touch : ITouchProvider { }
-
-		static object Get( object o, string name )
-		{
-			return o.GetType().GetProperty( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( o, null );
-		}
 
 		static UltraTreeNode Deep( UltraTree tree )
 		{
@@ -44,7 +39,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 
 		static Rectangle Text( UltraTreeNode node )
 		{
-			return node.UIElement.GetDescendant( typeof( NodeTextUIElement ) ).Rect;
+			return Part<NodeTextUIElement>( node ).Rect;
 		}
 
 		[Fact]
@@ -108,7 +103,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Application.DoEvents();
 				Rectangle r = Text( deep );
 				Cursor.Position = f.Tree.PointToScreen( new Point( r.X + 5, r.Y + 5 ) );
-				typeof( Control ).GetMethod( "OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( f.Tree, new object[] { new MouseEventArgs( MouseButtons.None, 0, r.X + 5, r.Y + 5, 0 ) } );
+				Mouse( f.Tree, "OnMouseMove", new MouseEventArgs( MouseButtons.None, 0, r.X + 5, r.Y + 5, 0 ) );
 				ToolTip tip = (ToolTip)Get( f.Tree, "ToolTip" );
 				for ( int i = 0; i < 50 && !tip.IsVisible; i++, Thread.Sleep( 20 ) )
 					Application.DoEvents();

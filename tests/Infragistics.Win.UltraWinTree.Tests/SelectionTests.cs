@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Infragistics.Win.UltraWinTree.Tests.TestForm;
 
 namespace Infragistics.Win.UltraWinTree.Tests
 {
@@ -95,9 +95,8 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				UltraTreeNode[] n = Fill( f.Tree, SelectType.Extended );
 				f.Tree.SelectedNodes.AddRange( new[] { n[ 0 ], n[ 3 ] }, true );
 				Application.DoEvents();
-				Rectangle r = n[ 2 ].UIElement.GetDescendant( typeof( NodeSelectableAreaUIElement ) ).Rect;
-				typeof( Control ).GetMethod( "OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( f.Tree,
-					new object[] { new MouseEventArgs( MouseButtons.Left, 1, r.X + 2, r.Y + 2, 0 ) } );
+				Rectangle r = Part<NodeSelectableAreaUIElement>( n[ 2 ] ).Rect;
+				Mouse( f.Tree, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, r.X + 2, r.Y + 2, 0 ) );
 				Assert.Equal( "B", Sel( f.Tree ) );
 				Assert.Same( n[ 2 ], f.Tree.ActiveNode );
 			}

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using Xunit;
@@ -31,6 +33,32 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		{
 			this.Form.Close();
 			this.Form.Dispose();
+		}
+
+		// Calls one of the tree's protected Control handlers (OnMouseDown, OnMouseMove, OnClick, ...).
+		internal static void Mouse( UltraTree tree, string handler, params object[] args )
+		{
+			typeof( Control ).GetMethod( handler, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( tree, args );
+		}
+
+		// Reads a non-public instance property.
+		internal static object Get( object o, string name )
+		{
+			return o.GetType().GetProperty( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( o, null );
+		}
+
+		// The first element of the given type in the node's row.
+		internal static UIElement Part<T>( UltraTreeNode node )
+		{
+			return node.UIElement.GetDescendant( typeof( T ) );
+		}
+
+		// The tree drawn into a bitmap of its size.
+		internal static Bitmap Shot( UltraTree tree )
+		{
+			Bitmap b = new Bitmap( tree.Width, tree.Height );
+			tree.DrawToBitmap( b, new Rectangle( Point.Empty, b.Size ) );
+			return b;
 		}
 	}
 }
