@@ -19,10 +19,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null != tree )
 				return tree.GetCachedGraphics( );
 
-			if ( null == TreeUtils.measureBitmap )
-				TreeUtils.measureBitmap = new Bitmap( 1, 1 );
-
-			return Graphics.FromImage( TreeUtils.measureBitmap );
+			return DrawUtility.GetCachedGraphics( null );
 		}
 
 		#endregion GetCachedGraphics
@@ -34,13 +31,10 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		internal static void ReleaseCachedGraphics( UltraTree tree, Graphics g )
 		{
-			if ( null == g )
-				return;
-
 			if ( null != tree )
 				tree.ReleaseCachedGraphics( g );
 			else
-				g.Dispose( );
+				DrawUtility.ReleaseCachedGraphics( g );
 		}
 
 		#endregion ReleaseCachedGraphics
@@ -64,11 +58,5 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion GetToggleState
-
-		#region Private Variables
-
-		private static Bitmap measureBitmap;
-
-		#endregion Private Variables
 	}
 }
