@@ -108,7 +108,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.showHorizontal = horizontal;
 
 				this.RecalcVScroll( );
-				this.RecalcHScroll( );
+				this.RecalcHScroll( contentWidth );
 				this.PositionScrollBars( area );
 			}
 			finally
@@ -173,10 +173,15 @@ namespace Infragistics.Win.UltraWinTree
 		// The horizontal range: the widest visible node against the viewable width, in pixels.
 		internal void RecalcHScroll( )
 		{
+			this.RecalcHScroll( this.showHorizontal ? this.GetContentWidth( ) : 0 );
+		}
+
+		private void RecalcHScroll( int contentWidth )
+		{
 			int width = this.tree.ViewableArea.Width;
 
 			this.horizontalScroll.Minimum = 0;
-			this.horizontalScroll.Maximum = this.showHorizontal ? Math.Max( this.GetContentWidth( ) - width, 0 ) : 0;
+			this.horizontalScroll.Maximum = this.showHorizontal ? Math.Max( contentWidth - width, 0 ) : 0;
 			this.horizontalScroll.LargeChange = Math.Max( width, 1 );
 			this.horizontalScroll.Enabled = this.tree.Enabled;
 
@@ -256,7 +261,8 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
-		private Rectangle GetAreaInsideBorders( )
+		// The tree's area inside its borders, which the scrollbars and the viewable area share.
+		internal Rectangle GetAreaInsideBorders( )
 		{
 			Rectangle area = this.tree.UIElement.RectInsideBorders;
 			return area.IsEmpty ? this.tree.ClientRectangle : area;

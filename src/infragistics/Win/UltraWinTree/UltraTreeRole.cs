@@ -31,18 +31,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Tree
 
-		#region GetPropertyValue
-
-		/// <summary>
-		/// Returns the styled value of one of the tree's properties, or defaultValue when no style sets it.
-		/// </summary>
-		public object GetPropertyValue( UltraTreeApplicationStylingCustomProperty property, object defaultValue )
-		{
-			return base.GetPropertyValue( property, defaultValue );
-		}
-
-		#endregion GetPropertyValue
-
 		#region Private Variables
 
 		private UltraTree tree;
