@@ -169,10 +169,12 @@ namespace Infragistics.Win.UltraWinTree
 						oldElements.Remove( cellElement );
 				}
 
+				// a new element initializes itself with the parent's node and the column
 				if ( null == cellElement )
 					cellElement = new UltraTreeNodeCellUIElement( parent, column );
+				else
+					cellElement.Initialize( parent.Node, column );
 
-				cellElement.Initialize( parent.Node, column );
 				cellElement.Rect = (Rectangle)rects[ column ];
 				cellElement.DirtyChildElements( false );
 				parent.ChildElements.Add( cellElement );

@@ -161,6 +161,16 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion GetUIElement
 
+		#region GetScreenRect
+
+		// The rectangle of an element on the screen; empty when there is no element or it is not on a control.
+		private static Rectangle GetScreenRect( UIElement element )
+		{
+			return null != element && null != element.Control ? element.Control.RectangleToScreen( element.Rect ) : Rectangle.Empty;
+		}
+
+		#endregion GetScreenRect
+
 		#endregion Methods
 
 		#region CellAccessibleObject
@@ -189,11 +199,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			public override Rectangle Bounds
 			{
-				get
-				{
-					UIElement element = this.cell.GetUIElement( );
-					return null != element && null != element.Control ? element.Control.RectangleToScreen( element.Rect ) : Rectangle.Empty;
-				}
+				get { return UltraTreeNodeCell.GetScreenRect( this.cell.GetUIElement( ) ); }
 			}
 
 			private UltraTreeNodeCell cell;
@@ -221,8 +227,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			public override Rectangle GetBoundingRectangle( )
 			{
-				UIElement element = this.Cell.GetUIElement( );
-				return null != element && null != element.Control ? element.Control.RectangleToScreen( element.Rect ) : Rectangle.Empty;
+				return UltraTreeNodeCell.GetScreenRect( this.Cell.GetUIElement( ) );
 			}
 
 			public override ControlType GetControlType( )
@@ -291,8 +296,7 @@ namespace Infragistics.Win.UltraWinTree
 			public override Rectangle GetBoundingRectangle( )
 			{
 				ColumnHeaderAreaUIElement area = this.node.GetColumnHeaderAreaUIElement( );
-				UIElement header = null != area ? area.GetHeaderElement( this.Column ) : null;
-				return null != header && null != header.Control ? header.Control.RectangleToScreen( header.Rect ) : Rectangle.Empty;
+				return UltraTreeNodeCell.GetScreenRect( null != area ? area.GetHeaderElement( this.Column ) : null );
 			}
 
 			public override ControlType GetControlType( )

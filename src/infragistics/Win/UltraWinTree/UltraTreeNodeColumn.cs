@@ -466,15 +466,22 @@ namespace Infragistics.Win.UltraWinTree
 			UltraTreeNodeCellUIElement cellElement = element as UltraTreeNodeCellUIElement;
 			UltraTreeNode elementNode = null != cellElement ? cellElement.Node : null;
 
-			ArrayList nodes = new ArrayList( );
+			ArrayList nodes;
 			if ( ColumnAutoSizeMode.SiblingNodesOnly == autoSizeMode && null != elementNode )
 			{
+				nodes = new ArrayList( );
 				foreach ( UltraTreeNode node in ( null != elementNode.Parent ? elementNode.Parent.Nodes : tree.Nodes ) )
 					nodes.Add( node );
 			}
+			else if ( ColumnAutoSizeMode.AllNodes == autoSizeMode )
+			{
+				nodes = new ArrayList( );
+				UltraTreeNodeColumn.CollectNodes( tree.Nodes, nodes );
+			}
 			else
 			{
-				UltraTreeNodeColumn.CollectNodes( tree.Nodes, ColumnAutoSizeMode.AllNodes == autoSizeMode, nodes );
+				// the visible nodes: the tree keeps them, in display order
+				nodes = tree.VisibleNodesArray;
 			}
 
 			Font font = tree.Font;
@@ -494,17 +501,14 @@ namespace Infragistics.Win.UltraWinTree
 			this.Width = widest + 8;
 		}
 
-		private static void CollectNodes( TreeNodesCollection nodes, bool all, ArrayList list )
+		private static void CollectNodes( TreeNodesCollection nodes, ArrayList list )
 		{
 			foreach ( UltraTreeNode node in nodes )
 			{
-				if ( !all && !node.Visible )
-					continue;
-
 				list.Add( node );
 
-				if ( node.HasNodes && ( all || node.Expanded ) )
-					UltraTreeNodeColumn.CollectNodes( node.Nodes, all, list );
+				if ( node.HasNodes )
+					UltraTreeNodeColumn.CollectNodes( node.Nodes, list );
 			}
 		}
 
