@@ -1447,9 +1447,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( this.HasNodes )
 			{
 				UltraTreeNode[] childNodes = new UltraTreeNode[ this.nodes.Count ];
-
-				for ( int i = 0; i < childNodes.Length; i++ )
-					childNodes[ i ] = this.nodes.GetNodeWithoutVerification( i );
+				this.nodes.CopyTo( childNodes, 0 );
 
 				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Nodes", childNodes );
 			}
@@ -1974,21 +1972,13 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get
 			{
-				if ( this.HasOverride && this.overrideObj.HasExpandedNodeAppearance )
-					return true;
+				foreach ( Override overrideObj in this.GetResolutionOverrides( ) )
+				{
+					if ( overrideObj.HasExpandedNodeAppearance )
+						return true;
+				}
 
-				Override nodesOverride = this.GetNodesOverride( );
-
-				if ( null != nodesOverride && nodesOverride.HasExpandedNodeAppearance )
-					return true;
-
-				if ( null == this.owningControl )
-					return false;
-
-				if ( this.owningControl.HasNodeLevelOverride( this.level ) && this.owningControl.NodeLevelOverrides[ this.level ].HasExpandedNodeAppearance )
-					return true;
-
-				return this.owningControl.HasOverride && this.owningControl.Override.HasExpandedNodeAppearance;
+				return false;
 			}
 		}
 

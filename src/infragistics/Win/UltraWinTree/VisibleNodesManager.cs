@@ -218,32 +218,12 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region VerifyTopNode
 
-		// makes sure the tree's top node is still displayed: when it is not, its nearest displayed
-		// ancestor, else the node now at its former visible index, becomes the top node
+		// makes sure the tree's top node is still displayed: reading the tree's TopNode does that, moving a
+		// top node that is no longer displayed to its nearest displayed ancestor, else to the first visible
+		// node (TreeNodesCollection.Remove itself puts the node now at a removed top node's index in its place)
 		internal void VerifyTopNode( int topNodeVisibleIndex )
 		{
 			UltraTreeNode topNode = this.tree.TopNode;
-
-			if ( null != topNode && this.GetVisibleIndex( topNode ) >= 0 )
-				return;
-
-			ArrayList list = this.VisibleNodes;
-			UltraTreeNode newTopNode = null;
-
-			if ( null != topNode && topNode.Control == this.tree )
-			{
-				for ( UltraTreeNode ancestor = topNode.Parent; null != ancestor && null == newTopNode; ancestor = ancestor.Parent )
-				{
-					if ( this.GetVisibleIndex( ancestor ) >= 0 )
-						newTopNode = ancestor;
-				}
-			}
-
-			if ( null == newTopNode && list.Count > 0 )
-				newTopNode = (UltraTreeNode)list[ Math.Max( 0, Math.Min( topNodeVisibleIndex, list.Count - 1 ) ) ];
-
-			if ( newTopNode != topNode )
-				this.tree.TopNode = newTopNode;
 		}
 
 		#endregion VerifyTopNode
