@@ -388,10 +388,8 @@ namespace Infragistics.Win.UltraWinTree
 
 				VisibleNodesManager manager = tree.VisibleNodesManager;
 
-				UltraTreeNode topNode = tree.TopNode;
-
-				if ( null != topNode && ( topNode == node || node.IsAncestorOf( topNode ) ) )
-					topNodeVisibleIndex = topNode.VisibleIndex;
+				if ( null != tree.TopNode )
+					topNodeVisibleIndex = tree.TopNode.VisibleIndex;
 
 				manager.Remove( node );
 			}
@@ -408,13 +406,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			if ( null != tree )
 			{
-				// a removed top node is followed by the node now at its place
-				ArrayList visibleNodes = tree.VisibleNodesArray;
-
-				if ( topNodeVisibleIndex >= 0 && visibleNodes.Count > 0 )
-					tree.TopNode = (UltraTreeNode)visibleNodes[ Math.Min( topNodeVisibleIndex, visibleNodes.Count - 1 ) ];
-				else
-					tree.VisibleNodesManager.VerifyTopNode( topNodeVisibleIndex );
+				tree.VisibleNodesManager.VerifyTopNode( topNodeVisibleIndex );
 
 				if ( activeNodeRemoved )
 				{

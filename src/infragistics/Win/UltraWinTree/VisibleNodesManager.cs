@@ -218,12 +218,17 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region VerifyTopNode
 
-		// makes sure the tree's top node is still displayed: reading the tree's TopNode does that, moving a
-		// top node that is no longer displayed to its nearest displayed ancestor, else to the first visible
-		// node (TreeNodesCollection.Remove itself puts the node now at a removed top node's index in its place)
+		// a top node taken out of the tree is followed by the node now at its former visible index; any other
+		// top node that is no longer displayed moves to its nearest displayed ancestor when TopNode is read
 		internal void VerifyTopNode( int topNodeVisibleIndex )
 		{
-			UltraTreeNode topNode = this.tree.TopNode;
+			ArrayList list = this.VisibleNodes;
+			UltraTreeNode topNode = this.tree.topNode;
+
+			if ( null != topNode && topNode.Control != this.tree && topNodeVisibleIndex >= 0 && list.Count > 0 )
+				this.tree.TopNode = (UltraTreeNode)list[ Math.Min( topNodeVisibleIndex, list.Count - 1 ) ];
+			else
+				topNode = this.tree.TopNode;
 		}
 
 		#endregion VerifyTopNode
