@@ -128,6 +128,45 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		}
 
 		[Fact]
+		public void HidingTheActiveNodeActivatesTheNextOne()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeNode[] n = Fill( f, true );
+				f.Tree.ActiveNode = n[ 2 ];
+				n[ 2 ].Visible = false;
+				Assert.Same( n[ 3 ], f.Tree.ActiveNode );
+				Assert.Equal( -1, n[ 2 ].VisibleIndex );
+			}
+		}
+
+		[Fact]
+		public void SettingHideExpansionIndicatorsHidesThemAtOnce()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				Fill( f, false );
+				f.Tree.HideExpansionIndicators = HideExpansionIndicators.OnMouseLeave;
+				for ( int i = 0; i < 20; i++, System.Threading.Thread.Sleep( 30 ) )
+					Application.DoEvents();
+				Assert.Equal( 0, (int)Get( f.Tree, "ExpansionIndicatorAlpha" ) );
+			}
+		}
+
+		[Fact]
+		public void TheWholeTextIsDrawnInsideItsElement()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeNode d = f.Tree.Nodes.Add( "d", "Denmark" );
+				Application.DoEvents();
+				Rectangle r = Part<NodeTextUIElement>( d ).Rect;
+				Bitmap all = TestForm.Shot( f.Tree );
+				Assert.All( Enumerable.Range( r.Top, r.Height ), y => Assert.Equal( f.Tree.BackColor.ToArgb(), all.GetPixel( r.Right - 1, y ).ToArgb() ) );
+			}
+		}
+
+		[Fact]
 		public void CanceledBeforeExpandKeepsCollapsed()
 		{
 			using ( TestForm f = new TestForm() )
@@ -146,10 +185,14 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			using ( TestForm f = new TestForm() )
 			{
 				UltraTreeNode[] n = Fill( f, false );
+				Rectangle b = Part<NodeTextUIElement>( n[ 3 ] ).Rect;
+				string before = Shot( f.Tree, b );
 				f.Tree.BeginUpdate();
 				UltraTreeNode c = f.Tree.Nodes.Add( "c", "C" );
+				n[ 3 ].Text = "Bravo";
 				f.Tree.Refresh();
 				Assert.Null( c.UIElement );
+				Assert.Equal( before, Shot( f.Tree, b ) );
 				f.Tree.EndUpdate();
 				Application.DoEvents();
 				Assert.Equal( n[ 3 ].UIElement.Rect.Bottom, c.UIElement.Rect.Top );

@@ -91,6 +91,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				f.Tree.TouchProvider = new Touch();
 				Application.DoEvents();
 				Assert.True( Text( deep ).X - Text( deep.Parent ).X > indent );
+				Assert.Equal( Part<NodeSelectableAreaUIElement>( deep ).Rect.X, Text( deep ).X );
 			}
 		}
 

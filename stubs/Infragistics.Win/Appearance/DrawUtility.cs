@@ -68,19 +68,31 @@ namespace Infragistics.Win
 
 		#region MeasureString
 
+		// As GDI+ does for its default format, a measured string has a sixth of an em added at each end, so
+		// that glyphs which overhang their advance fit; UIElementDrawParams.DrawString starts the text after it.
 		public static SizeF MeasureString( Graphics g, string text, Font font, GdiDrawStringFlags flags )
 		{
 			using ( StringFormat format = DrawUtility.CreateStringFormat( flags ) )
 			{
 				format.FormatFlags |= StringFormatFlags.NoWrap;
-				return g.MeasureString( text ?? string.Empty, font, PointF.Empty, format );
+				SizeF size = g.MeasureString( text ?? string.Empty, font, PointF.Empty, format );
+				return new SizeF( size.Width + 2 * DrawUtility.GetStringPadding( g, font ), size.Height );
 			}
 		}
 
 		public static SizeF MeasureString( Graphics g, string text, Font font, int width, GdiDrawStringFlags flags )
 		{
+			float padding = 2 * DrawUtility.GetStringPadding( g, font );
 			using ( StringFormat format = DrawUtility.CreateStringFormat( flags ) )
-				return g.MeasureString( text ?? string.Empty, font, new SizeF( width, float.MaxValue ), format );
+			{
+				SizeF size = g.MeasureString( text ?? string.Empty, font, new SizeF( Math.Max( 1, width - padding ), float.MaxValue ), format );
+				return new SizeF( size.Width + padding, size.Height );
+			}
+		}
+
+		internal static float GetStringPadding( Graphics g, Font font )
+		{
+			return font.SizeInPoints * g.DpiX / 72f / 6f;
 		}
 
 		#endregion MeasureString

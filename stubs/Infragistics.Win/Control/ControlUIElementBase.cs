@@ -48,7 +48,7 @@ namespace Infragistics.Win
 
 		public int AdjustForTouchMode( int extent, bool adjustByWidth, int padding )
 		{
-			return ( this.AreTouchMetricsEnabled ? (int)Math.Round( extent * TouchMetricsFactor ) : extent ) + padding;
+			return ( this.AreTouchMetricsEnabled ? Math.Max( extent, TouchMinimumExtent ) : extent ) + padding;
 		}
 
 		public Size AdjustForTouchMode( Size size )
@@ -60,8 +60,9 @@ namespace Infragistics.Win
 
 		#region Private Variables
 
-		// How much larger touch mode makes glyphs, indents and item heights.
-		private const float TouchMetricsFactor = 1.5f;
+		// What touch mode makes glyphs, indents and item heights at least, so that a finger can hit them; an
+		// extent that is adjusted again (a node's size, made of adjusted parts) stays as it is.
+		private const int TouchMinimumExtent = 24;
 
 		private Control control;
 

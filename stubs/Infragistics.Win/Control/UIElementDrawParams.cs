@@ -166,7 +166,8 @@ namespace Infragistics.Win
 				if ( !multiline )
 					format.FormatFlags |= StringFormatFlags.NoWrap;
 
-				this.graphics.DrawString( text, this.font, brush, rect, format );
+				float padding = DrawUtility.GetStringPadding( this.graphics, this.font );
+				this.graphics.DrawString( text, this.font, brush, new RectangleF( rect.X + padding, rect.Y, rect.Width - padding, rect.Height ), format );
 			}
 		}
 

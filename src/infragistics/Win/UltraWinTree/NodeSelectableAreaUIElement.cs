@@ -167,12 +167,14 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null == tree )
 				return;
 
+			// the glyph is drawn in the middle of its rect, which touch mode makes larger
 			Rectangle glyph = this.GlyphRect;
+			Point glyphLocation = new Point( glyph.X + ( glyph.Width - GlyphInfoBase.DefaultGlyphSize.Width ) / 2, glyph.Y + ( glyph.Height - GlyphInfoBase.DefaultGlyphSize.Height ) / 2 );
 			int state = 1 + 4 * (int)node.CheckedState + ( node.EnabledResolved ? 0 : 3 );
 			if ( node.IsStyleOptionButton )
-				RadioButtonRenderer.DrawRadioButton( drawParams.Graphics, glyph.Location, (System.Windows.Forms.VisualStyles.RadioButtonState)state );
+				RadioButtonRenderer.DrawRadioButton( drawParams.Graphics, glyphLocation, (System.Windows.Forms.VisualStyles.RadioButtonState)state );
 			else if ( node.IsStyleCheckBox )
-				CheckBoxRenderer.DrawCheckBox( drawParams.Graphics, glyph.Location, (System.Windows.Forms.VisualStyles.CheckBoxState)state );
+				CheckBoxRenderer.DrawCheckBox( drawParams.Graphics, glyphLocation, (System.Windows.Forms.VisualStyles.CheckBoxState)state );
 
 			Image image = this.imageRect.IsEmpty ? null : node.Image;
 			if ( null != image )

@@ -184,7 +184,9 @@ namespace Infragistics.Win.UltraWinTree
 		#region ProcessVisibleStateChanged
 
 		// updates the list in place after the node's Visible changed; returns false when the
-		// list must be rebuilt instead
+		// list must be rebuilt instead. A hidden node's descendants go at once; the node itself stays
+		// until the list is rebuilt on its change notice, so that the new active node is still picked
+		// from its neighbours
 		internal bool ProcessVisibleStateChanged( UltraTreeNode node, bool visible )
 		{
 			if ( this.isDirty || visible )
@@ -195,7 +197,6 @@ namespace Infragistics.Win.UltraWinTree
 			if ( index >= 0 )
 			{
 				this.RemoveDescendants( node, index );
-				this.visibleNodes.RemoveAt( index );
 				this.indexMap = null;
 				this.isScrollSizeDirty = true;
 			}
