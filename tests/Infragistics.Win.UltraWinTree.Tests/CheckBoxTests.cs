@@ -58,6 +58,9 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Assert.Equal( CheckState.Unchecked, n[ 0 ].CheckedState );
 				Assert.Equal( CheckState.Checked, n[ 1 ].CheckedState );
 				Assert.Equal( CheckState.Checked, n[ 4 ].CheckedState );
+				n[ 0 ].CheckedState = CheckState.Checked;
+				n[ 4 ].CheckedState = CheckState.Checked;
+				Assert.Equal( CheckState.Checked, n[ 4 ].CheckedState );
 			}
 		}
 

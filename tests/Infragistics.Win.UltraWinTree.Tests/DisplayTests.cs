@@ -146,6 +146,8 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			using ( TestForm f = new TestForm() )
 			{
 				Fill( f, false );
+				Cursor.Position = f.Tree.PointToScreen( new Point( f.Tree.Width + 20, f.Tree.Height + 20 ) );
+				Application.DoEvents();
 				f.Tree.HideExpansionIndicators = HideExpansionIndicators.OnMouseLeave;
 				for ( int i = 0; i < 20; i++, System.Threading.Thread.Sleep( 30 ) )
 					Application.DoEvents();

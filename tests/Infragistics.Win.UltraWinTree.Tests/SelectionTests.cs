@@ -45,7 +45,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				f.Tree.Override.SelectionType = SelectType.Extended;
 				n[ 3 ].Selected = true;
 				Assert.Equal( "BC", Sel( f.Tree ) );
-				n[ 2 ].Selected = false;
+				n[ 2 ].ResetSelected();
 				f.Tree.Override.SelectionType = SelectType.None;
 				n[ 0 ].Selected = true;
 				Assert.Equal( "C", Sel( f.Tree ) );
@@ -82,6 +82,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				UltraTreeNode[] n = Fill( f.Tree, SelectType.Single );
 				f.Tree.ActiveNode = n[ 2 ];
 				Assert.True( n[ 2 ].IsActive );
+				n[ 3 ].Selected = true;
 				n[ 2 ].Remove();
 				Assert.Same( n[ 3 ], f.Tree.ActiveNode );
 			}

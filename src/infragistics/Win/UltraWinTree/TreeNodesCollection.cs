@@ -199,11 +199,21 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region CheckedOptionButtonIndex
 
-		// index of the checked option button node of the collection, or -1
+		// index of the checked option button node of the collection, or -1; the option buttons' own
+		// states follow it
 		internal int CheckedOptionButtonIndex
 		{
 			get { return this.checkedOptionButtonIndex; }
-			set { this.checkedOptionButtonIndex = value; }
+			set
+			{
+				if ( this.checkedOptionButtonIndex >= 0 && this.checkedOptionButtonIndex < this.Count )
+					this.GetNodeWithoutVerification( this.checkedOptionButtonIndex ).checkState = CheckState.Unchecked;
+
+				this.checkedOptionButtonIndex = value;
+
+				if ( value >= 0 && value < this.Count )
+					this.GetNodeWithoutVerification( value ).checkState = CheckState.Checked;
+			}
 		}
 
 		#endregion CheckedOptionButtonIndex
@@ -381,7 +391,7 @@ namespace Infragistics.Win.UltraWinTree
 				if ( null != activeNode && ( activeNode == node || node.IsAncestorOf( activeNode ) ) )
 				{
 					activeNodeRemoved = true;
-					newActiveNode = tree.GetNewActiveNodeAfterDeletion( activeNode );
+					newActiveNode = tree.GetNewActiveNodeAfterDeletion( node, false );
 				}
 
 				this.RemoveFromSelection( tree, node );

@@ -460,7 +460,7 @@ namespace Infragistics.Win.UltraWinTree
 		internal void SetCheckState( CheckState value, HashSet<UltraTreeNode> affectedNodes, bool synchChildren = true, bool synchParent = true )
 		{
 
-			if ( this.checkState != value )
+			if ( this.CheckedState != value )
 			{
 				BeforeCheckEventArgs e = new BeforeCheckEventArgs( this );
 				e.NewValue  = value;
@@ -684,6 +684,8 @@ namespace Infragistics.Win.UltraWinTree
 		]
 		public void ResetSelected()
 		{
+			// deselects the node as Selected = false does; a node outside a tree only drops its flag
+			this.Selected = false;
 			this.selected = false;
 		}
 		#endregion ResetSelected
