@@ -136,8 +136,14 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				for ( int i = 0; i < 50 && !tip.IsVisible; i++, System.Threading.Thread.Sleep( 20 ) )
 					Application.DoEvents();
 				Assert.True( tip.IsVisible );
-				TestForm.Mouse( f.Tree, "OnMouseLeave", System.EventArgs.Empty );
-				Assert.True( tip.IsVisible );
+				// the leave onto the tooltip under the pointer keeps the tooltip and the node's hot tracking
+				object[] leave = { Message.Create( f.Tree.Handle, 0x02A3, System.IntPtr.Zero, System.IntPtr.Zero ) };
+				typeof( Control ).GetMethod( "WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance ).Invoke( f.Tree, leave );
+				Assert.True( tip.IsVisible && f.Tree.Nodes[ 0 ].IsHotTracking );
+				Cursor.Position = f.Tree.PointToScreen( new Point( f.Tree.Width + 20, f.Tree.Height + 20 ) );
+				for ( int i = 0; i < 30 && tip.IsVisible; i++, System.Threading.Thread.Sleep( 20 ) )
+					Application.DoEvents();
+				Assert.False( tip.IsVisible || f.Tree.Nodes[ 0 ].IsHotTracking );
 			}
 		}
 

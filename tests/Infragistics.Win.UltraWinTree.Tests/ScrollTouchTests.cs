@@ -110,6 +110,10 @@ namespace Infragistics.Win.UltraWinTree.Tests
 					Application.DoEvents();
 				Assert.True( tip.IsVisible );
 				Assert.Equal( deep.Text, tip.ToolTipText );
+				Cursor.Position = f.Tree.PointToScreen( new Point( f.Tree.Width + 20, f.Tree.Height + 20 ) );
+				for ( int i = 0; i < 30 && tip.IsVisible; i++, Thread.Sleep( 20 ) )
+					Application.DoEvents();
+				Assert.False( tip.IsVisible );
 			}
 		}
 	}
