@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -13,19 +14,24 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			using ( TestForm f = new TestForm( ) )
 			{
 				UltraTree tree = f.Tree;
-				tree.ViewStyle = ViewStyle.Grid;
 				tree.Indent = 30;
 				tree.ShowRootLines = false;
 				tree.NodeLevelOverrides[ 1 ].NodeStyle = NodeStyle.CheckBox;
 				UltraTreeColumnSet set = tree.ColumnSettings.RootColumnSet;
 				set.Columns.Add( "Name" );
 				set.Columns.Add( "Size" ).SortType = SortType.Descending;
-				UltraTreeNode a = tree.Nodes.Add( "a", "A" );
-				tree.Nodes.Add( "b", "B" ).Cells[ "Size" ].Value = 9;
+				UltraTreeNode a = tree.Nodes.Add( "a", "A" ), b = tree.Nodes.Add( "b", "B" );
+				b.Cells[ "Size" ].Value = 9;
+				b.LeftImages.Add( new Bitmap( 4, 4 ) );
+				b.Selected = true;
+				tree.Nodes.Override.NodeAppearance.BackColor = Color.LightYellow;
+				tree.Nodes.Tag = "roots";
 				a.Cells[ "Size" ].Value = 2;
+				a.Nodes.Override.NodeStyle = NodeStyle.OptionButton;
 				a.Nodes.Add( "a1", "A1" ).CheckedState = CheckState.Checked;
 				a.Nodes.Add( "a2", "A2" );
 				a.Expanded = true;
+				tree.ViewStyle = ViewStyle.Grid;
 				tree.SaveAsBinary( stream );
 			}
 
@@ -34,21 +40,28 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			{
 				UltraTree tree = f.Tree;
 				tree.Nodes.Add( "old" );
+				tree.Nodes.Override.NodeAppearance.BackColor = Color.Pink;
 				tree.LoadFromBinary( stream );
 
 				Assert.Equal( 2, tree.Nodes.Count );
 				UltraTreeNode a = tree.Nodes[ "a" ];
 				Assert.True( a.Expanded );
 				Assert.Equal( 2, a.Cells[ "Size" ].Value );
-				Assert.Equal( 9, tree.Nodes[ "b" ].Cells[ "Size" ].Value );
-				Assert.Equal( CheckState.Checked, a.Nodes[ "a1" ].CheckedState );
-				Assert.Equal( CheckState.Unchecked, a.Nodes[ "a2" ].CheckedState );
+				UltraTreeNode b = tree.Nodes[ "b" ];
+				Assert.Equal( 9, b.Cells[ "Size" ].Value );
+				Assert.True( b.Selected && b.LeftImages.Count == 1 );
+				Assert.Equal( "roots", tree.Nodes.Tag );
+				Assert.Equal( Color.LightYellow, tree.Nodes.Override.NodeAppearance.BackColor );
 				Assert.Same( tree, a.Nodes[ "a2" ].Control );
 				Assert.Equal( NodeStyle.CheckBox, tree.NodeLevelOverrides[ 1 ].NodeStyle );
 				Assert.Same( tree.ColumnSettings.RootColumnSet.Columns[ "Size" ], tree.ColumnSettings.RootColumnSet.SortedColumns[ 0 ] );
 				Assert.Equal( ViewStyle.Grid, tree.ViewStyle );
 				Assert.Equal( 30, tree.Indent );
 				Assert.False( tree.ShowRootLines );
+				tree.ViewStyle = ViewStyle.Standard;
+				Assert.Equal( NodeStyle.OptionButton, a.Nodes[ "a1" ].NodeStyleResolved );
+				Assert.Equal( CheckState.Checked, a.Nodes[ "a1" ].CheckedState );
+				Assert.Equal( CheckState.Unchecked, a.Nodes[ "a2" ].CheckedState );
 			}
 		}
 

@@ -56,6 +56,9 @@ namespace Infragistics.Win.UltraWinTree
 					case "Tag":
 						this.DeserializeTag( info, entry.Name );
 						break;
+					case "CheckedOptionButtonIndex":
+						this.checkedOptionButtonIndex = (int)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( int ), -1 );
+						break;
 				}
 			}
 		}
@@ -624,7 +627,7 @@ namespace Infragistics.Win.UltraWinTree
 		#region ISerializable
 
 		/// <summary>
-		/// Writes the nodes of the collection, its Override and its Tag.
+		/// Writes the nodes of the collection, its Override, its Tag and its checked option button.
 		/// </summary>
 		[SecurityPermission( SecurityAction.Demand, SerializationFormatter = true )]
 		public virtual void GetObjectData( SerializationInfo info, StreamingContext context )
@@ -639,6 +642,9 @@ namespace Infragistics.Win.UltraWinTree
 
 			if ( this.ShouldSerializeTag( ) )
 				this.SerializeTag( info );
+
+			if ( this.checkedOptionButtonIndex >= 0 )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "CheckedOptionButtonIndex", this.checkedOptionButtonIndex );
 		}
 
 		/// <summary>
@@ -652,12 +658,35 @@ namespace Infragistics.Win.UltraWinTree
 				return;
 
 			this.deserializedNodes = null;
+			int checkedIndex = this.checkedOptionButtonIndex;
 
 			foreach ( UltraTreeNode node in nodes )
 			{
 				if ( null != node && null == node.parentCollection )
 					this.Add( node );
 			}
+
+			// the checked index was read before its nodes were added
+			this.checkedOptionButtonIndex = checkedIndex;
+		}
+
+		// Takes the nodes, the Override, the Tag and the checked option button of a deserialized collection
+		// in place of its own (this collection is empty).
+		internal void TakeFrom( TreeNodesCollection source )
+		{
+			source.OnDeserialization( null );
+			int checkedIndex = source.checkedOptionButtonIndex;
+			this.Override = source.HasOverride ? source.Override : null;
+			this.Tag = source.Tag;
+
+			while ( source.Count > 0 )
+			{
+				UltraTreeNode node = source.GetNodeWithoutVerification( 0 );
+				source.Remove( node );
+				this.Add( node );
+			}
+
+			this.checkedOptionButtonIndex = checkedIndex;
 		}
 
 		#endregion ISerializable

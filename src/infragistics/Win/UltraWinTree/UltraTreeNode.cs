@@ -1402,7 +1402,24 @@ namespace Infragistics.Win.UltraWinTree
 						this.cellValues = (System.Collections.Hashtable)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( System.Collections.Hashtable ), null );
 						break;
 					case "Nodes":
-						this.deserializedNodes = (UltraTreeNode[])Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( UltraTreeNode[] ), null );
+						this.deserializedNodes = (TreeNodesCollection)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( TreeNodesCollection ), null );
+						break;
+					case "Selected":
+						this.deserializedSelected = true;
+						break;
+					case "LeftImages":
+						this.leftImages = (ImagesCollection)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( ImagesCollection ), null );
+						this.leftImages.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+						break;
+					case "LeftImagesAlignment":
+						this.leftImagesAlignment = (VAlign)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( VAlign ), VAlign.Middle );
+						break;
+					case "RightImages":
+						this.rightImages = (ImagesCollection)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( ImagesCollection ), null );
+						this.rightImages.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+						break;
+					case "RightImagesAlignment":
+						this.rightImagesAlignment = (VAlign)Infragistics.Shared.Serialization.Utils.DeserializeProperty( entry, typeof( VAlign ), VAlign.Middle );
 						break;
 					case "Tag":
 						this.DeserializeTag( info, entry.Name );
@@ -1416,7 +1433,7 @@ namespace Infragistics.Win.UltraWinTree
 		#region ISerializable
 
 		/// <summary>
-		/// Writes the node's key, text, state, override, cell values and child nodes.
+		/// Writes the node's key, text, state, selection, images, override, cell values and child nodes.
 		/// </summary>
 		[SecurityPermission( SecurityAction.Demand, SerializationFormatter = true )]
 		public virtual void GetObjectData( SerializationInfo info, StreamingContext context )
@@ -1430,7 +1447,8 @@ namespace Infragistics.Win.UltraWinTree
 			if ( this.expanded )
 				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Expanded", this.expanded );
 
-			if ( this.checkState != CheckState.Unchecked )
+			// an option button's state is its collection's checked index
+			if ( this.CheckedState != CheckState.Unchecked )
 				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "CheckedState", this.checkState );
 
 			if ( !this.enabled )
@@ -1446,13 +1464,24 @@ namespace Infragistics.Win.UltraWinTree
 			if ( this.ShouldSerializeCellValues( ) )
 				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "CellValues", this.cellValues );
 
-			if ( this.HasNodes )
-			{
-				UltraTreeNode[] childNodes = new UltraTreeNode[ this.nodes.Count ];
-				this.nodes.CopyTo( childNodes, 0 );
+			if ( this.ShouldSerializeSelected( ) )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Selected", true );
 
-				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Nodes", childNodes );
-			}
+			if ( this.ShouldSerializeLeftImages( ) )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "LeftImages", this.leftImages );
+
+			if ( this.ShouldSerializeLeftImagesAlignment( ) )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "LeftImagesAlignment", this.leftImagesAlignment );
+
+			if ( this.ShouldSerializeRightImages( ) )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "RightImages", this.rightImages );
+
+			if ( this.ShouldSerializeRightImagesAlignment( ) )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "RightImagesAlignment", this.rightImagesAlignment );
+
+			// the child collection with its Override and Tag
+			if ( null != this.nodes )
+				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Nodes", this.nodes );
 
 			if ( this.ShouldSerializeTag( ) )
 				this.SerializeTag( info );
@@ -1467,18 +1496,13 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		public virtual void OnDeserialization( object sender )
 		{
-			UltraTreeNode[] childNodes = this.deserializedNodes;
+			TreeNodesCollection childNodes = this.deserializedNodes;
 
 			if ( null == childNodes )
 				return;
 
 			this.deserializedNodes = null;
-
-			foreach ( UltraTreeNode node in childNodes )
-			{
-				if ( null != node && null == node.parentCollection )
-					this.Nodes.Add( node );
-			}
+			this.Nodes.TakeFrom( childNodes );
 		}
 
 		#endregion IDeserializationCallback
@@ -2432,6 +2456,12 @@ namespace Infragistics.Win.UltraWinTree
 
 			if ( null == control )
 				this.selected = false;
+			else if ( this.deserializedSelected )
+			{
+				// a loaded node that was saved selected is selected once it is in a tree
+				this.deserializedSelected = false;
+				this.Selected = true;
+			}
 
 			if ( null != this.nodes )
 			{
@@ -2624,7 +2654,8 @@ namespace Infragistics.Win.UltraWinTree
 		internal Dictionary<string, object> clonedCellValues;
 		internal int columnsCollectionVersion = -1;
 		private TreeNodeCellsCollection cells;
-		private UltraTreeNode[] deserializedNodes;
+		private TreeNodesCollection deserializedNodes;
+		private bool deserializedSelected;
 		private NodeUiaProviderStub uiaProviderStub;
 		private ColumnHeaderAreaUiaProviderStub columnHeaderAreaUiaProviderStub;
 		private Dictionary<UltraTreeNodeColumn, Infragistics.Win.UIAutomation.Stubs.FragmentUIAProviderStub> headerUiaProviderStubs;
