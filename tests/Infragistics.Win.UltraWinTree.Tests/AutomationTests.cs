@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
@@ -78,6 +79,8 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Assert.Contains( AutomationEventSink.GetEvents(), e => e.PropertyId == A.ToggleState && e.Provider == pa );
 				((IScrollItemProvider)Find( f, null, A.AutomationId, 9 ).GetPatternProvider( (int)T.ScrollItem )).ScrollIntoView();
 				Assert.True( f.Tree.Nodes[ 9 ].IsInView );
+				Application.DoEvents();
+				Assert.True( f.Tree.RectangleToScreen( f.Tree.ClientRectangle ).Contains( pa.Navigate( D.Parent ).BoundingRectangle ) );
 				f.Tree.Override.NodeStyle = NodeStyle.Standard;
 				Assert.Null( pa.GetPatternProvider( (int)T.Toggle ) );
 			}
@@ -99,6 +102,8 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Assert.Equal( "Key", P( header.Navigate( D.LastChild ).Navigate( D.PreviousSibling ), A.Name ) );
 				var cell = header.Navigate( D.NextSibling ).Navigate( D.LastChild );
 				Assert.Equal( "1", P( cell, A.Name ) );
+				Assert.Equal( Rectangle.Union( cell.Navigate( D.PreviousSibling ).BoundingRectangle, cell.BoundingRectangle ), cell.Navigate( D.Parent ).BoundingRectangle );
+				Assert.True( header.Navigate( D.Parent ).Navigate( D.Parent ).BoundingRectangle.Contains( header.BoundingRectangle ) );
 				Assert.Same( cell, f.Tree.UIElement.GetDescendant( typeof( UltraTreeNodeCellUIElement ), a, set.Columns[ "v" ] ).UIAutomationProvider );
 			}
 		}

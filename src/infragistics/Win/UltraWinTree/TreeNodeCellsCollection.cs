@@ -213,6 +213,24 @@ namespace Infragistics.Win.UltraWinTree
 				return this.Cells.node.Control;
 			}
 
+			// the union of the cells' rectangles
+			public override Rectangle GetBoundingRectangle( )
+			{
+				TreeNodeCellsCollection cells = this.Cells;
+				Rectangle rect = Rectangle.Empty;
+
+				foreach ( UltraTreeNodeColumn column in this.VisibleColumns )
+				{
+					UltraTreeNodeColumn dataColumn = cells.node.GetDataColumnFromDisplayColumn( column );
+					Rectangle bounds = cells.HasCell( dataColumn ) ? cells[ dataColumn ].GetUiaProviderStub( ).GetBoundingRectangle( ) : Rectangle.Empty;
+
+					if ( !bounds.IsEmpty )
+						rect = rect.IsEmpty ? bounds : Rectangle.Union( rect, bounds );
+				}
+
+				return rect;
+			}
+
 			// The stub of the first cell from index on (forward) or back whose column has a cell in the node.
 			private IRawElementProviderFragment GetChild( int index, bool forward )
 			{

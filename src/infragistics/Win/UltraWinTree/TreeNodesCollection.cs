@@ -763,7 +763,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			public override Rectangle GetBoundingRectangle( )
 			{
-				// the union of the displayed nodes of the collection
+				// the part of the displayed nodes of the collection (with their column header area) on screen
 				UltraTree tree = this.Nodes.Control;
 
 				if ( null == tree || tree.IsDisposed )
@@ -773,13 +773,14 @@ namespace Infragistics.Win.UltraWinTree
 
 				foreach ( UltraTreeNode node in this.Nodes )
 				{
-					Rectangle bounds = node.Bounds;
+					Rectangle bounds = null != node.UIElement ? node.GetUiaProviderStub( ).GetBoundingRectangle( ) : Rectangle.Empty;
 
 					if ( !bounds.IsEmpty )
 						rect = rect.IsEmpty ? bounds : Rectangle.Union( rect, bounds );
 				}
 
-				return rect.IsEmpty ? rect : tree.RectangleToScreen( rect );
+				rect.Intersect( tree.RectangleToScreen( tree.ViewableArea ) );
+				return rect;
 			}
 
 			public override System.Windows.Automation.ControlType GetControlType( )
