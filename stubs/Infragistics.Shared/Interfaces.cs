@@ -4,10 +4,6 @@ namespace Infragistics.Shared
 {
 	public interface ISelectableItem
 	{
-		bool IsDraggable { get; }
-
-		bool IsSelectable { get; }
-
 		bool IsSelected { get; }
 
 		bool IsTabStop { get; }

@@ -168,15 +168,6 @@ namespace Infragistics.Shared
 	[Serializable]
 	public abstract class KeyedSubObjectBase : SubObjectBase
 	{
-		protected KeyedSubObjectBase()
-		{
-		}
-
-		protected KeyedSubObjectBase( string key )
-		{
-			this.key = key;
-		}
-
 		public virtual string Key
 		{
 			get { return this.key; }

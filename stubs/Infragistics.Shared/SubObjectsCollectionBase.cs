@@ -87,11 +87,6 @@ namespace Infragistics.Shared
 			this.List.Remove( obj );
 		}
 
-		protected void InternalRemove( int index )
-		{
-			this.List.RemoveAt( index );
-		}
-
 		protected virtual void InternalClear()
 		{
 			this.List.Clear();

@@ -106,15 +106,6 @@ namespace Infragistics.Win.Layout
 
 		#endregion Add
 
-		#region Remove
-
-		public void Remove( ILayoutItem item )
-		{
-			this.items.Remove( item );
-		}
-
-		#endregion Remove
-
 		#region Clear
 
 		public void Clear( )

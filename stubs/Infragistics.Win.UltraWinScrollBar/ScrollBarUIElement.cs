@@ -18,15 +18,6 @@ namespace Infragistics.Win.UltraWinScrollBar
 
 		#endregion Constructor
 
-		#region ScrollBarInfo
-
-		public ScrollBarInfo ScrollBarInfo
-		{
-			get { return this.scrollBarInfo; }
-		}
-
-		#endregion ScrollBarInfo
-
 		#region ThumbRect
 
 		public Rectangle ThumbRect

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Automation;
 using System.Windows.Automation.Provider;
 using System.Windows.Forms;
-using Infragistics.Win.UIAutomation;
 using Xunit;
 using A = Infragistics.Win.UIAutomation.AutomationPropertyIds;
 using D = System.Windows.Automation.Provider.NavigateDirection;
@@ -72,11 +71,9 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Assert.Equal( ExpandCollapseState.Expanded, P( pa, A.ExpandCollapseState ) );
 				ec.Collapse();
 				Assert.False( a.Expanded );
-				AutomationEventSink.Clear();
 				((IToggleProvider)pa.GetPatternProvider( (int)T.Toggle )).Toggle();
 				Assert.Equal( CheckState.Checked, a.CheckedState );
 				Assert.Equal( ToggleState.On, P( pa, A.ToggleState ) );
-				Assert.Contains( AutomationEventSink.GetEvents(), e => e.PropertyId == A.ToggleState && e.Provider == pa );
 				((IScrollItemProvider)Find( f, null, A.AutomationId, 9 ).GetPatternProvider( (int)T.ScrollItem )).ScrollIntoView();
 				Assert.True( f.Tree.Nodes[ 9 ].IsInView );
 				Application.DoEvents();
@@ -92,11 +89,12 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			using ( var f = new TestForm() )
 			{
 				var set = f.Tree.ColumnSettings.RootColumnSet;
-				set.Columns.Add( "k", "Key" );
-				set.Columns.Add( "v" );
+				set.Columns.Add( new UltraTreeNodeColumn( "k" ) );
+				set.Columns.Add( new UltraTreeNodeColumn( "v" ) );
+				set.Columns[ 0 ].Text = "Key";
 				f.Tree.ViewStyle = ViewStyle.Grid;
 				var a = f.Tree.Nodes.Add( "a", "A" );
-				a.Cells[ "v" ].Value = "1";
+				a.Cells[ 1 ].Value = "1";
 				Application.DoEvents();
 				var header = Find( f, null, A.Name, "A" ).Navigate( D.FirstChild );
 				Assert.Equal( "Key", P( header.Navigate( D.LastChild ).Navigate( D.PreviousSibling ), A.Name ) );
@@ -104,7 +102,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Assert.Equal( "1", P( cell, A.Name ) );
 				Assert.Equal( Rectangle.Union( cell.Navigate( D.PreviousSibling ).BoundingRectangle, cell.BoundingRectangle ), cell.Navigate( D.Parent ).BoundingRectangle );
 				Assert.True( header.Navigate( D.Parent ).Navigate( D.Parent ).BoundingRectangle.Contains( header.BoundingRectangle ) );
-				Assert.Same( cell, f.Tree.UIElement.GetDescendant( typeof( UltraTreeNodeCellUIElement ), a, set.Columns[ "v" ] ).UIAutomationProvider );
+				Assert.Same( cell, f.Tree.UIElement.GetDescendant( typeof( UltraTreeNodeCellUIElement ), a, set.Columns[ 1 ] ).UIAutomationProvider );
 			}
 		}
 

@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -12,13 +11,13 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		{
 			tree.ViewStyle = ViewStyle.Grid;
 			UltraTreeColumnSet cs = tree.ColumnSettings.RootColumnSet;
-			cs.Columns.Add( "Name" );
-			cs.Columns.Add( "Size" );
+			cs.Columns.Add( new UltraTreeNodeColumn( "Name" ) );
+			cs.Columns.Add( new UltraTreeNodeColumn( "Size" ) );
 			for ( int i = 0; i < rows.Length; i += 2 )
 			{
 				UltraTreeNode n = tree.Nodes.Add( null, (string)rows[ i ] );
-				n.Cells[ "Name" ].Value = rows[ i ];
-				n.Cells[ "Size" ].Value = rows[ i + 1 ];
+				n.Cells[ 0 ].Value = rows[ i ];
+				n.Cells[ 1 ].Value = rows[ i + 1 ];
 			}
 			return cs;
 		}
@@ -58,9 +57,9 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				UltraTreeColumnSet cs = Fill( f.Tree, "a", 1 );
 				UltraTreeNode n = f.Tree.Nodes[ 0 ];
 				n.Cells[ cs.Columns[ 1 ] ].Value = 5;
-				Assert.Equal( 5, n.Cells[ "Size" ].Value );
+				Assert.Equal( 5, n.Cells[ 1 ].Value );
 				Assert.Equal( "a", n.Cells[ 0 ].Value );
-				Assert.Null( n.Cells[ cs.Columns.Add( "New" ) ].Value );
+				Assert.Null( n.Cells[ cs.Columns.Add( new UltraTreeNodeColumn( "New" ) ) ].Value );
 			}
 		}
 
@@ -71,20 +70,20 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			{
 				UltraTreeColumnSet cs = Fill( f.Tree, "d", 3, "a", 40, "c", 7, "b", 12 );
 				UltraTreeNode a = f.Tree.Nodes[ 1 ];
-				a.Nodes.Add( "x" ).Cells[ "Size" ].Value = 2;
-				a.Nodes.Add( "y" ).Cells[ "Size" ].Value = 1;
-				cs.SortedColumns.Add( cs.Columns[ "Size" ] );
+				a.Nodes.Add( null, "x" ).Cells[ 1 ].Value = 2;
+				a.Nodes.Add( null, "y" ).Cells[ 1 ].Value = 1;
+				cs.SortedColumns.Add( cs.Columns[ 1 ] );
 				Assert.Equal( "dcba", Order( f.Tree ) );
 				a.Expanded = true;
 				Assert.Equal( "y", a.Nodes[ 0 ].Text );
-				cs.SortedColumns.Add( cs.Columns[ "Size" ], false );
+				cs.SortedColumns.Add( cs.Columns[ 1 ], false );
 				Assert.Equal( "abcd", Order( f.Tree ) );
 				cs.SortedColumns.Remove( "Size" );
-				cs.SortedColumns.Add( cs.Columns[ "Name" ], false );
+				cs.SortedColumns.Add( cs.Columns[ 0 ], false );
 				Assert.Equal( "dcba", Order( f.Tree ) );
 				cs.SortedColumns.Clear( );
 				Assert.Empty( cs.SortedColumns );
-				Assert.Equal( SortType.None, cs.Columns[ "Name" ].SortType );
+				Assert.Equal( SortType.None, cs.Columns[ 0 ].SortType );
 			}
 		}
 
@@ -132,18 +131,17 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Point p = new Point( cell.Rect.Left + 5, cell.Rect.Top + 5 );
 				Cursor.Position = f.Tree.PointToScreen( p );
 				Mouse( f.Tree, "OnMouseMove", p, 0 );
-				ToolTip tip = (ToolTip)Get( f.Tree, "ToolTip" );
-				for ( int i = 0; i < 50 && !tip.IsVisible; i++, System.Threading.Thread.Sleep( 20 ) )
+				for ( int i = 0; i < 50 && !TipShown; i++, System.Threading.Thread.Sleep( 20 ) )
 					Application.DoEvents();
-				Assert.True( tip.IsVisible );
+				Assert.True( TipShown );
 				// the leave onto the tooltip under the pointer keeps the tooltip and the node's hot tracking
 				object[] leave = { Message.Create( f.Tree.Handle, 0x02A3, System.IntPtr.Zero, System.IntPtr.Zero ) };
 				typeof( Control ).GetMethod( "WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance ).Invoke( f.Tree, leave );
-				Assert.True( tip.IsVisible && f.Tree.Nodes[ 0 ].IsHotTracking );
+				Assert.True( TipShown && f.Tree.Nodes[ 0 ].IsHotTracking );
 				Cursor.Position = f.Tree.PointToScreen( new Point( f.Tree.Width + 20, f.Tree.Height + 20 ) );
-				for ( int i = 0; i < 30 && tip.IsVisible; i++, System.Threading.Thread.Sleep( 20 ) )
+				for ( int i = 0; i < 30 && TipShown; i++, System.Threading.Thread.Sleep( 20 ) )
 					Application.DoEvents();
-				Assert.False( tip.IsVisible || f.Tree.Nodes[ 0 ].IsHotTracking );
+				Assert.False( TipShown || f.Tree.Nodes[ 0 ].IsHotTracking );
 			}
 		}
 
@@ -153,29 +151,11 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			using ( TestForm f = new TestForm() )
 			{
 				UltraTreeColumnSet cs = Fill( f.Tree, "b", 1, "a", 2, "c", 1, "d", 2 );
-				cs.SortedColumns.Add( cs.Columns[ "Size" ], false );
-				cs.SortedColumns.Add( cs.Columns[ "Name" ] );
+				cs.SortedColumns.Add( cs.Columns[ 1 ], false );
+				cs.SortedColumns.Add( cs.Columns[ 0 ] );
 				Assert.Equal( "adbc", Order( f.Tree ) );
-				cs.SortedColumns.Insert( 0, cs.Columns[ "Name" ], false );
+				cs.SortedColumns.Insert( 0, cs.Columns[ 0 ], false );
 				Assert.Equal( "dcba", Order( f.Tree ) );
-			}
-		}
-
-		[Fact]
-		public void VerifyCachedCellValuesAfterRemove()
-		{
-			using ( TestForm f = new TestForm() )
-			{
-				TreeColumnsCollection c = Fill( f.Tree, "a", 1 ).Columns;
-				UltraTreeNode n = f.Tree.Nodes[ 0 ];
-				c.Remove( "Size" );
-				for ( int i = 0; i < 16; i++ )
-				{
-					n.Cells[ c.Add( "x" + i ) ].Value = i;
-					c.RemoveAt( 0 );
-					Assert.Equal( i, n.Cells[ 0 ].Value );
-					Assert.Single( (Hashtable)Get( n, "CellValues" ) );
-				}
 			}
 		}
 	}

@@ -30,23 +30,27 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			Send( tree, KeyMessageType.KeyPress, new KeyPressEventArgs( c ) );
 		}
 
+		// the first mapping that matches, as the tree looks for one
+		static TreeKeyActionMapping Mapping( KeyActionMappings m, Keys key, long state, SpecialKeys keys )
+		{
+			foreach ( TreeKeyActionMapping mapping in m )
+				if ( mapping.IsMatch( key, state, keys ) )
+					return mapping;
+			return null;
+		}
+
 		[Fact]
-		public void UserMappingsAddAndRemoveKeys()
+		public void UserMappingsAddKeys()
 		{
 			using ( TestForm f = new TestForm() )
 			{
 				UltraTreeNode[] n = Fill( f.Tree );
 				KeyActionMappings m = f.Tree.KeyActionMappings;
 				m.Add( new TreeKeyActionMapping( Keys.N, UltraTreeAction.NextNode, 0, 0, SpecialKeys.None, SpecialKeys.None ) );
-				for ( int i = m.Count - 1; i >= 0; i-- )
-					if ( m[ i ].KeyCode == Keys.End )
-						m.Remove( m[ i ] );
 				Key( f.Tree, Keys.Down );
 				Key( f.Tree, Keys.N );
 				Assert.Same( n[ 1 ], f.Tree.ActiveNode );
 				Assert.True( n[ 1 ].Selected );
-				Key( f.Tree, Keys.End );
-				Assert.Same( n[ 1 ], f.Tree.ActiveNode );
 			}
 		}
 
@@ -122,14 +126,14 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			{
 				UltraTreeNode[] n = Fill( f.Tree );
 				KeyActionMappings m = f.Tree.KeyActionMappings;
-				Func<TreeKeyActionMapping> left = () => (TreeKeyActionMapping)m.GetActionMapping( Keys.Left, (long)f.Tree.CurrentState, SpecialKeys.None );
+				Func<TreeKeyActionMapping> left = () => Mapping( m, Keys.Left, (long)f.Tree.CurrentState, SpecialKeys.None );
 				f.Tree.ActiveNode = n[ 0 ];
 				Assert.Equal( UltraTreeAction.CollapseNode, left( ).ActionCode );
 				f.Tree.ActiveNode = n[ 1 ];
 				Assert.Equal( UltraTreeAction.ParentNode, left( ).ActionCode );
 				f.Tree.ActiveNode = n[ 2 ];
 				Assert.Null( left( ) );
-				Assert.Null( m.GetActionMapping( Keys.C, (long)f.Tree.CurrentState, SpecialKeys.Ctrl | SpecialKeys.Alt ) );
+				Assert.Null( Mapping( m, Keys.C, (long)f.Tree.CurrentState, SpecialKeys.Ctrl | SpecialKeys.Alt ) );
 			}
 		}
 

@@ -21,7 +21,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Assert.Same( a2, a21.Parent );
 				Assert.Equal( 2, a21.Level );
 				Assert.Equal( 1, a2.Index );
-				Assert.Same( a2, tree.Nodes[ "a" ].Nodes[ "a2" ] );
+				Assert.Same( a2, tree.Nodes[ 0 ].Nodes[ 1 ] );
 				Assert.Same( b, a.GetSibling( NodePosition.Next ) );
 				Assert.Null( b.GetSibling( NodePosition.Next ) );
 				Assert.Same( a1, a2.GetSibling( NodePosition.First ) );

@@ -18,15 +18,16 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				tree.ShowRootLines = false;
 				tree.NodeLevelOverrides[ 1 ].NodeStyle = NodeStyle.CheckBox;
 				UltraTreeColumnSet set = tree.ColumnSettings.RootColumnSet;
-				set.Columns.Add( "Name" );
-				set.Columns.Add( "Size" ).SortType = SortType.Descending;
+				set.Columns.Add( new UltraTreeNodeColumn( "Name" ) );
+				set.Columns.Add( new UltraTreeNodeColumn( "Size" ) );
+				set.Columns[ 1 ].SortType = SortType.Descending;
 				UltraTreeNode a = tree.Nodes.Add( "a", "A" ), b = tree.Nodes.Add( "b", "B" );
-				b.Cells[ "Size" ].Value = 9;
+				b.Cells[ 1 ].Value = 9;
 				b.LeftImages.Add( new Bitmap( 4, 4 ) );
 				b.Selected = true;
 				tree.Nodes.Override.NodeAppearance.BackColor = Color.LightYellow;
 				tree.Nodes.Tag = "roots";
-				a.Cells[ "Size" ].Value = 2;
+				a.Cells[ 1 ].Value = 2;
 				a.Nodes.Override.NodeStyle = NodeStyle.OptionButton;
 				a.Nodes.Add( "a1", "A1" ).CheckedState = CheckState.Checked;
 				a.Nodes.Add( "a2", "A2" );
@@ -39,29 +40,29 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			using ( TestForm f = new TestForm( ) )
 			{
 				UltraTree tree = f.Tree;
-				tree.Nodes.Add( "old" );
+				tree.Nodes.Add( "old", "Old" );
 				tree.Nodes.Override.NodeAppearance.BackColor = Color.Pink;
 				tree.LoadFromBinary( stream );
 
 				Assert.Equal( 2, tree.Nodes.Count );
-				UltraTreeNode a = tree.Nodes[ "a" ];
+				UltraTreeNode a = tree.Nodes[ 1 ];
 				Assert.True( a.Expanded );
-				Assert.Equal( 2, a.Cells[ "Size" ].Value );
-				UltraTreeNode b = tree.Nodes[ "b" ];
-				Assert.Equal( 9, b.Cells[ "Size" ].Value );
+				Assert.Equal( 2, a.Cells[ 1 ].Value );
+				UltraTreeNode b = tree.Nodes[ 0 ];
+				Assert.Equal( 9, b.Cells[ 1 ].Value );
 				Assert.True( b.Selected && b.LeftImages.Count == 1 );
 				Assert.Equal( "roots", tree.Nodes.Tag );
 				Assert.Equal( Color.LightYellow, tree.Nodes.Override.NodeAppearance.BackColor );
-				Assert.Same( tree, a.Nodes[ "a2" ].Control );
+				Assert.Same( tree, a.Nodes[ 1 ].Control );
 				Assert.Equal( NodeStyle.CheckBox, tree.NodeLevelOverrides[ 1 ].NodeStyle );
-				Assert.Same( tree.ColumnSettings.RootColumnSet.Columns[ "Size" ], tree.ColumnSettings.RootColumnSet.SortedColumns[ 0 ] );
+				Assert.Same( tree.ColumnSettings.RootColumnSet.Columns[ 1 ], tree.ColumnSettings.RootColumnSet.SortedColumns[ 0 ] );
 				Assert.Equal( ViewStyle.Grid, tree.ViewStyle );
 				Assert.Equal( 30, tree.Indent );
 				Assert.False( tree.ShowRootLines );
 				tree.ViewStyle = ViewStyle.Standard;
-				Assert.Equal( NodeStyle.OptionButton, a.Nodes[ "a1" ].NodeStyleResolved );
-				Assert.Equal( CheckState.Checked, a.Nodes[ "a1" ].CheckedState );
-				Assert.Equal( CheckState.Unchecked, a.Nodes[ "a2" ].CheckedState );
+				Assert.Equal( NodeStyle.OptionButton, a.Nodes[ 0 ].NodeStyleResolved );
+				Assert.Equal( CheckState.Checked, a.Nodes[ 0 ].CheckedState );
+				Assert.Equal( CheckState.Unchecked, a.Nodes[ 1 ].CheckedState );
 			}
 		}
 

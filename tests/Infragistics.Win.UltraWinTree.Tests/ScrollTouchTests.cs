@@ -56,25 +56,23 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		}
 
 		[Fact]
-		public void GesturesOverNodesButNotOverTheScrollbar()
+		public void GesturesPanTheNodeAreaAndDragSelect()
 		{
 			using ( TestForm f = new TestForm( 150 ) )
 			{
 				Deep( f.Tree );
 				Application.DoEvents();
 				IGestureConsumer g = f.Tree;
-				GestureInfo info = g.GetGestureInfo( new Point( 5, 5 ) );
-				Assert.True( info.GestureModes.HasFlag( GestureModes.Panning | GestureModes.Zoom ) );
-				Assert.Equal( GestureModes.None, g.GetGestureInfo( new Point( 75, 195 ) ).GestureModes );
-				Assert.Equal( SupportedPanningActions.HorizontalPan | SupportedPanningActions.Inertia, g.GetSupportedPanningActions( info.Element, Point.Empty ) );
+				UIElement area = f.Tree.UIElement.GetDescendant( typeof( NodeClientAreaUIElement ) );
+				Assert.Equal( SupportedPanningActions.HorizontalPan | SupportedPanningActions.Inertia, g.GetSupportedPanningActions( area, Point.Empty ) );
 
 				UltraTreeNode root = f.Tree.Nodes[ 0 ];
 				root.Selected = true;
 				IEnumerable<ISelectableItem> initial;
 				Type type;
-				g.StartDragSelection( info.Element, Keys.Control, out initial, out type );
+				g.StartDragSelection( area, Keys.Control, out initial, out type );
 				Assert.Equal( new ISelectableItem[] { root }, initial );
-				g.StartDragSelection( info.Element, Keys.None, out initial, out type );
+				g.StartDragSelection( area, Keys.None, out initial, out type );
 				Assert.Empty( initial );
 				Assert.False( root.Selected );
 			}
@@ -106,14 +104,14 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Cursor.Position = f.Tree.PointToScreen( new Point( r.X + 5, r.Y + 5 ) );
 				Mouse( f.Tree, "OnMouseMove", new MouseEventArgs( MouseButtons.None, 0, r.X + 5, r.Y + 5, 0 ) );
 				ToolTip tip = (ToolTip)Get( f.Tree, "ToolTip" );
-				for ( int i = 0; i < 50 && !tip.IsVisible; i++, Thread.Sleep( 20 ) )
+				for ( int i = 0; i < 50 && !TipShown; i++, Thread.Sleep( 20 ) )
 					Application.DoEvents();
-				Assert.True( tip.IsVisible );
+				Assert.True( TipShown );
 				Assert.Equal( deep.Text, tip.ToolTipText );
 				Cursor.Position = f.Tree.PointToScreen( new Point( f.Tree.Width + 20, f.Tree.Height + 20 ) );
-				for ( int i = 0; i < 30 && tip.IsVisible; i++, Thread.Sleep( 20 ) )
+				for ( int i = 0; i < 30 && TipShown; i++, Thread.Sleep( 20 ) )
 					Application.DoEvents();
-				Assert.False( tip.IsVisible );
+				Assert.False( TipShown );
 			}
 		}
 	}

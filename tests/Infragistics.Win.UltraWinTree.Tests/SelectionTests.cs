@@ -131,7 +131,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				SelectedNodesCollection sel = f.Tree.SelectedNodes;
 				Assert.Throws<ArgumentNullException>( () => sel.AddRange( (UltraTreeNode[])null, false ) );
 				Assert.Throws<Exception>( () => sel.AddRange( new[] { n[ 0 ], null }, false ) );
-				Assert.Throws<Exception>( () => sel.AddRange( new[] { n[ 0 ], g.Tree.Nodes.Add( "x" ) }, false ) );
+				Assert.Throws<Exception>( () => sel.AddRange( new[] { n[ 0 ], g.Tree.Nodes.Add( "x", "X" ) }, false ) );
 				Assert.False( sel.Contains( n[ 0 ] ) );
 			}
 		}

@@ -53,6 +53,18 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			return node.UIElement.GetDescendant( typeof( T ) );
 		}
 
+		// Whether a tooltip window is shown.
+		internal static bool TipShown
+		{
+			get
+			{
+				foreach ( Form window in Application.OpenForms )
+					if ( window.Visible && window.GetType( ).Name == "ToolTipForm" )
+						return true;
+				return false;
+			}
+		}
+
 		// The tree drawn into a bitmap of its size.
 		internal static Bitmap Shot( UltraTree tree )
 		{

@@ -142,29 +142,14 @@ namespace Infragistics.Win
 
 		#endregion MergeData
 
-		#region ShouldSerialize / Reset
+		#region ShouldSerialize
 
 		public bool ShouldSerialize( )
 		{
 			return this.data.SetProps != AppearancePropFlags.None;
 		}
 
-		public void Reset( )
-		{
-			if ( !this.ShouldSerialize( ) )
-				return;
-
-			FontData fontData = this.fontDataHooked ? this.data.FontData : null;
-			this.data = new AppearanceData( );
-			if ( fontData != null )
-			{
-				this.data.FontData.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-				fontData.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-			}
-			this.NotifyPropChange( AppearancePropIds.Appearance );
-		}
-
-		#endregion ShouldSerialize / Reset
+		#endregion ShouldSerialize
 
 		#region OnSubObjectPropChanged
 
@@ -213,8 +198,6 @@ namespace Infragistics.Win
 	public class Appearance : AppearanceBase
 	{
 		public Appearance( ) : base( null ) { }
-
-		public Appearance( string key ) : base( key ) { }
 
 		protected Appearance( SerializationInfo info, StreamingContext context ) : base( info, context ) { }
 	}

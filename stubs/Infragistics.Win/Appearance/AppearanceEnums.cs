@@ -55,7 +55,6 @@ namespace Infragistics.Win
 	public enum HAlign
 	{
 		Default,
-		Left,
 		Center,
 		Right
 	}
@@ -80,15 +79,12 @@ namespace Infragistics.Win
 
 	public enum ColorRenderMode
 	{
-		ActiveColorScheme,
-		Grayscale,
-		Monochrome
+		ActiveColorScheme
 	}
 
 	[Flags]
 	public enum GdiDrawStringFlags
 	{
-		None = 0,
 		ClipAtEndOfString = 0x1,
 		RightAlign = 0x2,
 		NoPrefix = 0x4
@@ -97,10 +93,7 @@ namespace Infragistics.Win
 	public enum GlyphType
 	{
 		CheckBoxUnChecked,
-		CheckBoxChecked,
-		CheckBoxIndeterminate,
-		OptionOff,
-		OptionOn
+		OptionOff
 	}
 
 	[Flags]
@@ -118,10 +111,6 @@ namespace Infragistics.Win
 		None = 0,
 		Alt = 0x1,
 		Ctrl = 0x2,
-		Shift = 0x4,
-		AltCtrl = Alt | Ctrl,
-		AltShift = Alt | Shift,
-		CtrlShift = Ctrl | Shift,
-		All = Alt | Ctrl | Shift
+		Shift = 0x4
 	}
 }

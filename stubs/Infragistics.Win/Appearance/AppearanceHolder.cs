@@ -12,10 +12,6 @@ namespace Infragistics.Win
 	{
 		#region Constructors
 
-		public AppearanceHolder( )
-		{
-		}
-
 		protected AppearanceHolder( SerializationInfo info, StreamingContext context )
 		{
 			foreach ( SerializationEntry entry in info )
@@ -56,19 +52,14 @@ namespace Infragistics.Win
 
 		#endregion Appearance
 
-		#region ShouldSerialize / Reset
+		#region ShouldSerialize
 
 		public bool ShouldSerialize( )
 		{
 			return this.appearance != null && ( this.appearance.ShouldSerialize( ) || this.appearance.Key != null );
 		}
 
-		public void Reset( )
-		{
-			this.Appearance = null;
-		}
-
-		#endregion ShouldSerialize / Reset
+		#endregion ShouldSerialize
 
 		#region OnSubObjectPropChanged
 
@@ -101,10 +92,6 @@ namespace Infragistics.Win
 	{
 		#region Constructors
 
-		public AppearancesCollection( )
-		{
-		}
-
 		protected AppearancesCollection( SerializationInfo info, StreamingContext context )
 		{
 			foreach ( SerializationEntry entry in info )
@@ -117,28 +104,7 @@ namespace Infragistics.Win
 
 		#endregion Constructors
 
-		#region Indexers
-
-		public AppearanceBase this[ int index ]
-		{
-			get { return (AppearanceBase)this.GetItem( index ); }
-		}
-
-		public AppearanceBase this[ string key ]
-		{
-			get { return (AppearanceBase)this.GetItem( key ); }
-		}
-
-		#endregion Indexers
-
-		#region Add / Remove / Clear
-
-		public AppearanceBase Add( string key )
-		{
-			AppearanceBase appearance = new Appearance( key );
-			this.Add( appearance );
-			return appearance;
-		}
+		#region Add
 
 		public int Add( AppearanceBase appearance )
 		{
@@ -153,25 +119,7 @@ namespace Infragistics.Win
 			return index;
 		}
 
-		public void Remove( AppearanceBase appearance )
-		{
-			if ( !this.Contains( appearance ) )
-				return;
-
-			appearance.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-			this.InternalRemove( appearance );
-			this.NotifyPropChange( AppearancePropIds.Appearance );
-		}
-
-		public void Clear( )
-		{
-			foreach ( AppearanceBase appearance in this.List )
-				appearance.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-			this.InternalClear( );
-			this.NotifyPropChange( AppearancePropIds.Appearance );
-		}
-
-		#endregion Add / Remove / Clear
+		#endregion Add
 
 		#region Overrides
 

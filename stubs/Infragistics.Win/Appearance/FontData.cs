@@ -102,15 +102,6 @@ namespace Infragistics.Win
 
 		#endregion ShouldSerialize
 
-		#region Reset
-
-		public void Reset( )
-		{
-			this.MergeFrom( new FontData( ), AppearancePropFlags.FontData, true );
-		}
-
-		#endregion Reset
-
 		#region MergeFrom
 
 		public void MergeFrom( FontData source, AppearancePropFlags props, bool overwrite )

@@ -10,7 +10,7 @@ using Infragistics.Shared;
 namespace Infragistics.Win
 {
 	[Serializable]
-	public class ImagesCollection : SubObjectBase, IEnumerable, ISerializable
+	public class ImagesCollection : SubObjectBase, ISerializable
 	{
 		#region Constructors
 
@@ -28,27 +28,16 @@ namespace Infragistics.Win
 
 		#endregion Constructors
 
-		#region Count / indexer
+		#region Count
 
 		public int Count
 		{
 			get { return this.list.Count; }
 		}
 
-		public object this[ int index ]
-		{
-			get { return this.list[ index ]; }
-			set
-			{
-				ImagesCollection.Validate( value );
-				this.list[ index ] = value;
-				this.NotifyPropChange( AppearancePropIds.Images );
-			}
-		}
+		#endregion Count
 
-		#endregion Count / indexer
-
-		#region Add / Remove / Clear
+		#region Add
 
 		public int Add( object image )
 		{
@@ -58,21 +47,7 @@ namespace Infragistics.Win
 			return index;
 		}
 
-		public void RemoveAt( int index )
-		{
-			this.list.RemoveAt( index );
-			this.NotifyPropChange( AppearancePropIds.Images );
-		}
-
-		public void Clear( )
-		{
-			if ( this.list.Count == 0 )
-				return;
-			this.list.Clear( );
-			this.NotifyPropChange( AppearancePropIds.Images );
-		}
-
-		#endregion Add / Remove / Clear
+		#endregion Add
 
 		#region CloneFrom
 
@@ -96,15 +71,6 @@ namespace Infragistics.Win
 		}
 
 		#endregion GetImage
-
-		#region GetEnumerator
-
-		public IEnumerator GetEnumerator( )
-		{
-			return this.list.GetEnumerator( );
-		}
-
-		#endregion GetEnumerator
 
 		#region GetObjectData
 

@@ -25,12 +25,6 @@ namespace Infragistics.Win
 
 		#region Properties
 
-		public Keys KeyCode
-		{
-			get { return this.keyCode; }
-			set { this.keyCode = value; }
-		}
-
 		public Enum ActionCode
 		{
 			get { return this.actionCode; }
@@ -78,16 +72,7 @@ namespace Infragistics.Win
 
 	public abstract class KeyActionMappingsBase : SubObjectsCollectionBase
 	{
-		#region Indexer
-
-		public KeyActionMappingBase this[ int index ]
-		{
-			get { return (KeyActionMappingBase)this.GetItem( index ); }
-		}
-
-		#endregion Indexer
-
-		#region Add / Remove / Clear
+		#region Add
 
 		public int Add( KeyActionMappingBase mapping )
 		{
@@ -96,31 +81,7 @@ namespace Infragistics.Win
 			return this.InternalAdd( mapping );
 		}
 
-		public void Remove( KeyActionMappingBase mapping )
-		{
-			this.InternalRemove( mapping );
-		}
-
-		public void Clear( )
-		{
-			this.InternalClear( );
-		}
-
-		#endregion Add / Remove / Clear
-
-		#region GetActionMapping
-
-		public KeyActionMappingBase GetActionMapping( Keys keyCode, long currentState, SpecialKeys specialKeys )
-		{
-			foreach ( KeyActionMappingBase mapping in this.List )
-			{
-				if ( mapping.IsMatch( keyCode, currentState, specialKeys ) )
-					return mapping;
-			}
-			return null;
-		}
-
-		#endregion GetActionMapping
+		#endregion Add
 
 		#region GetSpecialKeys
 

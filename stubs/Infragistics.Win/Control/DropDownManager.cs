@@ -8,13 +8,6 @@ namespace Infragistics.Win
 {
 	public static class DropDownManager
 	{
-		public static void DropDown( Control owner, Control dropDown )
-		{
-			CloseDropDown( owner );
-			dropDowns[ owner ] = dropDown;
-			dropDown.Show( );
-		}
-
 		public static Control GetCurrentDropDownControl( Control owner )
 		{
 			Control dropDown;

@@ -1,7 +1,5 @@
 // Stand-in for Infragistics.Win.HeaderUIElementBase and SplitterUIElement (vendor framework, not shipped here):
 // a raised header element, and a splitter bar that is dragged as a whole.
-using System;
-using System.Drawing;
 
 namespace Infragistics.Win
 {
@@ -17,27 +15,11 @@ namespace Infragistics.Win
 		}
 	}
 
-	public class SplitterUIElement : AdjustableUIElement
+	// Never created here: the tree only asks whether an element is one.
+	public abstract class SplitterUIElement : AdjustableUIElement
 	{
-		public SplitterUIElement( UIElement parent, bool vertical ) : base( parent, vertical, !vertical )
+		protected SplitterUIElement( UIElement parent ) : base( parent, true, false )
 		{
-			this.vertical = vertical;
 		}
-
-		public override bool SupportsLeftRightAdjustmentsFromPoint( Point point )
-		{
-			return this.vertical && this.Rect.Contains( point );
-		}
-
-		public override bool SupportsUpDownAdjustmentsFromPoint( Point point )
-		{
-			return !this.vertical && this.Rect.Contains( point );
-		}
-
-		#region Private Variables
-
-		private bool vertical;
-
-		#endregion Private Variables
 	}
 }

@@ -18,7 +18,7 @@ namespace Infragistics.Win
 		Custom
 	}
 
-	public class ToolTip : IDisposable
+	public class ToolTip
 	{
 		public ToolTip( Control owner )
 		{
@@ -55,11 +55,6 @@ namespace Infragistics.Win
 		{
 			get { return this.useAppStyling; }
 			set { this.useAppStyling = value; }
-		}
-
-		public bool IsVisible
-		{
-			get { return null != this.form && this.form.Visible; }
 		}
 
 		public void SetMargin( int left, int top, int right, int bottom )
@@ -165,21 +160,6 @@ namespace Infragistics.Win
 		}
 
 		#endregion Hide
-
-		#region Dispose
-
-		public void Dispose( )
-		{
-			this.Hide( );
-			if ( null != this.form )
-				this.form.Dispose( );
-			if ( null != this.autoCloseTimer )
-				this.autoCloseTimer.Dispose( );
-			this.form = null;
-			this.autoCloseTimer = null;
-		}
-
-		#endregion Dispose
 
 		#region Content
 

@@ -28,19 +28,9 @@ namespace Infragistics.Win
 			get { return this.graphics; }
 		}
 
-		public UIElement Element
-		{
-			get { return this.element; }
-		}
-
 		public AppearanceData AppearanceData
 		{
 			get { return this.appearanceData; }
-		}
-
-		public Font Font
-		{
-			get { return this.font; }
 		}
 
 		public Color TextColor

@@ -1,39 +1,37 @@
-using System.ComponentModel;
-
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>
 	/// Event arguments of the cancelable events that concern one node (e.g. BeforeExpand, BeforeCollapse).
 	/// </summary>
-	public class CancelableNodeEventArgs : CancelEventArgs
+	public class CancelableNodeEventArgs : NodeEventArgs
 	{
 		#region Constructor
 
 		/// <summary>
 		/// Creates the arguments for the specified node.
 		/// </summary>
-		public CancelableNodeEventArgs( UltraTreeNode node )
+		public CancelableNodeEventArgs( UltraTreeNode node ) : base( node )
 		{
-			this.node = node;
 		}
 
 		#endregion Constructor
 
-		#region TreeNode
+		#region Cancel
 
 		/// <summary>
-		/// The node the event concerns.
+		/// Set to true to cancel what the event announces.
 		/// </summary>
-		public UltraTreeNode TreeNode
+		public bool Cancel
 		{
-			get { return this.node; }
+			get { return this.cancel; }
+			set { this.cancel = value; }
 		}
 
-		#endregion TreeNode
+		#endregion Cancel
 
 		#region Private Variables
 
-		private UltraTreeNode node;
+		private bool cancel;
 
 		#endregion Private Variables
 	}

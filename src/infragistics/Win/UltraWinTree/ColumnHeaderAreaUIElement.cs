@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// The header area above a node that shows its column set's headers: one header element per visible column,
 	/// side by side at the columns' widths. Clicking a header sorts by its column (Ctrl+click adds it to the sort).
 	/// </summary>
-	public class ColumnHeaderAreaUIElement : UIElement
+	public class ColumnHeaderAreaUIElement : NodeUIElementBase
 	{
 		#region Constructor
 
@@ -21,32 +21,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion Constructor
-
-		#region Node
-
-		/// <summary>
-		/// The node whose headers the area shows (its primary context).
-		/// </summary>
-		public UltraTreeNode Node
-		{
-			get { return this.node; }
-		}
-
-		#endregion Node
-
-		#region InitializeNode
-
-		/// <summary>
-		/// Sets the node whose column set's headers the area shows.
-		/// </summary>
-		public void InitializeNode( UltraTreeNode node )
-		{
-			this.node = node;
-			this.PrimaryContext = node;
-			this.DirtyChildElements( false );
-		}
-
-		#endregion InitializeNode
 
 		#region GetHeaderElement
 
@@ -76,7 +50,7 @@ namespace Infragistics.Win.UltraWinTree
 			UIElementsCollection oldElements = this.ChildElements;
 			this.childElementsCollection = null;
 
-			UltraTreeColumnSet columnSet = null != this.node ? this.node.DisplayColumnSetResolved : null;
+			UltraTreeColumnSet columnSet = null != this.Node ? this.Node.DisplayColumnSetResolved : null;
 			if ( null == columnSet )
 				return;
 
@@ -84,20 +58,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			foreach ( UltraTreeNodeColumn column in columnSet.VisibleColumns )
 			{
-				ColumnHeaderUIElement header = null;
-				foreach ( UIElement element in oldElements )
-				{
-					header = element as ColumnHeaderUIElement;
-					if ( null != header && header.Column == column )
-						break;
-
-					header = null;
-				}
-
-				if ( null != header )
-					oldElements.Remove( header );
-				else
-					header = new ColumnHeaderUIElement( this, column );
+				ColumnHeaderUIElement header = (ColumnHeaderUIElement)ColumnSetLayoutManager.ExtractColumnElement( oldElements, typeof( ColumnHeaderUIElement ), column ) ?? new ColumnHeaderUIElement( this, column );
 
 				header.Rect = (Rectangle)rects[ column ];
 				this.ChildElements.Add( header );
@@ -223,7 +184,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Private Variables
 
-		private UltraTreeNode node;
 
 		#endregion Private Variables
 	}

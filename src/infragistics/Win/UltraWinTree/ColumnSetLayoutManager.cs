@@ -151,23 +151,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			foreach ( UltraTreeNodeColumn column in this.columnSet.VisibleColumns )
 			{
-				UltraTreeNodeCellUIElement cellElement = null;
-
-				if ( null != oldElements )
-				{
-					foreach ( UIElement element in oldElements )
-					{
-						UltraTreeNodeCellUIElement oldCell = element as UltraTreeNodeCellUIElement;
-						if ( null != oldCell && oldCell.Column == column )
-						{
-							cellElement = oldCell;
-							break;
-						}
-					}
-
-					if ( null != cellElement )
-						oldElements.Remove( cellElement );
-				}
+				UltraTreeNodeCellUIElement cellElement = (UltraTreeNodeCellUIElement)ColumnSetLayoutManager.ExtractColumnElement( oldElements, typeof( UltraTreeNodeCellUIElement ), column );
 
 				// a new element initializes itself with the parent's node and the column
 				if ( null == cellElement )
@@ -182,6 +166,26 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion PositionCellElements
+
+		#region ExtractColumnElement
+
+		// takes the old element of the type that shows the column out of the old elements, or answers null
+		internal static UIElement ExtractColumnElement( UIElementsCollection oldElements, Type type, UltraTreeNodeColumn column )
+		{
+			for ( int i = 0; null != oldElements && i < oldElements.Count; i++ )
+			{
+				UIElement element = oldElements[ i ];
+				if ( type.IsInstanceOfType( element ) && element.GetContext( typeof( UltraTreeNodeColumn ), false ) == column )
+				{
+					oldElements.RemoveAt( i );
+					return element;
+				}
+			}
+
+			return null;
+		}
+
+		#endregion ExtractColumnElement
 
 		#region ILayoutContainer
 

@@ -4,7 +4,7 @@ using Infragistics.Win.Layout;
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>
-	/// The settings of a column set resolved: the set's own value, else the tree's column settings, else the default.
+	/// The settings of a column set resolved: the set's own value (the tree's column settings for the cells' border style), else the default.
 	/// </summary>
 	public class ColumnSetSettingsResolved
 	{
@@ -24,17 +24,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		public NodeLayoutLabelStyle LabelStyle
 		{
-			get
-			{
-				if ( NodeLayoutLabelStyle.Default != this.columnSet.LabelStyle )
-					return this.columnSet.LabelStyle;
-
-				UltraTreeColumnSettings settings = this.columnSet.ColumnSettings;
-				if ( null != settings && NodeLayoutLabelStyle.Default != settings.LabelStyle )
-					return settings.LabelStyle;
-
-				return NodeLayoutLabelStyle.Separate;
-			}
+			get { return NodeLayoutLabelStyle.Default != this.columnSet.LabelStyle ? this.columnSet.LabelStyle : NodeLayoutLabelStyle.Separate; }
 		}
 
 		#endregion LabelStyle
@@ -46,17 +36,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		public NodeLayoutLabelPosition LabelPosition
 		{
-			get
-			{
-				if ( NodeLayoutLabelPosition.Default != this.columnSet.LabelPosition )
-					return this.columnSet.LabelPosition;
-
-				UltraTreeColumnSettings settings = this.columnSet.ColumnSettings;
-				if ( null != settings && NodeLayoutLabelPosition.Default != settings.LabelPosition )
-					return settings.LabelPosition;
-
-				return NodeLayoutLabelPosition.Top;
-			}
+			get { return NodeLayoutLabelPosition.Default != this.columnSet.LabelPosition ? this.columnSet.LabelPosition : NodeLayoutLabelPosition.Top; }
 		}
 
 		#endregion LabelPosition
@@ -68,17 +48,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		public ColumnAutoSizeMode AutoSizeMode
 		{
-			get
-			{
-				if ( ColumnAutoSizeMode.Default != this.columnSet.AutoSizeMode )
-					return this.columnSet.AutoSizeMode;
-
-				UltraTreeColumnSettings settings = this.columnSet.ColumnSettings;
-				if ( null != settings && ColumnAutoSizeMode.Default != settings.AutoSizeMode )
-					return settings.AutoSizeMode;
-
-				return ColumnAutoSizeMode.VisibleNodes;
-			}
+			get { return ColumnAutoSizeMode.Default != this.columnSet.AutoSizeMode ? this.columnSet.AutoSizeMode : ColumnAutoSizeMode.VisibleNodes; }
 		}
 
 		#endregion AutoSizeMode

@@ -17,18 +17,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Constructor
 
-		#region IsReadOnly
-
-		/// <summary>
-		/// Column sets can be added and removed.
-		/// </summary>
-		public override bool IsReadOnly
-		{
-			get { return false; }
-		}
-
-		#endregion IsReadOnly
-
 		#region InitialCapacity
 
 		/// <summary>
@@ -51,27 +39,9 @@ namespace Infragistics.Win.UltraWinTree
 			get { return (UltraTreeColumnSet)this.GetItem( index ); }
 		}
 
-		/// <summary>
-		/// The column set with a key, or null.
-		/// </summary>
-		public UltraTreeColumnSet this[ string key ]
-		{
-			get { return this.GetItem( key ) as UltraTreeColumnSet; }
-		}
-
 		#endregion Item
 
 		#region Add
-
-		/// <summary>
-		/// Adds a new column set with a key and returns it.
-		/// </summary>
-		public UltraTreeColumnSet Add( string key )
-		{
-			UltraTreeColumnSet columnSet = new UltraTreeColumnSet( key );
-			this.Add( columnSet );
-			return columnSet;
-		}
 
 		/// <summary>
 		/// Adds a column set; returns its index.
@@ -96,33 +66,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion Add
-
-		#region Remove
-
-		/// <summary>
-		/// Removes a column set.
-		/// </summary>
-		public void Remove( UltraTreeColumnSet columnSet )
-		{
-			if ( null == columnSet || !this.Contains( columnSet ) )
-				return;
-
-			columnSet.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-			this.InternalRemove( columnSet );
-			columnSet.InitColumnSettings( null );
-			this.columnSettings.OnColumnSetRemoved( columnSet );
-			this.NotifyPropChange( PropertyIds.ColumnSets );
-		}
-
-		/// <summary>
-		/// Removes the column set at an index.
-		/// </summary>
-		public void RemoveAt( int index )
-		{
-			this.Remove( this[ index ] );
-		}
-
-		#endregion Remove
 
 		#region OnSubObjectPropChanged
 

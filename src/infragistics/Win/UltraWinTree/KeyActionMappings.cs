@@ -20,18 +20,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Constructor
 
-		#region Indexer
-
-		/// <summary>
-		/// Returns the mapping at the index.
-		/// </summary>
-		public new TreeKeyActionMapping this[ int index ]
-		{
-			get { return (TreeKeyActionMapping)base[ index ]; }
-		}
-
-		#endregion Indexer
-
 		#region CreateDefaultMappings
 
 		// The default keys: arrows move the active node, Right/Left expand and collapse (or move into

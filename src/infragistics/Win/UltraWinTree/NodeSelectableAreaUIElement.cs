@@ -9,7 +9,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// border), its image and left and right images, and holds the <see cref="NodeTextUIElement"/>.
 	/// A click activates and selects the node; a double-click expands or collapses it.
 	/// </summary>
-	public class NodeSelectableAreaUIElement : UIElement
+	public class NodeSelectableAreaUIElement : NodeUIElementBase
 	{
 		#region Constructor
 
@@ -22,18 +22,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Constructor
 
-		#region Node
-
-		/// <summary>
-		/// The node the element shows.
-		/// </summary>
-		public UltraTreeNode Node
-		{
-			get { return this.node; }
-		}
-
-		#endregion Node
-
 		#region IsToolTipElement
 
 		internal bool IsToolTipElement
@@ -44,17 +32,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion IsToolTipElement
 
-		#region InitializeNode
-
-		internal void InitializeNode( UltraTreeNode node )
-		{
-			this.node = node;
-			this.PrimaryContext = node;
-			this.DirtyChildElements( false );
-		}
-
-		#endregion InitializeNode
-
 		#region BorderStyle
 
 		/// <summary>
@@ -62,7 +39,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		public override UIElementBorderStyle BorderStyle
 		{
-			get { return null != this.node ? this.node.BorderStyleNodeResolved : UIElementBorderStyle.None; }
+			get { return null != this.Node ? this.Node.BorderStyleNodeResolved : UIElementBorderStyle.None; }
 		}
 
 		#endregion BorderStyle
@@ -74,8 +51,8 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
-			if ( null != this.node )
-				this.node.ResolveAppearance( ref appearance, ref requestedProps );
+			if ( null != this.Node )
+				this.Node.ResolveAppearance( ref appearance, ref requestedProps );
 
 			base.InitAppearance( ref appearance, ref requestedProps );
 		}
@@ -89,7 +66,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		protected override void DrawBorders( ref UIElementDrawParams drawParams )
 		{
-			if ( null == this.node || !this.node.ShouldDrawRoundedBorders( ) )
+			if ( null == this.Node || !this.Node.ShouldDrawRoundedBorders( ) )
 				return;
 
 			Rectangle r = this.Rect;
@@ -115,7 +92,7 @@ namespace Infragistics.Win.UltraWinTree
 			UIElementsCollection oldElements = this.ChildElements;
 			this.childElementsCollection = null;
 
-			UltraTreeNode node = this.node;
+			UltraTreeNode node = this.Node;
 			UltraTree tree = null != node ? node.Control : null;
 			if ( null == tree )
 				return;
@@ -162,7 +139,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		protected override void DrawImage( ref UIElementDrawParams drawParams )
 		{
-			UltraTreeNode node = this.node;
+			UltraTreeNode node = this.Node;
 			UltraTree tree = null != node ? node.Control : null;
 			if ( null == tree )
 				return;
@@ -205,11 +182,11 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get
 			{
-				if ( !this.node.IsStyleCheckBox && !this.node.IsStyleOptionButton )
+				if ( !this.Node.IsStyleCheckBox && !this.Node.IsStyleOptionButton )
 					return Rectangle.Empty;
 
 				Rectangle inside = this.RectInsideBorders;
-				Size size = this.node.Control.AdjustForTouchMode( GlyphInfoBase.DefaultGlyphSize );
+				Size size = this.Node.Control.AdjustForTouchMode( GlyphInfoBase.DefaultGlyphSize );
 				return new Rectangle( inside.Left, inside.Top + ( inside.Height - size.Height ) / 2, size.Width, size.Height );
 			}
 		}
@@ -223,7 +200,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		protected override bool OnMouseDown( MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement )
 		{
-			UltraTreeNode node = this.node;
+			UltraTreeNode node = this.Node;
 			UltraTree tree = null != node ? node.Control : null;
 			if ( null == tree || this.isToolTipElement || e.Button != MouseButtons.Left )
 				return false;
@@ -244,8 +221,8 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		protected override void OnDoubleClick( bool adjustableArea )
 		{
-			if ( null != this.node && this.node.HasNodes )
-				this.node.Expanded = !this.node.Expanded;
+			if ( null != this.Node && this.Node.HasNodes )
+				this.Node.Expanded = !this.Node.Expanded;
 		}
 
 		/// <summary>
@@ -253,9 +230,9 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		protected override void OnMouseEnter( )
 		{
-			UltraTree tree = null != this.node ? this.node.Control : null;
+			UltraTree tree = null != this.Node ? this.Node.Control : null;
 			if ( null != tree && !this.isToolTipElement )
-				tree.HotTrackingNode = this.node;
+				tree.HotTrackingNode = this.Node;
 		}
 
 		/// <summary>
@@ -263,8 +240,8 @@ namespace Infragistics.Win.UltraWinTree
 		/// </summary>
 		protected override void OnMouseLeave( )
 		{
-			UltraTree tree = null != this.node ? this.node.Control : null;
-			if ( null != tree && tree.HotTrackingNode == this.node )
+			UltraTree tree = null != this.Node ? this.Node.Control : null;
+			if ( null != tree && tree.HotTrackingNode == this.Node )
 				tree.HotTrackingNode = null;
 		}
 
@@ -272,7 +249,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Private Variables
 
-		private UltraTreeNode node;
 		private bool isToolTipElement;
 		private Rectangle imageRect;
 		private int leftImagesLeft;

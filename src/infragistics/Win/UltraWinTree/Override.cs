@@ -21,18 +21,10 @@ namespace Infragistics.Win.UltraWinTree
 		#region Constructors
 
 		/// <summary>
-		/// Creates an Override with no settings.
-		/// </summary>
-		public Override( ) : this( null )
-		{
-		}
-
-		/// <summary>
-		/// Creates an Override with no settings, belonging to the specified tree (may be null).
+		/// Creates an Override with no settings, for the specified tree (may be null).
 		/// </summary>
 		public Override( UltraTree tree )
 		{
-			this.tree = tree;
 		}
 
 		/// <summary>
@@ -93,19 +85,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion Constructors
-
-		#region Tree
-
-		/// <summary>
-		/// The tree this Override belongs to, or null.
-		/// </summary>
-		[Browsable( false )]
-		public UltraTree Tree
-		{
-			get { return this.tree; }
-		}
-
-		#endregion Tree
 
 		#region NodeStyle
 
@@ -670,7 +649,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Private Variables
 
-		private UltraTree tree;
 		private NodeStyle nodeStyle = NodeStyle.Default;
 		private int glyphPadding = -1;
 		private int itemHeight = -1;

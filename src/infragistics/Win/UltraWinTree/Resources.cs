@@ -19,18 +19,6 @@ namespace Infragistics.Win.UltraWinTree
 			return null != text ? text : name;
 		}
 
-		/// <summary>
-		/// Returns the string of the given name with its format items replaced by the arguments.
-		/// </summary>
-		public static string GetString( string name, params object[] args )
-		{
-			string text = Resources.GetString( name );
-			if ( null == args || args.Length == 0 )
-				return text;
-
-			return string.Format( CultureInfo.CurrentCulture, text, args );
-		}
-
 		#endregion GetString
 
 		#region ResourceManager

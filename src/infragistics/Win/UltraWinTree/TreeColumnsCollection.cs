@@ -18,30 +18,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Constructor
 
-		#region ColumnSet
-
-		/// <summary>
-		/// The column set that owns the columns.
-		/// </summary>
-		public UltraTreeColumnSet ColumnSet
-		{
-			get { return this.columnSet; }
-		}
-
-		#endregion ColumnSet
-
-		#region IsReadOnly
-
-		/// <summary>
-		/// Columns can be added and removed.
-		/// </summary>
-		public override bool IsReadOnly
-		{
-			get { return false; }
-		}
-
-		#endregion IsReadOnly
-
 		#region InitialCapacity
 
 		/// <summary>
@@ -66,39 +42,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Item [ int ]
 
-		#region Item [ string ]
-
-		/// <summary>
-		/// The column with a key, or null.
-		/// </summary>
-		public UltraTreeNodeColumn this[ string key ]
-		{
-			get { return this.GetItem( key ) as UltraTreeNodeColumn; }
-		}
-
-		#endregion Item [ string ]
-
 		#region Add
-
-		/// <summary>
-		/// Adds a new column with a key (its text is the key) and returns it.
-		/// </summary>
-		public UltraTreeNodeColumn Add( string key )
-		{
-			UltraTreeNodeColumn column = new UltraTreeNodeColumn( key );
-			this.Add( column );
-			return column;
-		}
-
-		/// <summary>
-		/// Adds a new column with a key and a header text and returns it.
-		/// </summary>
-		public UltraTreeNodeColumn Add( string key, string text )
-		{
-			UltraTreeNodeColumn column = this.Add( key );
-			column.Text = text;
-			return column;
-		}
 
 		/// <summary>
 		/// Adds a column that belongs to no other column set; returns its index.
@@ -126,60 +70,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion Add
-
-		#region Remove
-
-		/// <summary>
-		/// Removes a column; its cell values are dropped from the nodes and it leaves the sort.
-		/// </summary>
-		public void Remove( UltraTreeNodeColumn column )
-		{
-			if ( null == column || !this.Contains( column ) )
-				return;
-
-			SortedColumnsCollection sortedColumns = this.columnSet.SortedColumns;
-			if ( sortedColumns.Contains( column ) )
-			{
-				sortedColumns.RemoveHelper( column, false );
-				sortedColumns.BumpVersion( );
-			}
-
-			column.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
-			// the column keeps its column set: VerifyCachedCellValues takes a node's values of another set for a set change
-			this.InternalRemove( column );
-			this.OnColumnsChanged( );
-		}
-
-		/// <summary>
-		/// Removes the column with a key.
-		/// </summary>
-		public void Remove( string key )
-		{
-			this.Remove( this[ key ] );
-		}
-
-		/// <summary>
-		/// Removes the column at an index.
-		/// </summary>
-		public void RemoveAt( int index )
-		{
-			this.Remove( this[ index ] );
-		}
-
-		#endregion Remove
-
-		#region Clear
-
-		/// <summary>
-		/// Removes every column.
-		/// </summary>
-		public void Clear( )
-		{
-			for ( int i = this.Count - 1; i >= 0; i-- )
-				this.Remove( this[ i ] );
-		}
-
-		#endregion Clear
 
 		#region OnSubObjectPropChanged
 

@@ -5,17 +5,13 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	public enum TreeEventIds
 	{
-		AfterActivate,
 		AfterCheck,
 		AfterCheckSynchronizationComplete,
 		AfterCollapse,
 		AfterExpand,
-		AfterSelect,
-		BeforeActivate,
 		BeforeCheck,
 		BeforeCollapse,
 		BeforeExpand,
-		BeforeSelect,
 		GestureCompleted,
 		GestureQueryStatus,
 		GestureStarting,

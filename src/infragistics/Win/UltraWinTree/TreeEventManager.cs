@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>
-	/// Enables and disables the tree's events by id and counts the events being raised.
+	/// Enables and disables the tree's events by id.
 	/// </summary>
 	public class TreeEventManager
 	{
@@ -47,38 +47,10 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion IsEnabled / SetEnabled
 
-		#region InProgress
-
-		/// <summary>
-		/// Returns whether the event is being raised (its handlers are running).
-		/// </summary>
-		public bool InProgress( TreeEventIds eventId )
-		{
-			int count;
-			return this.inProgress.TryGetValue( eventId, out count ) && count > 0;
-		}
-
-		internal void IncrementInProgress( TreeEventIds eventId )
-		{
-			int count;
-			this.inProgress.TryGetValue( eventId, out count );
-			this.inProgress[ eventId ] = count + 1;
-		}
-
-		internal void DecrementInProgress( TreeEventIds eventId )
-		{
-			int count;
-			if ( this.inProgress.TryGetValue( eventId, out count ) && count > 0 )
-				this.inProgress[ eventId ] = count - 1;
-		}
-
-		#endregion InProgress
-
 		#region Private Variables
 
 		private bool allEventsEnabled = true;
 		private HashSet<TreeEventIds> disabledEvents = new HashSet<TreeEventIds>( );
-		private Dictionary<TreeEventIds, int> inProgress = new Dictionary<TreeEventIds, int>( );
 
 		#endregion Private Variables
 	}

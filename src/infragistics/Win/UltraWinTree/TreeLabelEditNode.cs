@@ -1,40 +1,13 @@
 namespace Infragistics.Win.UltraWinTree
 {
+	// Nothing puts a node in edit mode: no label is ever edited.
 	internal class TreeLabelEditNode
 	{
-		#region Constructor
-
-		internal TreeLabelEditNode( UltraTree tree )
-		{
-			this.tree = tree;
-		}
-
-		#endregion Constructor
-
-		#region Tree
-
-		internal UltraTree Tree
-		{
-			get { return this.tree; }
-		}
-
-		#endregion Tree
-
-		#region Node
-
-		internal UltraTreeNode Node
-		{
-			get { return this.node; }
-			set { this.node = value; }
-		}
-
-		#endregion Node
-
 		#region Active
 
 		internal bool Active
 		{
-			get { return null != this.node; }
+			get { return false; }
 		}
 
 		#endregion Active
@@ -43,8 +16,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		internal int Width
 		{
-			get { return this.width; }
-			set { this.width = value; }
+			get { return 0; }
 		}
 
 		#endregion Width
@@ -53,19 +25,9 @@ namespace Infragistics.Win.UltraWinTree
 
 		internal int Height
 		{
-			get { return this.height; }
-			set { this.height = value; }
+			get { return 0; }
 		}
 
 		#endregion Height
-
-		#region Private Variables
-
-		private UltraTree tree;
-		private UltraTreeNode node;
-		private int width;
-		private int height;
-
-		#endregion Private Variables
 	}
 }

@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// <summary>
 	/// The cells of a node: one per column of the node's column set, created when first asked for.
 	/// </summary>
-	public class TreeNodeCellsCollection : IEnumerable
+	public class TreeNodeCellsCollection
 	{
 		#region Constructor
 
@@ -66,22 +66,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		/// <summary>
-		/// The cell of the column with a key.
-		/// </summary>
-		public UltraTreeNodeCell this[ string key ]
-		{
-			get
-			{
-				TreeColumnsCollection columns = this.Columns;
-				UltraTreeNodeColumn column = null != columns ? columns[ key ] : null;
-				if ( null == column )
-					throw new ArgumentException( "The node's column set has no column '" + key + "'.", "key" );
-
-				return this[ column ];
-			}
-		}
-
-		/// <summary>
 		/// The cell of the column at an index of the node's column set.
 		/// </summary>
 		public UltraTreeNodeCell this[ int index ]
@@ -109,22 +93,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion HasCell
-
-		#region GetEnumerator
-
-		/// <summary>
-		/// Enumerates the cells in column order.
-		/// </summary>
-		public IEnumerator GetEnumerator( )
-		{
-			ArrayList list = new ArrayList( );
-			for ( int i = 0; i < this.Count; i++ )
-				list.Add( this[ i ] );
-
-			return list.GetEnumerator( );
-		}
-
-		#endregion GetEnumerator
 
 		#region GetUiaProviderStub
 

@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// The row of one node: the expansion indicator in the node's indent, then the node's
 	/// <see cref="NodeSelectableAreaUIElement"/> (images and text).
 	/// </summary>
-	public class TreeNodeUIElement : UIElement
+	public class TreeNodeUIElement : NodeUIElementBase
 	{
 		#region Constructor
 
@@ -20,29 +20,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Constructor
 
-		#region Node
-
-		/// <summary>
-		/// The node the row shows.
-		/// </summary>
-		public UltraTreeNode Node
-		{
-			get { return this.node; }
-		}
-
-		#endregion Node
-
-		#region InitializeNode
-
-		internal void InitializeNode( UltraTreeNode node )
-		{
-			this.node = node;
-			this.PrimaryContext = node;
-			this.DirtyChildElements( false );
-		}
-
-		#endregion InitializeNode
-
 		#region PositionChildElements
 
 		/// <summary>
@@ -54,7 +31,7 @@ namespace Infragistics.Win.UltraWinTree
 			UIElementsCollection oldElements = this.ChildElements;
 			this.childElementsCollection = null;
 
-			UltraTreeNode node = this.node;
+			UltraTreeNode node = this.Node;
 			UltraTree tree = null != node ? node.Control : null;
 			if ( null == tree )
 				return;
@@ -89,7 +66,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#region Private Variables
 
-		private UltraTreeNode node;
 
 		#endregion Private Variables
 	}

@@ -79,18 +79,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion InitialCapacity
 
-		#region IsReadOnly
-
-		/// <summary>
-		/// Returns false: nodes can be added and removed.
-		/// </summary>
-		public override bool IsReadOnly
-		{
-			get { return false; }
-		}
-
-		#endregion IsReadOnly
-
 		#region Control
 
 		/// <summary>
@@ -129,22 +117,6 @@ namespace Infragistics.Win.UltraWinTree
 				this.VerifyBoundNodes( );
 				this.ApplySort( );
 				return (UltraTreeNode)this.List[ index ];
-			}
-		}
-
-		/// <summary>
-		/// Returns the node with the specified key (keys compare case-insensitively).
-		/// </summary>
-		public UltraTreeNode this[ string key ]
-		{
-			get
-			{
-				UltraTreeNode node = this.GetItem( key ) as UltraTreeNode;
-
-				if ( null == node )
-					throw new ArgumentException( string.Format( "No node with the key '{0}' exists in the collection.", key ), "key" );
-
-				return node;
 			}
 		}
 
@@ -268,25 +240,6 @@ namespace Infragistics.Win.UltraWinTree
 		#region Add
 
 		/// <summary>
-		/// Adds a new node with a default text.
-		/// </summary>
-		public UltraTreeNode Add( )
-		{
-			UltraTreeNode node = new UltraTreeNode( );
-			node.InitializeDefaultText( this.Control );
-			this.Add( node );
-			return node;
-		}
-
-		/// <summary>
-		/// Adds a new node (without a key) that displays the specified text.
-		/// </summary>
-		public UltraTreeNode Add( string text )
-		{
-			return this.Add( null, text );
-		}
-
-		/// <summary>
 		/// Adds a new node with the specified key and text.
 		/// </summary>
 		public UltraTreeNode Add( string key, string text )
@@ -304,18 +257,6 @@ namespace Infragistics.Win.UltraWinTree
 			this.Insert( this.Count, node );
 		}
 
-		/// <summary>
-		/// Adds the nodes to the end of the collection.
-		/// </summary>
-		public void AddRange( UltraTreeNode[] nodes )
-		{
-			if ( null == nodes )
-				throw new ArgumentNullException( "nodes" );
-
-			foreach ( UltraTreeNode node in nodes )
-				this.Add( node );
-		}
-
 		// adds copies of the selected nodes (used for the clipboard)
 		internal void AddRangeInternal( SelectedNodesCollection nodes )
 		{
@@ -326,16 +267,6 @@ namespace Infragistics.Win.UltraWinTree
 		#endregion Add
 
 		#region Insert
-
-		/// <summary>
-		/// Inserts a new node with the specified key and text at the specified index.
-		/// </summary>
-		public UltraTreeNode Insert( int index, string key, string text )
-		{
-			UltraTreeNode node = new UltraTreeNode( key, text );
-			this.Insert( index, node );
-			return node;
-		}
 
 		/// <summary>
 		/// Inserts a node at the specified index.
@@ -434,14 +365,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		/// <summary>
-		/// Removes the node at the specified index.
-		/// </summary>
-		public void RemoveAt( int index )
-		{
-			this.Remove( this[ index ] );
-		}
-
-		/// <summary>
 		/// Removes all the nodes of the collection.
 		/// </summary>
 		public void Clear( )
@@ -474,7 +397,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Remove
 
-		#region IndexOf / Contains
+		#region IndexOf
 
 		/// <summary>
 		/// Returns the index of the node in the collection, or -1.
@@ -484,15 +407,7 @@ namespace Infragistics.Win.UltraWinTree
 			return this.List.IndexOf( node );
 		}
 
-		/// <summary>
-		/// Returns true if the node is in the collection.
-		/// </summary>
-		public bool Contains( UltraTreeNode node )
-		{
-			return null != node && node.parentCollection == this;
-		}
-
-		#endregion IndexOf / Contains
+		#endregion IndexOf
 
 		#region GetEnumerator
 

@@ -158,7 +158,7 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		/// <summary>
-		/// Which nodes are measured when a column is auto-sized; Default resolves from the tree's column settings.
+		/// Which nodes are measured when a column is auto-sized; Default means VisibleNodes.
 		/// </summary>
 		public ColumnAutoSizeMode AutoSizeMode
 		{
@@ -167,7 +167,7 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		/// <summary>
-		/// Where the column labels show relative to the cells; Default resolves from the tree's column settings.
+		/// Where the column labels show relative to the cells; Default means Top.
 		/// </summary>
 		public NodeLayoutLabelPosition LabelPosition
 		{
@@ -176,7 +176,7 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		/// <summary>
-		/// Whether the labels show in a separate header area or with the cells; Default resolves from the tree's column settings.
+		/// Whether the labels show in a separate header area or with the cells; Default means Separate.
 		/// </summary>
 		public NodeLayoutLabelStyle LabelStyle
 		{

@@ -7,7 +7,7 @@ using Infragistics.Shared.Serialization;
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>
-	/// The column settings of an <see cref="UltraTree"/>: its column sets, the root column set, and the defaults the column sets resolve to.
+	/// The column settings of an <see cref="UltraTree"/>: its column sets, the root column set, and the cells' border style.
 	/// </summary>
 	[ Serializable() ]
 	public class UltraTreeColumnSettings : SubObjectBase, ISerializable
@@ -51,15 +51,6 @@ namespace Infragistics.Win.UltraWinTree
 				{
 					case "RootColumnSetIndex":
 						rootIndex = (int)Utils.DeserializeProperty( entry, typeof( int ), rootIndex );
-						break;
-					case "AutoSizeMode":
-						this.autoSizeMode = (ColumnAutoSizeMode)Utils.DeserializeProperty( entry, typeof( ColumnAutoSizeMode ), this.autoSizeMode );
-						break;
-					case "LabelPosition":
-						this.labelPosition = (NodeLayoutLabelPosition)Utils.DeserializeProperty( entry, typeof( NodeLayoutLabelPosition ), this.labelPosition );
-						break;
-					case "LabelStyle":
-						this.labelStyle = (NodeLayoutLabelStyle)Utils.DeserializeProperty( entry, typeof( NodeLayoutLabelStyle ), this.labelStyle );
 						break;
 					case "BorderStyleCell":
 						this.borderStyleCell = (UIElementBorderStyle)Utils.DeserializeProperty( entry, typeof( UIElementBorderStyle ), this.borderStyleCell );
@@ -137,33 +128,6 @@ namespace Infragistics.Win.UltraWinTree
 		#region Settings
 
 		/// <summary>
-		/// Which nodes are measured when a column is auto-sized, for column sets that do not set it; Default means VisibleNodes.
-		/// </summary>
-		public ColumnAutoSizeMode AutoSizeMode
-		{
-			get { return this.autoSizeMode; }
-			set { this.autoSizeMode = value; }
-		}
-
-		/// <summary>
-		/// Where column labels show, for column sets that do not set it; Default means Top.
-		/// </summary>
-		public NodeLayoutLabelPosition LabelPosition
-		{
-			get { return this.labelPosition; }
-			set { this.labelPosition = value; }
-		}
-
-		/// <summary>
-		/// Whether labels show in a separate header area, for column sets that do not set it; Default means Separate.
-		/// </summary>
-		public NodeLayoutLabelStyle LabelStyle
-		{
-			get { return this.labelStyle; }
-			set { this.labelStyle = value; }
-		}
-
-		/// <summary>
 		/// The border style of the cells.
 		/// </summary>
 		public UIElementBorderStyle BorderStyleCell
@@ -201,12 +165,6 @@ namespace Infragistics.Win.UltraWinTree
 		internal void InitControl( UltraTree tree )
 		{
 			this.control = tree;
-		}
-
-		internal void OnColumnSetRemoved( UltraTreeColumnSet columnSet )
-		{
-			if ( columnSet == this.rootColumnSet )
-				this.rootColumnSet = null;
 		}
 
 		#endregion Internal Methods
@@ -251,9 +209,6 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null != this.rootColumnSet )
 				Utils.SerializeProperty( info, "RootColumnSetIndex", this.ColumnSets.IndexOf( this.rootColumnSet ) );
 
-			Utils.SerializeProperty( info, "AutoSizeMode", this.autoSizeMode );
-			Utils.SerializeProperty( info, "LabelPosition", this.labelPosition );
-			Utils.SerializeProperty( info, "LabelStyle", this.labelStyle );
 			Utils.SerializeProperty( info, "BorderStyleCell", this.borderStyleCell );
 		}
 
@@ -264,9 +219,6 @@ namespace Infragistics.Win.UltraWinTree
 		private UltraTree control;
 		private UltraTreeColumnSet rootColumnSet;
 		private ColumnSetsCollection columnSets;
-		private ColumnAutoSizeMode autoSizeMode = ColumnAutoSizeMode.Default;
-		private NodeLayoutLabelPosition labelPosition = NodeLayoutLabelPosition.Default;
-		private NodeLayoutLabelStyle labelStyle = NodeLayoutLabelStyle.Default;
 		private UIElementBorderStyle borderStyleCell = UIElementBorderStyle.Solid;
 
 		#endregion Private Variables

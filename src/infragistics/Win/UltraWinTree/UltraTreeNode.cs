@@ -1348,14 +1348,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		/// <summary>
-		/// Creates a new node with the specified key.
-		/// </summary>
-		/// <param name="key">The key of the node (may be null).</param>
-		public UltraTreeNode( string key ) : this( key, null )
-		{
-		}
-
-		/// <summary>
 		/// Creates a new node with the specified key and text.
 		/// </summary>
 		/// <param name="key">The key of the node (may be null).</param>
@@ -1996,16 +1988,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		internal bool HasExpandedNodeAppearance
 		{
-			get
-			{
-				foreach ( Override overrideObj in this.GetResolutionOverrides( ) )
-				{
-					if ( overrideObj.HasExpandedNodeAppearance )
-						return true;
-				}
-
-				return false;
-			}
+			get { return this.GetResolutionOverrides( ).Exists( o => o.HasExpandedNodeAppearance ); }
 		}
 
 		#endregion HasExpandedNodeAppearance
@@ -2014,16 +1997,7 @@ namespace Infragistics.Win.UltraWinTree
 
 		internal bool HasSelectedNodeAppearance
 		{
-			get
-			{
-				foreach ( Override overrideObj in this.GetResolutionOverrides( ) )
-				{
-					if ( overrideObj.HasSelectedNodeAppearance )
-						return true;
-				}
-
-				return false;
-			}
+			get { return this.GetResolutionOverrides( ).Exists( o => o.HasSelectedNodeAppearance ); }
 		}
 
 		#endregion HasSelectedNodeAppearance
@@ -2470,11 +2444,6 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
-		internal void InitializeDefaultText( UltraTree control )
-		{
-			this.text = GetDefaultText( control );
-		}
-
 		#endregion InitializeOwner
 
 		#endregion Node Methods
@@ -2556,13 +2525,6 @@ namespace Infragistics.Win.UltraWinTree
 			public override System.Windows.Automation.Provider.IRawElementProviderFragment GetParent( )
 			{
 				return this.Node.GetUiaProviderStub( ).Provider;
-			}
-
-			public override System.Windows.Automation.Provider.IRawElementProviderFragmentRoot GetFragmentRoot( )
-			{
-				UltraTree tree = this.Node.Control;
-
-				return null != tree ? Infragistics.Win.UIAutomation.Utilities.GetFragmentRootFromUIElement( tree.UIElement ) : null;
 			}
 
 			public override Rectangle GetBoundingRectangle( )

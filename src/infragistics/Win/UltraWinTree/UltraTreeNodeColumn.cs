@@ -20,19 +20,12 @@ namespace Infragistics.Win.UltraWinTree
 		#region Constructors
 
 		/// <summary>
-		/// Creates a column with no key.
-		/// </summary>
-		public UltraTreeNodeColumn( ) : this( null )
-		{
-		}
-
-		/// <summary>
 		/// Creates a column with a key; its header text is the key until Text is set.
 		/// </summary>
 		public UltraTreeNodeColumn( string key )
 		{
 			this.Key = key;
-			this.layoutInfo = new ColumnLayoutInfo( this );
+			this.layoutInfo = new ColumnLayoutInfo( );
 		}
 
 		/// <summary>

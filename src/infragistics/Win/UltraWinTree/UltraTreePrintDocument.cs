@@ -16,7 +16,6 @@ namespace Infragistics.Win.UltraWinTree
 		public ColorRenderMode PrintColorStyle
 		{
 			get { return this.printColorStyle; }
-			set { this.printColorStyle = value; }
 		}
 
 		#endregion PrintColorStyle
@@ -50,30 +49,6 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion GetMeasurementGraphics
-
-		#region Dispose
-
-		/// <summary>
-		/// Releases the measurement graphics.
-		/// </summary>
-		protected override void Dispose( bool disposing )
-		{
-			if ( disposing )
-			{
-				if ( null != this.measurementGraphics )
-					this.measurementGraphics.Dispose( );
-
-				if ( null != this.measurementBitmap )
-					this.measurementBitmap.Dispose( );
-
-				this.measurementGraphics = null;
-				this.measurementBitmap = null;
-			}
-
-			base.Dispose( disposing );
-		}
-
-		#endregion Dispose
 
 		#region Private Variables
 

@@ -21,18 +21,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Constructor
 
-		#region Tree
-
-		/// <summary>
-		/// Returns the tree.
-		/// </summary>
-		public UltraTree Tree
-		{
-			get { return this.tree; }
-		}
-
-		#endregion Tree
-
 		#region PositionChildElements
 
 		/// <summary>

@@ -41,18 +41,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Item
 
-		#region IndexOf
-
-		/// <summary>
-		/// The position of a column among the visible columns, or -1.
-		/// </summary>
-		public int IndexOf( UltraTreeNodeColumn column )
-		{
-			return this.List.IndexOf( column );
-		}
-
-		#endregion IndexOf
-
 		#region GetEnumerator
 
 		/// <summary>
