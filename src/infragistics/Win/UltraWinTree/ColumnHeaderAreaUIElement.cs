@@ -181,10 +181,5 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion ColumnHeaderUIElement
-
-		#region Private Variables
-
-
-		#endregion Private Variables
 	}
 }

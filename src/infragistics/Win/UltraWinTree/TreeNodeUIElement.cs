@@ -63,10 +63,5 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		#endregion PositionChildElements
-
-		#region Private Variables
-
-
-		#endregion Private Variables
 	}
 }
