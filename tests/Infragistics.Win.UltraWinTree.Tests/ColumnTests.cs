@@ -88,6 +88,23 @@ namespace Infragistics.Win.UltraWinTree.Tests
 		}
 
 		[Fact]
+		public void SortKeepsThePickedOptionButton()
+		{
+			using ( TestForm f = new TestForm() )
+			{
+				UltraTreeColumnSet cs = Fill( f.Tree, "c", 1, "a", 2, "b", 3 );
+				f.Tree.ViewStyle = ViewStyle.Standard;
+				f.Tree.Override.NodeStyle = NodeStyle.OptionButton;
+				UltraTreeNode a = f.Tree.Nodes[ 1 ];
+				a.CheckedState = CheckState.Checked;
+				cs.SortedColumns.Add( cs.Columns[ 0 ], false );
+				Assert.Equal( "cba", Order( f.Tree ) );
+				Assert.Equal( CheckState.Checked, a.CheckedState );
+				Assert.Equal( CheckState.Unchecked, f.Tree.Nodes[ 1 ].CheckedState );
+			}
+		}
+
+		[Fact]
 		public void HeadersAndCellsAreOnScreen()
 		{
 			using ( TestForm f = new TestForm() )

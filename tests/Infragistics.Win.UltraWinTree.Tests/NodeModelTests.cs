@@ -34,6 +34,10 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Assert.Null( a2.Parent );
 				Assert.Same( a1, a.Nodes[ 0 ] );
 				Assert.False( a1.HasSibling( NodePosition.Next ) );
+
+				UltraTreeNode n0 = tree.Nodes.Add( ), n1 = tree.Nodes.Add( );
+				Assert.StartsWith( "Node", n0.Text );
+				Assert.NotEqual( n0.Text, n1.Text );
 			}
 		}
 

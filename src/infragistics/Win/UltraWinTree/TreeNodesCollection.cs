@@ -240,6 +240,17 @@ namespace Infragistics.Win.UltraWinTree
 		#region Add
 
 		/// <summary>
+		/// Adds a new node with a default text.
+		/// </summary>
+		public UltraTreeNode Add( )
+		{
+			UltraTreeNode node = new UltraTreeNode( );
+			node.InitializeDefaultText( this.Control );
+			this.Add( node );
+			return node;
+		}
+
+		/// <summary>
 		/// Adds a new node with the specified key and text.
 		/// </summary>
 		public UltraTreeNode Add( string key, string text )
@@ -432,9 +443,14 @@ namespace Infragistics.Win.UltraWinTree
 				return;
 
 			this.sortVersion = columnSet.SortVersion;
+			object checkedNode = this.checkedOptionButtonIndex >= 0 && this.checkedOptionButtonIndex < this.Count ? this.List[ this.checkedOptionButtonIndex ] : null;
 			UltraTreeNode[] nodes = this.List.Cast<UltraTreeNode>( ).OrderBy( n => n, Comparer<UltraTreeNode>.Create( columnSet.CompareNodes ) ).ToArray( );
 			this.List.Clear( );
 			this.List.AddRange( nodes );
+
+			// the picked option button stays picked wherever it moved
+			if ( null != checkedNode )
+				this.checkedOptionButtonIndex = this.List.IndexOf( checkedNode );
 		}
 
 		#endregion ApplySort

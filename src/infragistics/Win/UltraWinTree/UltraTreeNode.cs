@@ -2444,6 +2444,11 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
+		internal void InitializeDefaultText( UltraTree control )
+		{
+			this.text = GetDefaultText( control );
+		}
+
 		#endregion InitializeOwner
 
 		#endregion Node Methods
