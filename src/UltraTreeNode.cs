@@ -49,7 +49,7 @@ namespace Infragistics.Win.UltraWinTree
 				}
 				UltraTreeColumnSet transientColumnSet = firstColumn != null ? firstColumn.ColumnSet : null;
 				// if the columnsets aren't the same nuke the hashtables
-				if ( transientColumnSet != columnSet )
+				if ( null != firstColumn && transientColumnSet != columnSet )
 				{
 					bCellValuesMigrated = true;
 					this.cellValues = null;
@@ -293,7 +293,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			int mostRightChildExtent = 0;
 			if ( lastChildNode != null )
-				this.CalcAllDescendantsHeight( ref mostRightChildExtent );
+				this.CalcAllDescendantsRightExtent( ref mostRightChildExtent );
 
 			Rectangle myBounds = this.NodeRect;
 
@@ -312,8 +312,8 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			int newPos = 0;
 
-			// without a visible child node the node's own right edge is used
-			int right = null != lastVisibleChildNode ? rightExtent : myBounds.Right;
+			// without a visible child node the node's own right edge is used, else the further of the two
+			int right = null != lastVisibleChildNode ? Math.Max( rightExtent, myBounds.Right ) : myBounds.Right;
 
 			// determine whether the node is far enough right to need an adjustments
 			if (myBounds.Left < viewableArea.Left)

@@ -59,6 +59,9 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				n.Cells[ cs.Columns[ 1 ] ].Value = 5;
 				Assert.Equal( 5, n.Cells[ 1 ].Value );
 				Assert.Equal( "a", n.Cells[ 0 ].Value );
+				UltraTreeNode clone = (UltraTreeNode)n.Clone( );
+				f.Tree.Nodes.Add( clone );
+				Assert.Equal( 5, clone.Cells[ 1 ].Value );
 				Assert.Null( n.Cells[ cs.Columns.Add( new UltraTreeNodeColumn( "New" ) ) ].Value );
 			}
 		}

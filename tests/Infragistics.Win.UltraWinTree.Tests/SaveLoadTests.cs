@@ -1,5 +1,7 @@
 using System.Drawing;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,6 +23,7 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				set.Columns.Add( new UltraTreeNodeColumn( "Name" ) );
 				set.Columns.Add( new UltraTreeNodeColumn( "Size" ) );
 				set.Columns[ 1 ].SortType = SortType.Descending;
+				set.Columns[ 0 ].CellAppearance.ForeColor = Color.Red;
 				UltraTreeNode a = tree.Nodes.Add( "a", "A" ), b = tree.Nodes.Add( "b", "B" );
 				b.Cells[ 1 ].Value = 9;
 				b.LeftImages.Add( new Bitmap( 4, 4 ) );
@@ -57,12 +60,20 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Assert.Equal( NodeStyle.CheckBox, tree.NodeLevelOverrides[ 1 ].NodeStyle );
 				Assert.Same( tree.ColumnSettings.RootColumnSet.Columns[ 1 ], tree.ColumnSettings.RootColumnSet.SortedColumns[ 0 ] );
 				Assert.Equal( ViewStyle.Grid, tree.ViewStyle );
+				Assert.Equal( Color.Red, tree.ColumnSettings.RootColumnSet.Columns[ 0 ].CellAppearance.ForeColor );
 				Assert.Equal( 30, tree.Indent );
 				Assert.False( tree.ShowRootLines );
 				tree.ViewStyle = ViewStyle.Standard;
 				Assert.Equal( NodeStyle.OptionButton, a.Nodes[ 0 ].NodeStyleResolved );
 				Assert.Equal( CheckState.Checked, a.Nodes[ 0 ].CheckedState );
 				Assert.Equal( CheckState.Unchecked, a.Nodes[ 1 ].CheckedState );
+
+				// a stream of another type is refused before that type is built, and the tree stays
+				MemoryStream other = new MemoryStream( );
+				new BinaryFormatter( ).Serialize( other, new System.Collections.Specialized.StringCollection( ) );
+				other.Position = 0;
+				Assert.Throws<SerializationException>( () => tree.LoadFromBinary( other ) );
+				Assert.Equal( 2, tree.Nodes.Count );
 			}
 		}
 

@@ -52,6 +52,11 @@ namespace Infragistics.Win.UltraWinTree.Tests
 				Assert.InRange( Text( deep ).X, 0, 100 );
 				f.Tree.Nodes[ 0 ].BringIntoView();
 				Assert.Equal( 0, Animate( f.Tree, -1 ) );
+
+				// with its child nodes hidden, a node is brought into view by its own right edge
+				deep.Parent.Expanded = false;
+				deep.Parent.BringIntoView( true );
+				Assert.True( Animate( f.Tree, 1 ) > 0 );
 			}
 		}
 

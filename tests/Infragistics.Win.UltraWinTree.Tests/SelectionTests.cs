@@ -142,8 +142,10 @@ namespace Infragistics.Win.UltraWinTree.Tests
 			using ( TestForm f = new TestForm() )
 			{
 				UltraTreeNode[] n = Fill( f.Tree, SelectType.Extended );
-				f.Tree.SelectedNodes.AddRange( new[] { n[ 0 ], n[ 1 ], n[ 2 ] }, true );
+				UltraTreeNode[] picked = { n[ 0 ], n[ 1 ], n[ 2 ] };
+				f.Tree.SelectedNodes.AddRange( picked, true );
 				Assert.Equal( "AB", Sel( f.Tree ) );
+				Assert.Same( n[ 1 ], picked[ 1 ] );
 				f.Tree.SelectionBehavior = SelectionBehavior.AcrossCollections;
 				f.Tree.SelectedNodes.AddRange( new[] { n[ 1 ] }, false );
 				Assert.Equal( "ABA1", Sel( f.Tree ) );

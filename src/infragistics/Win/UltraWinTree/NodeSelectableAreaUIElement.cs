@@ -107,8 +107,9 @@ namespace Infragistics.Win.UltraWinTree
 			int leftImagesWidth = node.HasLeftImages ? ( tree.LeftImagesSize.Width + tree.ImagePadding ) * node.LeftImages.Count : 0;
 			int rightImagesWidth = node.HasRightImages ? ( tree.RightImagesSize.Width + tree.ImagePadding ) * node.RightImages.Count : 0;
 
-			Rectangle textRect = new Rectangle( inside.Right - rightImagesWidth - node.TextWidth, inside.Top, node.TextWidth, inside.Height );
-			this.rightImagesLeft = textRect.Right;
+			// the text starts where CalcItemSize measured it from the left of the node's row (its textOffset)
+			Rectangle textRect = new Rectangle( this.Rect.Left - node.Indentation + node.textOffset, inside.Top, node.TextWidth, inside.Height );
+			this.rightImagesLeft = inside.Right - rightImagesWidth;
 			this.leftImagesLeft = textRect.Left - leftImagesWidth;
 
 			Size imageSize = node.ImageSize;

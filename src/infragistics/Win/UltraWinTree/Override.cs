@@ -570,7 +570,7 @@ namespace Infragistics.Win.UltraWinTree
 		#region CloneAppearance
 
 		// A new appearance with the properties that the source sets.
-		private static AppearanceBase CloneAppearance( AppearanceBase source )
+		internal static Infragistics.Win.Appearance CloneAppearance( AppearanceBase source )
 		{
 			Infragistics.Win.Appearance copy = new Infragistics.Win.Appearance( );
 			if ( source.HasPropertyBeenSet( AppearancePropFlags.BackColor ) ) copy.BackColor = source.BackColor;

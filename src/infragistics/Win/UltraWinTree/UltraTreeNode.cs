@@ -2102,6 +2102,14 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			this.VerifyCachedCellValues( );
 
+			// a clone holds its source's values by column key (InitializeFrom) until its own columns read them
+			object clonedValue;
+			if ( null != column && null != column.Key && null != this.clonedCellValues && this.clonedCellValues.TryGetValue( column.Key, out clonedValue ) )
+			{
+				this.clonedCellValues.Remove( column.Key );
+				this.CellValues[ column ] = clonedValue;
+			}
+
 			if ( null == column || null == this.cellValues )
 				return null;
 
@@ -2330,9 +2338,10 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion ResolveAppearance
 
-		#region CalcAllDescendantsHeight
+		#region CalcAllDescendantsRightExtent
 
-		internal void CalcAllDescendantsHeight( ref int height )
+		// the right edge of the node's displayed descendants that lies furthest right
+		internal void CalcAllDescendantsRightExtent( ref int rightExtent )
 		{
 			if ( null == this.nodes || !this.expanded )
 				return;
@@ -2344,12 +2353,12 @@ namespace Infragistics.Win.UltraWinTree
 				if ( !node.visible )
 					continue;
 
-				height = Math.Max( height, node.NodeRect.Right );
-				node.CalcAllDescendantsHeight( ref height );
+				rightExtent = Math.Max( rightExtent, node.NodeRect.Right );
+				node.CalcAllDescendantsRightExtent( ref rightExtent );
 			}
 		}
 
-		#endregion CalcAllDescendantsHeight
+		#endregion CalcAllDescendantsRightExtent
 
 		#region BringIntoView
 

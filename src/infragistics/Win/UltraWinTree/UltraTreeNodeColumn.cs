@@ -62,6 +62,14 @@ namespace Infragistics.Win.UltraWinTree
 					case "Tag":
 						this.DeserializeTag( info, "Tag" );
 						break;
+					case "CellAppearance":
+						this.cellAppearance = (Appearance)Utils.DeserializeProperty( entry, typeof( Appearance ), null );
+						this.cellAppearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+						break;
+					case "HeaderAppearance":
+						this.headerAppearance = (Appearance)Utils.DeserializeProperty( entry, typeof( Appearance ), null );
+						this.headerAppearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+						break;
 				}
 			}
 		}
@@ -386,8 +394,16 @@ namespace Infragistics.Win.UltraWinTree
 			clone.dataType = this.dataType;
 			clone.editor = this.editor;
 			clone.autoSizeMode = this.autoSizeMode;
-			clone.cellAppearance = this.cellAppearance;
-			clone.headerAppearance = this.headerAppearance;
+			if ( null != this.cellAppearance )
+			{
+				clone.cellAppearance = Override.CloneAppearance( this.cellAppearance );
+				clone.cellAppearance.SubObjectPropChanged += clone.SubObjectPropChangeHandler;
+			}
+			if ( null != this.headerAppearance )
+			{
+				clone.headerAppearance = Override.CloneAppearance( this.headerAppearance );
+				clone.headerAppearance.SubObjectPropChanged += clone.SubObjectPropChangeHandler;
+			}
 			clone.columnSet = this.columnSet;
 			clone.clonedFromColumn = this;
 			clone.Tag = this.Tag;
@@ -626,6 +642,10 @@ namespace Infragistics.Win.UltraWinTree
 			Utils.SerializeProperty( info, "AutoSizeMode", this.autoSizeMode );
 			if ( null != this.dataType )
 				Utils.SerializeProperty( info, "DataType", this.dataType.AssemblyQualifiedName );
+			if ( null != this.cellAppearance && this.cellAppearance.ShouldSerialize( ) )
+				Utils.SerializeProperty( info, "CellAppearance", this.cellAppearance );
+			if ( null != this.headerAppearance && this.headerAppearance.ShouldSerialize( ) )
+				Utils.SerializeProperty( info, "HeaderAppearance", this.headerAppearance );
 			this.SerializeTag( info );
 		}
 

@@ -633,8 +633,8 @@ namespace Infragistics.Win.UltraWinTree
 			Rectangle textRect = this.RectInsideBorders;
 			EmbeddableEditorBase editor = null;
 
-			UltraTreeNodeCell cell = this.node.Cells.HasCell( this.column ) 
-				? this.node.Cells[ this.column ] : null;
+			UltraTreeNodeCell cell = this.node.Cells.HasCell( this.DataColumn ) 
+				? this.node.Cells[ this.DataColumn ] : null;
 			
 			// Get the editor for the cell.
             editor = this.column.SettingsResolved.GetEditor( cell );

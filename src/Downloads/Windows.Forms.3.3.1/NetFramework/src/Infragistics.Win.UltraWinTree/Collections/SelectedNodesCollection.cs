@@ -254,6 +254,8 @@ namespace Infragistics.Win.UltraWinTree
 				return;
 
 			base.InternalInsert( index, selectedNode );
+
+            this.AddToNodeCollectionKeyMap(selectedNode);
 		}
 
 		#endregion // InternalInsert
@@ -421,7 +423,7 @@ namespace Infragistics.Win.UltraWinTree
 			foreach(UltraTreeNode node in this)
 			{
 				nodes.Remove( node );
-				tree.SelectedNodes.InternalRemove( node );
+				tree.SelectedNodes.Remove( node );
 			}
 
 			// Activate the node that was chosen before the deletion and bring it
@@ -482,7 +484,7 @@ namespace Infragistics.Win.UltraWinTree
                 if (!alreadyDeletedUpTheTree)
                     nodes.Remove(node);
                 
-				currSelectedNodes.InternalRemove( node );
+				currSelectedNodes.Remove( node );
             }
 
             if (newActiveNode != null)
@@ -594,6 +596,9 @@ namespace Infragistics.Win.UltraWinTree
 
             if ( null == nodes )
 				throw new ArgumentNullException( "nodes" );
+
+            // the nodes that are not taken are struck out of a copy, not of the caller's array
+            nodes = (UltraTreeNode[])nodes.Clone( );
 
             int count = nodes.Length;
             int initialSelCount = this.Count;

@@ -173,7 +173,7 @@ namespace Infragistics.Win.UltraWinTree
 		internal int AddHelper( UltraTreeNodeColumn column, bool notify )
 		{
 			this.InsertHelper( this.Count, column, notify );
-			return this.Count;
+			return this.IndexOf( column );
 		}
 		#endregion // AddHelper
 
