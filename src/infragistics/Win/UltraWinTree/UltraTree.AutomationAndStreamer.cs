@@ -394,7 +394,7 @@ namespace Infragistics.Win.UltraWinTree
             this.tree.SerializationHelper( info, context );
 		}
 
-		#endregion ISerializable Methods
+		#endregion ISerializable Members
     }
     #endregion UltraTreeStreamer Class
 }
