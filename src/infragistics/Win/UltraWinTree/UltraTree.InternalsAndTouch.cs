@@ -389,7 +389,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.expansionIndicatorAlpha += 60;
 			}
 				
-			this.expansionIndicatorAlpha = (short)Math.Min( Math.Max( this.expansionIndicatorAlpha, 0 ), 255 );
+			this.expansionIndicatorAlpha = Math.Min( Math.Max( this.expansionIndicatorAlpha, 0 ), 255 );
 
 			this.InvalidateExpansionIndicators();
 
