@@ -1062,11 +1062,11 @@ namespace Infragistics.Win.UltraWinTree
 					&& !this.HasNodes )
 				{
 					this.expanded = false;
-					this.forceSuppresionOfExpansionIndicator = true;
+					this.forceSuppressionOfExpansionIndicator = true;
 					((UIElement)this.owningControl.UIElement).DirtyChildElements();
 				}
 				else
-					this.forceSuppresionOfExpansionIndicator = false;
+					this.forceSuppressionOfExpansionIndicator = false;
 
 				if ( this.owningControl.HasOverride && this.owningControl.Override.HasExpandedNodeAppearance )
 				{
@@ -1135,7 +1135,7 @@ namespace Infragistics.Win.UltraWinTree
 				if ( show == ShowExpansionIndicator.Always )
 					return true;
 
-				if ( show == ShowExpansionIndicator.CheckOnExpand && ! this.expanded && !this.forceSuppresionOfExpansionIndicator )
+				if ( show == ShowExpansionIndicator.CheckOnExpand && ! this.expanded && !this.forceSuppressionOfExpansionIndicator )
 					return true;
 
 				return this.HasVisibleNodes;
@@ -2606,7 +2606,7 @@ namespace Infragistics.Win.UltraWinTree
 		internal Override overrideObj;
 		internal CanBeSelectedType cachedCanBeSelected;
 		internal NodeStyle lastNodeStyleResolved;
-		internal bool forceSuppresionOfExpansionIndicator;
+		internal bool forceSuppressionOfExpansionIndicator;
 		internal IntPtr handle;
 		internal Image image;
 		internal bool isImageFromImageList;
