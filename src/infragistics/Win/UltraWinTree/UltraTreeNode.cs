@@ -403,7 +403,7 @@ namespace Infragistics.Win.UltraWinTree
 					TreeNodesCollection nodes = this.ParentNodesCollection;
 
 					if ( nodes != null )
-						this.checkState = (CheckState)( nodes.CheckedOptionButtonIndex == this.Index ? 1 : 0 );
+						this.checkState = nodes.CheckedOptionButtonIndex == this.Index ? CheckState.Checked : CheckState.Unchecked;
 				}
 					
 
