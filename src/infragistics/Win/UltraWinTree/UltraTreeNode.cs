@@ -1054,7 +1054,7 @@ namespace Infragistics.Win.UltraWinTree
 				{
 					this.RecalcSize = true;
 					if ( null != this.owningControl )
-						((UIElement)this.owningControl.UIElement).DirtyChildElements();
+						this.owningControl.UIElement.DirtyChildElements();
 				}
 
 				if ( this.ShowExpansionIndicatorResolved == ShowExpansionIndicator.CheckOnExpand 
@@ -1063,7 +1063,7 @@ namespace Infragistics.Win.UltraWinTree
 				{
 					this.expanded = false;
 					this.forceSuppressionOfExpansionIndicator = true;
-					((UIElement)this.owningControl.UIElement).DirtyChildElements();
+					this.owningControl.UIElement.DirtyChildElements();
 				}
 				else
 					this.forceSuppressionOfExpansionIndicator = false;
@@ -1769,7 +1769,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.metricsVersion = int.MinValue;
 
 				if ( null != this.owningControl && null != this.owningControl.UIElement )
-					( (UIElement)this.owningControl.UIElement ).DirtyChildElements( );
+					this.owningControl.UIElement.DirtyChildElements( );
 			}
 		}
 
@@ -1798,7 +1798,7 @@ namespace Infragistics.Win.UltraWinTree
 				if ( null == this.owningControl || null == this.owningControl.UIElement )
 					return null;
 
-				return ( (UIElement)this.owningControl.UIElement ).GetDescendant( typeof( TreeNodeUIElement ), this ) as TreeNodeUIElement;
+				return this.owningControl.UIElement.GetDescendant( typeof( TreeNodeUIElement ), this ) as TreeNodeUIElement;
 			}
 		}
 
