@@ -1327,8 +1327,7 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get
 			{
-				NodeStyle style = this.GetNodeStyleResolved( true );
-				return style;
+				return this.GetNodeStyleResolved( true );
 			}
 		}
 
