@@ -160,7 +160,7 @@ namespace Infragistics.Win.UltraWinTree
 
             return defaultText;
         }
-        #endregion Extension/Constructors and Destructors
+        #endregion Constructors and Destructors
 
         #region Properties
         #region Protected
@@ -767,7 +767,7 @@ namespace Infragistics.Win.UltraWinTree
 
             #endregion // Internal Methods
 
-            #region Overrridden Methods
+            #region Overridden Methods
 
             protected override string CreateAutomationId()
             {
@@ -991,7 +991,7 @@ namespace Infragistics.Win.UltraWinTree
 
                 return null;
             }
-            #endregion // Overrridden Methods
+            #endregion // Overridden Methods
 
             #endregion // Methods
 

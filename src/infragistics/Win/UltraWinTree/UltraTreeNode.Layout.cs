@@ -828,7 +828,7 @@ namespace Infragistics.Win.UltraWinTree
 			}
 		}
 
-		#endregion NextVisibleNode
+		#endregion VisibleNode Properties
 
 		/// <summary>
 		/// Returns a reference to the parent node of this node. This property will return a null reference (Nothing in Visual Basic) if there is no parent node.
