@@ -99,9 +99,9 @@ namespace Infragistics.Win.UltraWinTree
 			AppearanceData appData		= new AppearanceData();
 			AppearancePropFlags flags	= AppearancePropFlags.FontData;
 			
-			bool isActive = this.IsEditing;
+			bool isEditing = this.IsEditing;
 			EmbeddableEditorBase editorResolved = this.EditorResolved;
-			if (isActive && editorResolved != null)
+			if (isEditing && editorResolved != null)
 				this.ResolveLabelEditAppearance(ref appData, ref flags);
 			else
 				this.ResolveAppearance( ref appData, ref flags, this.IsHotTracking, this.IsActive, this.Selected, this.Expanded );
