@@ -222,8 +222,8 @@ namespace Infragistics.Win.UltraWinTree
 				height = this.owningControl.ExpansionIndicatorSizeResolved.Height;
 
 			// We should never make a node's size that is less than the minimum size
-			width = System.Math.Max(4, width);
-			height = System.Math.Max(16, height);
+			width = System.Math.Max(MINIMUM_SIZE.Width, width);
+			height = System.Math.Max(MINIMUM_SIZE.Height, height);
 			this.size = new Size(width, height);
 
 			// Added support for touch-enabled mode. Need to do it for all UI elements including border widths, 
