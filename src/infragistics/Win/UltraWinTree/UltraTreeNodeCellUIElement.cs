@@ -73,7 +73,7 @@ namespace Infragistics.Win.UltraWinTree
             get { return this.node; }
         }
 
-        #endregion // UltraTreeNode
+        #endregion // Node
 
         #region Cell
 
