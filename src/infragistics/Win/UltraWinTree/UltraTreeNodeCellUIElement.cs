@@ -666,7 +666,7 @@ namespace Infragistics.Win.UltraWinTree
 				int indentForLevel = ( node.Level + 1 ) * tree.IndentResolved;
 				if ( node.HasExpansionIndicator )
 				{
-					int indicatorWidth = null != this.node.Control ? this.node.Control.ExpansionIndicatorSizeResolved.Width : 9;
+					int indicatorWidth = null != this.node.Control ? this.node.Control.ExpansionIndicatorSizeResolved.Width : UltraTree.defaultExpansionIndicatorSizeStandard.Width;
 					int indicatorWidthInc = tree.AdjustForTouchMode( indicatorWidth );
 					int diff = indicatorWidthInc - indicatorWidth;
 
