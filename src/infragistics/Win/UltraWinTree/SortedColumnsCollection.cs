@@ -507,12 +507,12 @@ namespace Infragistics.Win.UltraWinTree
 
 			for ( int i = 0; i < source.Count; i++ )
 			{
-				UltraTreeNodeColumn clone = source[i].ClonedFromColumn;
-				if ( null != clone )
+				UltraTreeNodeColumn originalColumn = source[i].ClonedFromColumn;
+				if ( null != originalColumn )
 				{
-					this.InternalAdd( clone );
+					this.InternalAdd( originalColumn );
 
-					clone.SetSortType( source[i].SortType, true );
+					originalColumn.SetSortType( source[i].SortType, true );
 				}
 				else
 				{
