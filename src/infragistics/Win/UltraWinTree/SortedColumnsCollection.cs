@@ -78,7 +78,7 @@ namespace Infragistics.Win.UltraWinTree
 				return this.GetItem( index ) as UltraTreeNodeColumn;
 			}
 		}
-		#endregion // Item1
+		#endregion // Item [ int ]
 
 		#region Item [ string ]
 		/// <summary>
@@ -91,7 +91,7 @@ namespace Infragistics.Win.UltraWinTree
 				return this.GetItem( key ) as UltraTreeNodeColumn;
 			}
 		}
-		#endregion // Item2
+		#endregion // Item [ string ]
 		
         #endregion // Base Class Overrides
 
@@ -390,8 +390,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// <param name="column">The column you want to remove.</param>
 		public void Remove( UltraTreeNodeColumn column )
 		{
-			bool isClone = this.IsClone;
-			if ( !isClone )
+			if ( !this.IsClone )
 			{
 				column.SetSortType( SortType.None, true );
 			}
@@ -452,8 +451,7 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			for ( int i = this.Count - 1; i >= 0; i-- )
 			{
-				bool isClone = IsClone;
-				this[i].SetSortType( SortType.None, !isClone );
+				this[i].SetSortType( SortType.None, !IsClone );
 				this.RemoveHelper( this[i], false );
 			}
 
@@ -525,7 +523,7 @@ namespace Infragistics.Win.UltraWinTree
 					for (int j = 0; j < this.columnSet.Columns.Count; j++)
 					{
 						UltraTreeNodeColumn column = this.columnSet.Columns[j];
-						if ( (object)col == (object)column )
+						if ( col == column )
 						{
 							found =  true;
 							break;
