@@ -1057,7 +1057,7 @@ namespace Infragistics.Win.UltraWinTree {
 			}
 		}
 
-		private bool IsTooTipElement( Infragistics.Win.UIElement element )
+		private bool IsToolTipElement( Infragistics.Win.UIElement element )
 		{
 			switch ( this.DisplayStyleResolved )
 			{

@@ -1335,8 +1335,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		#endregion Methods
 
-		#region Added Members
-
 		#region Constructors
 
 		/// <summary>
@@ -2636,7 +2634,5 @@ namespace Infragistics.Win.UltraWinTree
 		private Dictionary<UltraTreeNodeColumn, Infragistics.Win.UIAutomation.Stubs.FragmentUIAProviderStub> headerUiaProviderStubs;
 
 		#endregion Private Variables
-
-		#endregion Added Members
 	}
 }
